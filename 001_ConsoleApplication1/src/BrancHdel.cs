@@ -1,0 +1,9 @@
+using SqlDAL;
+
+namespace ConsoleApplication1
+{
+    /// <summary>
+    /// Passes back the selected brand.
+    /// </summary>
+    public delegate void BrandHander(BrandInfo brand);
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using SqlDAL;
+
+namespace SqlDAL
+{
+    public class Master
+    {
+        public Master()
+        {}
+        private static string Quote(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+        /// <summary>
+        /// 是否存在
+        /// </summary>
+        /// <param name="Account"></param>
+        /// <returns></returns>
+        public Boolean Exists(string Account)
+        {
+            string sql;
+            sql = "select * from Master where Account='" + Quote(Account) + "'";
+            DataTable dt1 = SQLTJ.SqlSelect(sql);
+            if (dt1.Rows.Count > 0)
+                return true;
+            return false;
+        }
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public MasterInfo GetModel(int id)
+        {
+            string sql = "select * from Master where id=" + id;
+            DataTable dt = SQLTJ.SqlSelect(sql);
+            if (dt.Rows.Count == 0)
+            {
+                return null;
+            }
+            else
+            {
+                DataRow dtr = dt.Rows[0];
+                MasterInfo m = new MasterInfo(dtr["Name"].ToString(), dtr["Password"].ToString(), dtr["Account"].ToString(), dtr["Authority"].ToString(),dtr["Tel"].ToString(),dtr["Sex"].ToString(),dtr["Stater"].ToString());
+                m.ID=id;
+                return m;
+            }
+        }
+        public MasterInfo GetModel(string account)
+        {
+            string sql = "select * from Master where Account='" + Quote(account) + "'";
+            DataTable dt = SQLTJ.SqlSelect(sql);
+            if (dt.Rows.Count == 0)
+            {
+                return null;
+            }
+            else
+            {
+                DataRow dtr = dt.Rows[0];
+                MasterInfo m = new MasterInfo(dtr["Name"].ToString(), dtr["Password"].ToString(), dtr["Account"].ToString(), dtr["Authority"].ToString(),dtr["Tel"].ToString(),dtr["Sex"].ToString(), dtr["Stater"].ToString());
+                m.ID=int.Parse(dtr["id"].ToString());
+                return m;
+            }
+        }
+        /// <summary>
+        /// 得到列表
+        /// </summary>
+        /// <param name="strWhere"></param>
+        /// <returns></returns>
+        public DataTable GetList(string strWhere)
+        {
+            string sql;
+            sql = "select * from Master ";
+            if (strWhere != "")
+            {
+                sql = sql + " where " + strWhere;
+            }
+            DataTable dt = SQLTJ.SqlSelect(sql);
+            return dt;
+        }
+        /// <summary>
+        /// 绑定列表
+        /// </summary>
+        /// <param name="com"></param>
+        /// <param name="All"></param>
+        public void ComboMaster(ComboBox com, Boolean All)
+        {
+            DataTable dt;
+            dt = GetList("");
+            if (All == true)
+            {
+                dt.Rows.Add();
+                dt.Rows[dt.Rows.Count - 1]["Account"] = "全部";
+            }
+            com.DataSource = dt;
+            com.ValueMember = "id";
+            com.DisplayMember = "Account";
+            com.SelectedIndex = (com.Items.Count == 0) ? 0 : com.Items.Count - 1; 
+            
+        }
+        /// <summary>
+        /// 更新数据
+        /// </summary>
+        /// <param name="master"></param>
+        /// <returns></returns>
+        public Boolean Update(MasterInfo master)
+        {
+            string sql;
+            sql = "update Master set [Name]='{0}',[Password]='{1}',[Account]='{2}',[Authority]='{3}',[Tel]='{4}',[Sex]='{5}',[Stater]='{6}' where id=" + master.ID;            
+            sql = string.Format(sql, Quote(master.Name), Quote(master.Password), Quote(master.Account), Quote(master.Authority), Quote(master.Tel), Quote(master.Sex), Quote(master.Stater));
+            return SQLTJ.sql_load(sql, 1);
+        }
+        public Boolean UpdatePassWord(int id, string password)
+        {
+            string sql;
+            sql = "update Master set [Password]='" + Quote(password) +"' where ID="+id;
+            return SQLTJ.sql_load(sql, 1);
+        }
+        /// <summary>
+        /// 添加员工
+        /// </summary>
+        /// <param name="master"></param>
+        /// <returns></returns>
+        public Boolean Add(MasterInfo master)
+        {
+            string sql;
+            sql = "insert into Master ([Name],[Password],[Account],[Authority],[Tel],[Sex],[Stater]) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}')";            
+            sql = string.Format(sql, Quote(master.Name), Quote(master.Password), Quote(master.Account), Quote(master.Authority), Quote(master.Tel), Quote(master.Sex), Quote(master.Stater));
+            return SQLTJ.sql_load(sql, 1);
+        }
+        /// <summary>
+        /// 删除员工
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public Boolean Delete(long id)
+        {
+            string sql;
+            sql = "delete from Master where id=" + id;
+            return SQLTJ.sql_load(sql, 1);
+        }
+
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace SqlDAL
+{
+    internal static class SqlText
+    {
+        /// <summary>
+        /// 转义SQL字符串中的单引号
+        /// </summary>
+        public static string Escape(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}
