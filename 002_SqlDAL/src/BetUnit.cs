@@ -13,7 +13,7 @@ namespace SqlDAL
 
         public bool Exists(string Name)
         {
-            string sql = "select * from Supply where [Name] = '" + SQLTJ.Esc(Name) + "'";
+            string sql = "select * from BetUnit where [Name] = '" + SQLTJ.Esc(Name) + "'";
             DataTable dt = SQLTJ.SqlSelect(sql);
             if (dt.Rows.Count > 0)
                 return true;
@@ -23,7 +23,7 @@ namespace SqlDAL
 
         public bool Exists(string Name, long id)
         {
-            string sql = "select * from Supply where [Name] = '" + SQLTJ.Esc(Name) + "' and id<>" + id;
+            string sql = "select * from BetUnit where [Name] = '" + SQLTJ.Esc(Name) + "' and id<>" + id;
             DataTable dt = SQLTJ.SqlSelect(sql);
             if (dt.Rows.Count > 0)
                 return true;
@@ -33,7 +33,7 @@ namespace SqlDAL
 
         public bool DataExists(long id)
         {
-            string sql = "select id from Deposit where SupplyID = " + id;
+            string sql = "select BetUnitID from Talon where BetUnitID = " + id + " union select SupplyID from Pay where UnitType=1 and SupplyID = " + id;
             DataTable dt = SQLTJ.SqlSelect(sql);
             if (dt.Rows.Count > 0)
                 return true;
@@ -149,13 +149,13 @@ namespace SqlDAL
             return SQLTJ.sql_load(sqlstr);
         }
         /// <summary>
-        /// 删除供应商
+        /// 删除往来单位
         /// </summary>
         /// <param name="id">删除Id</param>
         /// <returns>删除结果</returns>
         public bool Del(long id)
         {
-            string sqlstr = "Delete from Supply where id=" + id;
+            string sqlstr = "Delete from BetUnit where id=" + id;
             return SQLTJ.sql_load(sqlstr);
         }
         #endregion

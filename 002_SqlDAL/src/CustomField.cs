@@ -119,6 +119,9 @@ namespace SqlDAL
                 case 3:
                     sqltype = "BetUnit";
                     break;
+                case 4:
+                    sqltype = "Member";
+                    break;
             }
 
             Table table;

@@ -53,7 +53,7 @@ namespace SqlDAL
             System.Collections.Generic.List<string> listsql = new System.Collections.Generic.List<string>();
 
             string sql = "insert into Deposit (Code,SupplyID,MasterID,MasterName,CreateTime,TotalNumber,TotalMoney,Type,Remark,PayMoney,IsSquare) values('{0}',{1},{2},'{3}','{4}',{5},{6},{7},'{8}',{9},{10}) ";
-            sql = string.Format(sql, SqlText.Escape(order.Code), order.SupplyID, order.MasterID, SqlText.Escape(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, SqlText.Escape(order.Remark),order.PayMoney,order.IsSquare);
+            sql = string.Format(sql, SqlText.Escape(order.Code), order.SupplyID, order.MasterID, SqlText.Escape(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, SqlText.Escape(order.Remark),order.Type == 1 ? order.TotalMoney : order.PayMoney,order.IsSquare);
             listsql.Add(sql);
             int i = 0, j = 0;
             if (order.Type == 0)

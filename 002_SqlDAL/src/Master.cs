@@ -108,7 +108,7 @@ namespace SqlDAL
         public Boolean Update(MasterInfo master)
         {
             string sql;
-            sql = "update Master set [Name]='{0}',[Password]='{1}',[Account]='{2}',[Authority]='{3}',[Tel]='{4}',[Sex]='{5}',[Stater]='{6}' where id=" + master.ID;            
+            sql = "update Master set [Name]='{0}'," + (master.Password == null ? "" : "[Password]='{1}',") + "[Account]='{2}',[Authority]='{3}',[Tel]='{4}',[Sex]='{5}',[Stater]='{6}' where id=" + master.ID;            
             sql = string.Format(sql, Quote(master.Name), Quote(master.Password), Quote(master.Account), Quote(master.Authority), Quote(master.Tel), Quote(master.Sex), Quote(master.Stater));
             return SQLTJ.sql_load(sql, 1);
         }

@@ -74,13 +74,15 @@ namespace SqlDAL
         /// <param name="sql">查询语句</param>
         /// <param name="commd">执行类型默认1</param>
         /// <returns>执行结果</returns>
-        public static bool sql_load(string sql, int commd = 1)
+        public static bool sql_load(string sql, int commd = 1, params object[] values)
         {
             if (!sql_LJ())
                 return false;
             bool jgb = true;
             dt = new DataTable();
             cmd.CommandText = sql;
+            foreach (object v in values)
+                cmd.Parameters.AddWithValue("?", v);
             cmd.CommandType = (System.Data.CommandType)commd;
             try
             {
@@ -192,9 +194,9 @@ namespace SqlDAL
         /// <summary>
         /// 查询(返回DataTable)
         /// </summary>
-        public static DataTable SqlSelect(string sqltext)
+        public static DataTable SqlSelect(string sqltext, params object[] values)
         {
-            if (!sql_load(sqltext))
+            if (!sql_load(sqltext, 1, values))
                 return null;
             return dt;
         }

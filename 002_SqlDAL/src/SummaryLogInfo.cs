@@ -20,6 +20,16 @@ namespace SqlDAL
             this._masteraccount = master.Account;
         }
 
+        /// <summary>
+        /// 操作类别
+        /// </summary>
+        public enum CZ_Categorys
+        {
+            Add = 0,
+            Edit = 1,
+            Delete = 2
+        }
+
         #region Model
         private long _id;
         private string _content;

@@ -1,0 +1,297 @@
+-- Schema of D/default.luck (the SQLite database that takes the place of the Jet .mdb).
+-- stubs/Jet runs this script once, when the database file does not exist yet.
+-- Declared types give Jet's .NET types in the stand-in: INTEGER/INT -> Int32, MONEY -> Decimal,
+-- BIT -> Boolean, DATETIME -> DateTime (stored as 'yyyy-MM-dd HH:mm:ss'), TEXT -> String.
+-- Text is compared case-insensitively, as in Jet (COLLATE NOCASE).
+-- Goods, Supply, BetUnit and Member also get custom TEXT columns at run time (CustomField).
+
+CREATE TABLE Arguments (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Number_Neg BIT DEFAULT 0,
+  Pur_Mod BIT DEFAULT 0,
+  Price_Mod BIT DEFAULT 0,
+  Data_Bak BIT DEFAULT 0,
+  Data_Path TEXT COLLATE NOCASE DEFAULT '',
+  Edition_Update BIT DEFAULT 0,
+  Birthday_Remind BIT DEFAULT 0,
+  Company TEXT COLLATE NOCASE DEFAULT '',
+  Stock_Number INT DEFAULT 0,
+  Mem_Receivable MONEY DEFAULT 0,
+  Supply_Payable MONEY DEFAULT 0,
+  Between_Payable MONEY DEFAULT 0
+);
+
+CREATE TABLE Master (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE,
+  Password TEXT COLLATE NOCASE,
+  Account TEXT COLLATE NOCASE,
+  Authority TEXT COLLATE NOCASE,
+  Tel TEXT COLLATE NOCASE,
+  Sex TEXT COLLATE NOCASE,
+  Stater TEXT COLLATE NOCASE
+);
+
+CREATE TABLE Staff (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE,
+  Sex INT DEFAULT 0,
+  Address TEXT COLLATE NOCASE,
+  TelePhone TEXT COLLATE NOCASE,
+  Remark TEXT COLLATE NOCASE
+);
+
+CREATE TABLE Member (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  Name TEXT COLLATE NOCASE,
+  Phone TEXT COLLATE NOCASE,
+  Balance MONEY DEFAULT 0,
+  Birthday DATETIME,
+  Birthday_Type BIT DEFAULT 0
+);
+
+CREATE TABLE Supply (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE,
+  Linkmen TEXT COLLATE NOCASE,
+  Address TEXT COLLATE NOCASE,
+  Phone TEXT COLLATE NOCASE,
+  Bank TEXT COLLATE NOCASE,
+  Baccount TEXT COLLATE NOCASE,
+  Balance MONEY DEFAULT 0
+);
+
+CREATE TABLE BetUnit (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE,
+  Linkmen TEXT COLLATE NOCASE,
+  Address TEXT COLLATE NOCASE,
+  Phone TEXT COLLATE NOCASE,
+  Bank TEXT COLLATE NOCASE,
+  Baccount TEXT COLLATE NOCASE,
+  Balance MONEY DEFAULT 0
+);
+
+CREATE TABLE CustomField (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Field TEXT COLLATE NOCASE,
+  FieldName TEXT COLLATE NOCASE,
+  FieldType TEXT COLLATE NOCASE,
+  Info TEXT COLLATE NOCASE,
+  Length INT DEFAULT 0,
+  Type INT DEFAULT 0
+);
+
+CREATE TABLE Brand (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE
+);
+
+CREATE TABLE GoodsClass (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  ClassName TEXT COLLATE NOCASE,
+  ParentID INT DEFAULT 0,
+  ParentIDstr TEXT COLLATE NOCASE
+);
+
+CREATE TABLE Goods (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  Name TEXT COLLATE NOCASE,
+  Unit TEXT COLLATE NOCASE,
+  Price MONEY DEFAULT 0,
+  PurPrice MONEY DEFAULT 0,
+  Remark TEXT COLLATE NOCASE,
+  ClassID INT DEFAULT 0,
+  BrandID INT DEFAULT 0,
+  Capacity TEXT COLLATE NOCASE,
+  Discount BIT DEFAULT 0,
+  Photo TEXT COLLATE NOCASE
+);
+
+CREATE TABLE GoodsStock (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  GoodsID INT,
+  Number INT DEFAULT 0,
+  PurDate DATETIME,
+  Price MONEY DEFAULT 0,
+  TotalPrice MONEY DEFAULT 0
+);
+
+CREATE TABLE StockChange (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  OrderCode TEXT COLLATE NOCASE,
+  GoodsID INT,
+  Number INT DEFAULT 0,
+  CreateTime DATETIME,
+  Type INT DEFAULT 0,
+  MasterID INT,
+  MasterName TEXT COLLATE NOCASE
+);
+
+CREATE TABLE Deposit (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  SupplyID INT,
+  MasterID INT,
+  MasterName TEXT COLLATE NOCASE,
+  CreateTime DATETIME,
+  TotalNumber INT DEFAULT 0,
+  TotalMoney MONEY DEFAULT 0,
+  Type INT DEFAULT 0,
+  Remark TEXT COLLATE NOCASE,
+  PayMoney MONEY DEFAULT 0,
+  IsSquare BIT DEFAULT 0
+);
+
+CREATE TABLE GoodsDeposit (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  GoodsID INT,
+  PurPrice MONEY DEFAULT 0,
+  Number INT DEFAULT 0,
+  Money MONEY DEFAULT 0
+);
+
+CREATE TABLE Pay (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  SupplyID INT,
+  MasterID INT,
+  Money MONEY DEFAULT 0,
+  CreateTime DATETIME,
+  UnitType INT DEFAULT 0
+);
+
+CREATE TABLE PayDetail (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  OrderCode TEXT COLLATE NOCASE,
+  PayCode TEXT COLLATE NOCASE,
+  Money MONEY DEFAULT 0
+);
+
+CREATE TABLE Talon (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  BetUnitID INT,
+  Money MONEY DEFAULT 0,
+  Code TEXT COLLATE NOCASE,
+  Pay MONEY DEFAULT 0,
+  Name TEXT COLLATE NOCASE
+);
+
+CREATE TABLE SellLog (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  StaffID INT,
+  StaffName TEXT COLLATE NOCASE,
+  MasterID INT,
+  MasterName TEXT COLLATE NOCASE,
+  CreateTime DATETIME,
+  TotalNumber INT DEFAULT 0,
+  TotalMoney MONEY DEFAULT 0,
+  Type INT DEFAULT 0,
+  MemberID INT,
+  Remark TEXT COLLATE NOCASE,
+  PayMoney MONEY DEFAULT 0,
+  IsSquare BIT DEFAULT 0
+);
+
+CREATE TABLE GoodsSell (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  GoodsID INT,
+  Price MONEY DEFAULT 0,
+  Number INT DEFAULT 0,
+  Money MONEY DEFAULT 0,
+  Type BIT DEFAULT 0,
+  PurPrice MONEY DEFAULT 0
+);
+
+CREATE TABLE Receivables (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  MemberID INT,
+  MasterID INT,
+  Money MONEY DEFAULT 0,
+  CreateTime DATETIME
+);
+
+CREATE TABLE ReceivablesDetail (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  OrderCode TEXT COLLATE NOCASE,
+  ReceivablesCode TEXT COLLATE NOCASE,
+  Money MONEY DEFAULT 0
+);
+
+CREATE TABLE Period (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  MasterID INT,
+  MasterName TEXT COLLATE NOCASE,
+  CreateTime DATETIME,
+  TotalNumber INT DEFAULT 0,
+  Type INT DEFAULT 0,
+  Remark TEXT COLLATE NOCASE
+);
+
+CREATE TABLE GoodsPeriod (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  GoodsID INT,
+  Number INT DEFAULT 0
+);
+
+-- Read (ColorName) but never written in this program.
+CREATE TABLE GoodsPeriodDetail (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Code TEXT COLLATE NOCASE,
+  GoodsID INT,
+  ColorName TEXT COLLATE NOCASE,
+  Number INT DEFAULT 0
+);
+
+CREATE TABLE Inventory (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  GoodsID INT,
+  GoodsCode TEXT COLLATE NOCASE,
+  GoodsName TEXT COLLATE NOCASE,
+  MasterID INT,
+  MasterName TEXT COLLATE NOCASE,
+  Number INT DEFAULT 0
+);
+
+CREATE TABLE SizeClass (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE
+);
+
+CREATE TABLE Size (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Name TEXT COLLATE NOCASE,
+  Code TEXT COLLATE NOCASE,
+  ClassID INT
+);
+
+CREATE VIEW View_Size AS
+  SELECT Size.ID, Size.Name, Size.Code, Size.ClassID, SizeClass.Name AS ClassName
+  FROM Size LEFT JOIN SizeClass ON SizeClass.ID = Size.ClassID;
+
+CREATE TABLE SummaryLog (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Content TEXT COLLATE NOCASE,
+  CreateTime DATETIME,
+  MasterID INT,
+  MasterName TEXT COLLATE NOCASE,
+  Type INT DEFAULT 0,
+  MasterAccount TEXT COLLATE NOCASE
+);
+
+-- The settings row.
+INSERT INTO Arguments (Number_Neg, Pur_Mod, Price_Mod, Data_Bak, Data_Path, Edition_Update,
+  Birthday_Remind, Company, Stock_Number, Mem_Receivable, Supply_Payable, Between_Payable)
+VALUES (0, 1, 1, 0, '', 0, 1, '', 0, 0, 0, 0);
+
+-- The operator admin (password admin); admin has every permission by rule, so Authority is empty.
+INSERT INTO Master (Account, Name, Password, Authority, Sex, Tel, Stater)
+VALUES ('admin', '管理员', 'admin', '', '', '', '');
