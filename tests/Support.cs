@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Tests
 {
-    /// <summary>A fresh database made from D/default.sql in a new temporary working directory.</summary>
+    /// <summary>A fresh database made from D/default.sql in a new temporary working directory laid out as the program's folder.</summary>
     public static class Db
     {
         public static string Fresh()
@@ -16,6 +16,9 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "retail-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "D"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "D", "default.sql"), Path.Combine(dir, "D", "default.sql"));
+            Directory.CreateDirectory(Path.Combine(dir, "Resources"));
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources")))
+                File.Copy(f, Path.Combine(dir, "Resources", Path.GetFileName(f)));
             Environment.CurrentDirectory = dir;
             return dir;
         }

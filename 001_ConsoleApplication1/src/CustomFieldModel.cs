@@ -27,6 +27,11 @@ namespace ConsoleApplication1
             // Type=3".
             listFields = c.GetCustomFieldList(" Type=" + type);
         }
+        public CustomFieldModel(DataTable fields, Control control)
+        {
+            _control = control;
+            listFields = fields;
+        }
         /// <summary>
         /// Builds one label plus one input per field definition and replaces everything in the host
         /// control; a definition with an unknown FieldType adds its label but no input.

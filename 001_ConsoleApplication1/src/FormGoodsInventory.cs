@@ -383,7 +383,7 @@ namespace ConsoleApplication1
             this.MinimizeBox = false;
             this.Name = "FormGoodsInventory";
             this.ShowInTaskbar = false;
-            this.Text = "商品资料";
+            this.Text = "盘点亏盈表";
             this.Load += new EventHandler(this.FormGoodsInventory_Load);
             this.Shown += new EventHandler(this.FormSpinZL_SX_Shown);
             ((ISupportInitialize)(this.dataGridView1)).EndInit();

@@ -23,6 +23,8 @@ namespace ConsoleApplication1
         SellLogInfo selllog = new SellLogInfo();
         //商品的编号
         string _code = "";
+        // 0 销售；1 退货(FormReturnSell)
+        protected int _type = 0;
         FormPrint print = new FormPrint(null); 
         public FormGoodsSell()
         {
@@ -64,8 +66,8 @@ namespace ConsoleApplication1
                 {
                     flag = false;
                     // Goods with stock below 1 are collected into the tip and skipped, unless
-                    // Funchant.Number_Neg is set.
-                    if ((int.Parse(dr["Number"].ToString()) < 1) && !Funchant.Number_Neg)
+                    // NumberNeg is set (the setting, or a return).
+                    if ((int.Parse(dr["Number"].ToString()) < 1) && !NumberNeg)
                     {
                         // Builds a comma-separated list of refused codes for one message after the
                         // loop.
@@ -82,7 +84,7 @@ namespace ConsoleApplication1
                             // is. The totals are lowered by one unit here to cancel the
                             // unconditional increment at the end of the loop body, leaving them
                             // unchanged overall.
-                            if ((int.Parse(dr["Number"].ToString()) <= int.Parse(row.Cells["Column_Number"].Value.ToString())) && !Funchant.Number_Neg)
+                            if ((int.Parse(dr["Number"].ToString()) <= int.Parse(row.Cells["Column_Number"].Value.ToString())) && !NumberNeg)
                             {
                                 Tip += Tip == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
                                 //不显示，撤销
@@ -93,6 +95,7 @@ namespace ConsoleApplication1
                             else
                             {
                                 row.Cells["Column_Number"].Value = int.Parse(row.Cells["Column_Number"].Value.ToString()) + 1;
+                                row.Cells["Column_Money"].Value = (decimal.Parse(row.Cells["Column_Price"].Value.ToString().Substring(1)) * (int)row.Cells["Column_Number"].Value).ToString("￥0.00");
                                 
                             }
                             flag = true;
@@ -145,8 +148,8 @@ namespace ConsoleApplication1
                 MessageBox.Show("请选择员工！", "");
                 return;
             }
-            selllog = new SellLogInfo(label_Code.Text, int.Parse(comboBox_Staff.SelectedValue.ToString()), comboBox_Staff.SelectedText, Program.CurrMaster.ID,
-                                        Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, TotalMoney, 0,
+            selllog = new SellLogInfo(label_Code.Text, int.Parse(comboBox_Staff.SelectedValue.ToString()), comboBox_Staff.Text, Program.CurrMaster.ID,
+                                        Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, TotalMoney, _type,
                                         int.Parse(comboBox_Member.SelectedValue.ToString()), textBox_Remark.Text, decimal.Parse(myNumberTextBox_Pay.Text), decimal.Parse(myNumberTextBox_Pay.Text) == TotalMoney);
             // Each row becomes one detail line keyed by the slip code.
             foreach (DataGridViewRow dr in dataGridView1.Rows)
@@ -166,11 +169,11 @@ namespace ConsoleApplication1
             // The summary log entry and the reset of the form happen only when the save succeeds.
             if (dal.Adds(selllog, GoodsDes))
             {
-                new SqlDAL.SummaryLog().Add(new SqlDAL.SummaryLogInfo("商品销售；订单号码：" + selllog.Code, DateTime.Now, Program.CurrMaster, 0));
+                new SqlDAL.SummaryLog().Add(new SqlDAL.SummaryLogInfo(this.Text + "；订单号码：" + selllog.Code, DateTime.Now, Program.CurrMaster, 0));
                 MessageBox.Show("保存成功！");
                 GoodsDes = new List<GoodsSellInfo>();
                 //清空数据
-                this.label_Code.Text = "S" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                this.label_Code.Text = (_type == 0 ? "S" : "T") + DateTime.Now.ToString("yyyyMMddHHmmss");
                 // Keeps selllog.Code in step with the new slip code shown on screen.
                 selllog.Code = label_Code.Text;
                 dataGridView1.Rows.Clear();
@@ -237,7 +240,7 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             new SqlDAL.Staff().ComboStaff(comboBox_Staff, false);
             new SqlDAL.Member().ComboMember(comboBox_Member, false);
-            label_Tetil.Text = Funchant.Company + "销售出库单";
+            label_Tetil.Text = Funchant.Company + (_type == 0 ? "销售出库单" : "销售退货单");
 
             // The designer sets Column_Price read-only; this overrides it, so price and money are
             // editable only when Funchant.Price_Mod is set.
@@ -249,7 +252,6 @@ namespace ConsoleApplication1
             hash.Add("Column_Money", 0);
             hash.Add("Column_Number", 1);
             dataGridView1.CellValidating = hash;
-            this.Text = "商品销售";
             Load_Code();
         }
 
@@ -286,6 +288,7 @@ namespace ConsoleApplication1
                     dr["GoodsName"],
                     dr["BrandName"],
                     dr["ClassName"],
+                    dr["Unit"],
                     "￥" + dr["Price"],
                     dr["Number"],
                     "￥" + dr["Money"]);
@@ -303,7 +306,7 @@ namespace ConsoleApplication1
                 this.dataGridView1.ReadOnly = false;
                 this.dateTimePicker1.Value = DateTime.Now;
                 // New slip codes are "S" followed by the time to the second, 14 digits.
-                this.label_Code.Text = "S" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                this.label_Code.Text = (_type == 0 ? "S" : "T") + DateTime.Now.ToString("yyyyMMddHHmmss");
                 label_Pay.Visible=true;
                 myNumberTextBox_Pay.Visible=true;
                 panel1.Enabled = true;
@@ -334,7 +337,7 @@ namespace ConsoleApplication1
                     return;
                 }
                 DataRow dr = dt.Rows[0];
-                if (int.Parse(dr["Number"].ToString()) < 1 && !Funchant.Number_Neg)
+                if (int.Parse(dr["Number"].ToString()) < 1 && !NumberNeg)
                 {
                     MessageBox.Show("商品库存数量不足！");
                     return;
@@ -350,12 +353,13 @@ namespace ConsoleApplication1
                     if (row.Cells["id"].FormattedValue.ToString() == dr["ID"].ToString())
                     {
                         //是否数量为空或=-1或其它[库存不够]
-                        if (int.Parse(dr["Number"].ToString()) <= int.Parse(row.Cells["Column_Number"].Value.ToString()) && !Funchant.Number_Neg)
+                        if (int.Parse(dr["Number"].ToString()) <= int.Parse(row.Cells["Column_Number"].Value.ToString()) && !NumberNeg)
                         {
                             MessageBox.Show("商品库存数量不足！");
                             return;
                         }
                         row.Cells["Column_Number"].Value = int.Parse(row.Cells["Column_Number"].Value.ToString()) + 1;
+                        row.Cells["Column_Money"].Value = (decimal.Parse(row.Cells["Column_Price"].Value.ToString().Substring(1)) * (int)row.Cells["Column_Number"].Value).ToString("￥0.00");
                         flag = true;
                         break;
                     }
@@ -395,6 +399,9 @@ namespace ConsoleApplication1
         /// 检测出库产品的库存能容量是否足够
         /// </summary>
         /// <returns></returns>
+        // 退货是入库，不受库存限制
+        bool NumberNeg { get { return Funchant.Number_Neg || _type != 0; } }
+
         private bool visding()
         {
             if (dataGridView1.CurrentCell == null)
@@ -403,7 +410,7 @@ namespace ConsoleApplication1
             }
             DataGridViewCell dgvc = dataGridView1.CurrentCell;
             //判断数量
-            if (!Funchant.Number_Neg && dgvc.ColumnIndex == dataGridView1.ColumnCount - 2)
+            if (!NumberNeg && dgvc.ColumnIndex == dataGridView1.ColumnCount - 2)
             {
                 DataGridViewRow row = dataGridView1.Rows[dgvc.RowIndex];
                 //查询数量
@@ -481,7 +488,7 @@ namespace ConsoleApplication1
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
             // Printing needs the "p4_1_1" right and exporting needs "p4_1_2".
-            if(!Program.inspectAutc("p4_1_1"))
+            if(!Program.inspectAutc(_type == 0 ? "p4_1_1" : "p4_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -491,10 +498,10 @@ namespace ConsoleApplication1
             ExportPrint._count = 0;
             ExportPrint._rows = 0;
             //创建打印控件
-            FormPrint formprint = new FormPrint(printDocument1);
+            print = new FormPrint(printDocument1);
             //为单据详情的打印添加事件
-            formprint.PrintPage += PrintDocument1_PrintPage;
-            formprint.ShowDialog();
+            print.PrintPage += PrintDocument1_PrintPage;
+            print.ShowDialog();
         }
 
         /// <summary>
@@ -506,12 +513,12 @@ namespace ConsoleApplication1
         {
 
             string[] s_other = new string[] {"日  期："+dateTimePicker1.Value.ToString("yyyy-MM-dd"), 
-                                             "会  员："+(comboBox_Member.SelectedValue==null?"":comboBox_Member.SelectedText), 
+                                             "会  员："+(comboBox_Member.SelectedValue==null?"":comboBox_Member.Text), 
                                               "单  号："+label_Code.Text, 
-                                             "员  工："+(comboBox_Staff.SelectedValue==null?"":comboBox_Staff.SelectedText) };
+                                             "员  工："+(comboBox_Staff.SelectedValue==null?"":comboBox_Staff.Text) };
             ExportPrint m_export = new ExportPrint(label_Tetil.Text, s_other);
             int[] c = new int[] { 2, 1, 5, 7, 6, 8 };
-            double[] w = new double[] { 0.15, 0.15, 0.15, 0.10, 0.10, 0.15, 0.15 };
+            double[] w = new double[] { 0.15, 0.15, 0.10, 0.10, 0.15, 0.15 };
             string[] toatl = new string[] { label_TotalNum.Text, label_TotalMon.Text };
             m_export.Print(e, dataGridView1, c, w, toatl);
 
@@ -536,7 +543,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            if(!Program.inspectAutc("p4_1_2"))
+            if(!Program.inspectAutc(_type == 0 ? "p4_1_2" : "p4_2_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -550,9 +557,9 @@ namespace ConsoleApplication1
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 string[] s_other = new string[] {"日  期："+dateTimePicker1.Value.ToString("yyyy-MM-dd"), 
-                                             "会  员："+(comboBox_Member.SelectedValue==null?"":comboBox_Member.SelectedText), 
+                                             "会  员："+(comboBox_Member.SelectedValue==null?"":comboBox_Member.Text), 
                                              "单  号："+label_Code.Text, 
-                                             "员  工："+(comboBox_Staff.SelectedValue==null?"":comboBox_Staff.SelectedText) };
+                                             "员  工："+(comboBox_Staff.SelectedValue==null?"":comboBox_Staff.Text) };
 
                 ExportPrint epg = new ExportPrint(label_Tetil.Text, s_other);
                 int[] c = new int[] { 2, 1, 5, 7, 6, 8 };

@@ -349,6 +349,7 @@ namespace ConsoleApplication1
                 this.textBox_Tel.Text = this._supply.Phone;
                 this.textBox_Code.Text = this._supply.Code;
                 this.textBox_Name.Text = this._supply.Name;
+                this.dateTimePicker1.Value = this._supply.Birthday;
                 textBox_Code.ReadOnly = true;
                 // True means the birthday is lunar, matching radioButton_Lunar.Checked on save.
                 if (_supply.Birthday_Type)

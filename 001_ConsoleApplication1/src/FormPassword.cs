@@ -214,7 +214,7 @@ namespace ConsoleApplication1
 			return;
 		}
 		
-		new Master().UpdatePassWord(Program.CurrMaster.ID,this.textBox_NewPwd.Text);
+		new SqlDAL.Master().UpdatePassWord(Program.CurrMaster.ID,this.textBox_NewPwd.Text);
 		Program.CurrMaster.Password=this.textBox_NewPwd.Text;
 		string summary="修改密码成功，账号："+Program.CurrMaster.Account+"姓名："+Program.CurrMaster.Name;
         		new SummaryLog().Add(new SummaryLogInfo(summary,DateTime.Now,Program.CurrMaster,0));

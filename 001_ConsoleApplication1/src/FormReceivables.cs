@@ -127,7 +127,7 @@ namespace ConsoleApplication1
             bool isT = new Receivables().Add(info, RdetailList, iscomplted, iscomplted ? info.Money : decimal.Parse(myNumberTextBox_Money.Text));
             if (isT == true)
             {
-                SummaryLogInfo infoLog = new SummaryLogInfo("收款；客户名称：" + comboBox_Member.SelectedText + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0);
+                SummaryLogInfo infoLog = new SummaryLogInfo("收款；客户名称：" + comboBox_Member.Text + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0);
                 new SummaryLog().Add(infoLog);
 
                 MessageBox.Show("结算成功！");

@@ -99,7 +99,7 @@ namespace ConsoleApplication1
             this.MinimizeBox = false;
             this.Name = "FormRegistration";
             this.ShowInTaskbar = false;
-            this.Text = "商品设置";
+            this.Text = "软件注册";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormRegistration_FormClosing);
             this.Load += new System.EventHandler(this.FormGoodsSet_Load);
             this.Controls.SetChildIndex(this.Label_Code, 0);

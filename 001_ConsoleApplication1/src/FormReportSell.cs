@@ -474,7 +474,7 @@ namespace ConsoleApplication1
             // The member clause is added before string.Format and so must not contain braces, or
             // Format throws; the staff clause is added after. Single quotes in the slip number are
             // doubled so they stay inside the quoted LIKE text.
-            string where = " 1=1 between SellLog.CreateTime>=#{0}# and SellLog.CreateTime<=#{1}# and SellLog.Code like '%{2}%' and type="+_type ;
+            string where = " 1=1 and SellLog.CreateTime>=#{0}# and SellLog.CreateTime<=#{1}# and SellLog.Code like '%{2}%' and type="+_type ;
             // SelectedValue must already be set here, since ToString() is called on it directly.
             // An empty value or "0" means no customer filter.
             if (comboBox_Member.SelectedValue.ToString() != "" && comboBox_Member.SelectedValue.ToString() != "0")

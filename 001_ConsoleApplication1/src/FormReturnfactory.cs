@@ -707,6 +707,8 @@ namespace ConsoleApplication1
                 // B20240101093015.
                 label_Code.Text = "B" + DateTime.Now.ToString("yyyyMMddHHmmss");
                 depositlog.Code = label_Code.Text;
+                TotalMoney = 0;
+                TotalNumber = 0;
                 label_TotalNum.Text = "合计数量：0";
                 label_TotalMon.Text = "合计金额：￥0.00";
             }
@@ -875,7 +877,7 @@ namespace ConsoleApplication1
                 // Selecting the text lets the next scan or entry replace it.
                 textBox_GoodsCode.SelectAll();
                 // Single quotes are doubled so the code stays one SQL string literal.
-                DataTable dt = new Goods().GetGoodsList(" Code= '" + textBox_GoodsCode.Text.Replace("'", "''") + "'");
+                DataTable dt = new Goods().GetGoodsOrderList(" Goods.Code= '" + textBox_GoodsCode.Text.Replace("'", "''") + "'");
                 // Exactly one match is required. No match and several matches are both rejected.
                 if (dt.Rows.Count != 1)
                 {
@@ -913,6 +915,7 @@ namespace ConsoleApplication1
                                 }
                             }
                             dgr.Cells["Column_Number"].Value = int.Parse(dgr.Cells["Column_Number"].Value.ToString()) + 1;
+                            dgr.Cells["Column_Money"].Value = (decimal.Parse(dgr.Cells["Column_Money"].Value.ToString().Substring(1)) + price).ToString("￥0.00");
                             bl = true;
                             break;
                         }
@@ -1049,7 +1052,7 @@ namespace ConsoleApplication1
 
         private void PrintDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            string[] Str = new string[] { ("单  号：" + label_Code.Text), ("供货商：" + comboBox_Supply.SelectedText),
+            string[] Str = new string[] { ("单  号：" + label_Code.Text), ("供货商：" + comboBox_Supply.Text),
                 "发生日期：" +dateTimePicker1.Value.ToString("yyyy-MM-dd")};
             ExportPrint export = new ExportPrint(label_Tetil.Text, Str);
             // Columns 1–4 and 6–8 are printed, leaving out the hidden id (0) and the sale price
@@ -1072,7 +1075,7 @@ namespace ConsoleApplication1
                 return;
             }
             string[] Str = new string[] {"单  号：" + label_Code.Text,
-                "供货商：" + comboBox_Supply.SelectedText, "发生日期："+dateTimePicker1.Value.ToString("yyyy-MM-dd")};
+                "供货商：" + comboBox_Supply.Text, "发生日期："+dateTimePicker1.Value.ToString("yyyy-MM-dd")};
             ExportPrint export = new ExportPrint(label_Tetil.Text, Str);
             int[] Intcells = new int[] { 1, 2, 3, 4, 6, 7, 8 }; /*单元格的顺序*/
 

@@ -190,7 +190,7 @@ namespace ConsoleApplication1
             alLoadingProgress1.Visible = true;
             // The order header takes the running totals and the payment box as they stand. The
             // payment box must hold a parseable decimal.
-            depositlog = new DepositInfo(label_Code.Text, int.Parse(comboBox_Supply.SelectedValue.ToString()), Program.CurrMaster.ID, Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, TotalMoney, _type, textBox_Remark.Text, decimal.Parse(myNumberTextBox_Pay.Text), false);
+            depositlog = new DepositInfo(label_Code.Text, int.Parse(comboBox_Supply.SelectedValue.ToString()), Program.CurrMaster.ID, Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, TotalMoney, _type, textBox_Remark.Text, decimal.Parse(myNumberTextBox_Pay.Text), decimal.Parse(myNumberTextBox_Pay.Text) == TotalMoney);
             int number;
             decimal money;
             foreach (DataGridViewRow row in dataGridView1.Rows)
@@ -597,7 +597,7 @@ namespace ConsoleApplication1
             //--------------打印--------------------------------
 
             string[] strlist ={ "单  号：" + label_Code.Text,
-              "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.SelectedText), 
+              "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.Text), 
               "发生日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd") };
             ExportPrint print = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
             // These are grid column indexes. 0 (id) and 5 (sale price) are left out.
@@ -622,7 +622,7 @@ namespace ConsoleApplication1
             }
             //打印上面的数据
             string[] strlist ={ "单  号：" + label_Code.Text,
-              "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.SelectedText), 
+              "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.Text), 
               "发生日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd") };
             ExportPrint print = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
             int[] widthlist = { 1, 2, 3, 4, 6, 7, 8 };   // 需要显示的列

@@ -29,6 +29,7 @@ namespace ConsoleApplication1
             this.BackColor = System.Drawing.Color.MediumAquamarine;
             this.ClientSize = new System.Drawing.Size(362, 427);
             this.Name = "GH_Brand";
+            this.Text = "品牌设置";
             this.Load += new System.EventHandler(this.GH_Brand_Load);
             this.ResumeLayout(false);
         }

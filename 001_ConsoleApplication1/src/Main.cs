@@ -102,7 +102,7 @@ namespace ConsoleApplication1
         {
             alLuckToolStrip1.BackColor = Program.BackColor;
             alLuckToolStrip2.BackColor = Program.BackColor;
-            toolStripButton_Add.BackgroundImage = new Bitmap(Application.StartupPath + @"\Resources\but_bg.png");
+            toolStripButton_Add.BackgroundImage = new Bitmap("Resources/but_bg.png");
             label_Mask.BackColor = Program.BackColor;
             // label_Mask starts under the navigation button. Its left edge is the strip's own left
             // edge plus the strip padding and the button margin.
@@ -266,7 +266,7 @@ namespace ConsoleApplication1
                 // Each opened page adds two items to the tab strip: a title button, then a close
                 // button. The close button carries the page title in Name and has empty Text, so
                 // it never matches a title, and the close handler uses its Name to find its page.
-                ts.Image = new Bitmap(Application.StartupPath + @"\Resources\cross.png");
+                ts.Image = new Bitmap("Resources/cross.png");
                 ts.BackgroundImage = ConsoleApplication1.Properties.Resources.but_bg;
                 ts.BackgroundImageLayout = ImageLayout.Tile;
                 ts.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -320,6 +320,7 @@ namespace ConsoleApplication1
         {
             // This assumes showForm has already placed a page in panel_Main. Main_Load opens the
             // navigation page, so the panel is filled before it is normally resized.
+            if (panel_Main.Controls.Count == 0) return;
             BaseNormalForm frm = panel_Main.Controls[0] as BaseNormalForm;
 
             frm.FormBorderStyle = FormBorderStyle.None;
@@ -664,7 +665,7 @@ namespace ConsoleApplication1
                 this.Show();
                 return;
             }
-            string dir = @"D:\晨光软件数据备份\";
+            string dir = "D:/晨光软件数据备份/";
             if (Directory.Exists(dir))
             {
                 // The whole backup folder is deleted and created again on each exit, so it only
@@ -675,7 +676,7 @@ namespace ConsoleApplication1
             Directory.CreateDirectory(dir);//再创建目录
             // The file name carries the exit time as yyyy-MM-dd HHmmss. It has no colons, so it is
             // a valid Windows file name.
-            File.Copy(Application.StartupPath + @"\D\default.luck", dir + "数据备份" + System.DateTime.Now.ToString("yyyy-MM-dd HHmmss") + ".bak", true);
+            File.Copy("./D/default.luck", dir + "数据备份" + System.DateTime.Now.ToString("yyyy-MM-dd HHmmss") + ".bak", true);
         }
 
         private void Main_FormClosed(object sender, FormClosedEventArgs e)

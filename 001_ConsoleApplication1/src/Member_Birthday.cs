@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AlSkin.AlControl;
 using SqlDAL;
 using System.Data.SqlClient;
-using NickLee.Common;
 
 namespace ConsoleApplication1
 {

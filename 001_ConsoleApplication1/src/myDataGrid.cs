@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using NickLee.Common;
 using SqlDAL;
 using System.Collections;
 
@@ -129,7 +128,7 @@ namespace ConsoleApplication1
                 // Row index is zero-based, so the first row shows 1.
                 str = e.RowIndex + 1;
                 strR = str.ToString();
-                e.Graphics.DrawString(strR, e.InheritedRowStyle.Font, brush2, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(strR, e.InheritedRowStyle.Font ?? DefaultCellStyle.Font, brush2, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
             }
             catch (Exception EE)
             {

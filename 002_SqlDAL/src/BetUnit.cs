@@ -105,9 +105,9 @@ namespace SqlDAL
         /// </summary>
         public bool Add(BetUnitInfo supply, Hashtable customHash)
         {
-            string sqlstr1 = "insert into BetUnit (Name,Linkmen,Address,Phone";
-            string sqlstr2 = " values('{0}','{1}','{2}','{3}'";
-            sqlstr2 = string.Format(sqlstr2, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone));
+            string sqlstr1 = "insert into BetUnit (Name,Linkmen,Address,Phone,Bank,Baccount";
+            string sqlstr2 = " values('{0}','{1}','{2}','{3}','{4}','{5}'";
+            sqlstr2 = string.Format(sqlstr2, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone), SQLTJ.Esc(supply.Bank), SQLTJ.Esc(supply.Baccount));
             CustomField custom = new CustomField();
 
             DataTable dt = custom.GetCustomFieldList(" Type=3");
@@ -130,8 +130,8 @@ namespace SqlDAL
         /// </summary>
         public bool Update(BetUnitInfo supply, Hashtable customHash)
         {
-            string sqlstr = "update BetUnit set Name='{0}',Linkmen='{1}',Address='{2}',Phone='{3}' ";
-            sqlstr = string.Format(sqlstr, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone));
+            string sqlstr = "update BetUnit set Name='{0}',Linkmen='{1}',Address='{2}',Phone='{3}',Bank='{4}',Baccount='{5}' ";
+            sqlstr = string.Format(sqlstr, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone), SQLTJ.Esc(supply.Bank), SQLTJ.Esc(supply.Baccount));
             CustomField custom = new CustomField();
 
             DataTable dt = custom.GetCustomFieldList(" Type=3");
