@@ -8,11 +8,16 @@ using SqlDAL;
 namespace ConsoleApplication1
 {
     /// <summary>
-    /// 商品销售统计(0) / 商品退货统计(1)：按商品合计数量和金额，单击一行显示其明细
+    /// 商品销售统计(0) / 商品退货统计(1)：按商品合计数量和金额，单击一行显示其明细。
+    /// FormReportGoodsPur 换成进货单据表。
     /// </summary>
     public class FormReportGoodsSell : BaseNormalForm
     {
         int _type;
+        /// <summary>
+        /// 单据表、明细表、明细的单价列
+        /// </summary>
+        protected string LogTable = "SellLog", LineTable = "GoodsSell", PriceField = "Price";
         int TotalNumber;
         decimal TotalMoney;
 
@@ -38,8 +43,18 @@ namespace ConsoleApplication1
         /// </summary>
         string SellWhere()
         {
-            return string.Format("SellLog.Type={0} and SellLog.CreateTime>=#{1}# and SellLog.CreateTime<#{2}#", _type,
+            return string.Format("{0}.Type={1} and {0}.CreateTime>=#{2}# and {0}.CreateTime<#{3}#", LogTable, _type,
                 dateTimePicker1.Value.ToString("yyyy-MM-dd"), dateTimePicker2.Value.Date.AddDays(1).ToString("yyyy-MM-dd"));
+        }
+
+        protected virtual DataTable GroupList(string where)
+        {
+            return new GoodsSell().GetGroupList(where);
+        }
+
+        protected virtual DataTable LineList(string where)
+        {
+            return new GoodsSell().GetGoodsSellList(where);
         }
 
         void DataSeek()
@@ -48,7 +63,7 @@ namespace ConsoleApplication1
             dataGridView2.Rows.Clear();
             TotalNumber = 0;
             TotalMoney = 0;
-            DataTable dt = new GoodsSell().GetGroupList(SellWhere());
+            DataTable dt = GroupList(SellWhere());
             foreach (DataRow dr in dt.Rows)
             {
                 dataGridView1.Rows.Add(dr["GoodsID"], dr["GoodsCode"], dr["GoodsName"], dr["TotalNumber"], "￥" + dr["TotalMoney"]);
@@ -70,10 +85,10 @@ namespace ConsoleApplication1
             dataGridView2.Rows.Clear();
             if (dataGridView1.CurrentRow == null)
                 return;
-            DataTable dt = new GoodsSell().GetGoodsSellList("GoodsSell.GoodsID=" + dataGridView1.CurrentRow.Cells["Column_id"].Value
-                + " and GoodsSell.Code in (select Code from SellLog where " + SellWhere() + ")");
+            DataTable dt = LineList(LineTable + ".GoodsID=" + dataGridView1.CurrentRow.Cells["Column_id"].Value
+                + " and " + LineTable + ".Code in (select Code from " + LogTable + " where " + SellWhere() + ")");
             foreach (DataRow dr in dt.Rows)
-                dataGridView2.Rows.Add(dr["Code"], dr["GoodsCode"], dr["GoodsName"], "￥" + dr["Price"], dr["Number"], "￥" + dr["Money"]);
+                dataGridView2.Rows.Add(dr["Code"], dr["GoodsCode"], dr["GoodsName"], "￥" + dr[PriceField], dr["Number"], "￥" + dr["Money"]);
         }
 
         #region 初始化
@@ -97,7 +112,7 @@ namespace ConsoleApplication1
         private DataGridViewTextBoxColumn Column_Code;
         private DataGridViewTextBoxColumn Column_LineCode;
         private DataGridViewTextBoxColumn Column_LineName;
-        private DataGridViewTextBoxColumn Column_Price;
+        protected DataGridViewTextBoxColumn Column_Price;
         private DataGridViewTextBoxColumn Column_LineNumber;
         private DataGridViewTextBoxColumn Column_LineMoney;
 

@@ -8,7 +8,8 @@ using SqlDAL;
 namespace ConsoleApplication1
 {
     /// <summary>
-    /// 付款流水查询：按日期和供货商/往来单位列出付款单，单击一行显示其结算的单据
+    /// 付款流水查询：按日期和供货商/往来单位列出付款单，单击一行显示其结算的单据。
+    /// FormReportReceivables 换成收款单和客户。
     /// </summary>
     public class FormReportPay : BaseNormalForm
     {
@@ -18,6 +19,10 @@ namespace ConsoleApplication1
         }
 
         decimal TotalMoney;
+        /// <summary>
+        /// 单位名称列、本次结算金额列
+        /// </summary>
+        protected string UnitField = "SupplyName", DetailMoneyField = "PayDetailMoney";
 
         private void FormReportPay_Load(object sender, EventArgs e)
         {
@@ -31,7 +36,7 @@ namespace ConsoleApplication1
             DataSeek();
         }
 
-        void BinUnit()
+        protected virtual void BinUnit()
         {
             if (comboBox_Type.SelectedIndex == 0)
                 new Supply().ComboSupply(comboBox_Supply, true);
@@ -44,17 +49,35 @@ namespace ConsoleApplication1
             dataGridView1.Rows.Clear();
             dataGridView2.Rows.Clear();
             TotalMoney = 0;
-            string where = string.Format("Pay.CreateTime>=#{0}# and Pay.CreateTime<#{1}# and Pay.UnitType={2}",
-                dateTimePicker1.Value.ToString("yyyy-MM-dd"), dateTimePicker2.Value.Date.AddDays(1).ToString("yyyy-MM-dd"), comboBox_Type.SelectedIndex);
+            string unit = null;
             if (comboBox_Supply.SelectedValue != null && comboBox_Supply.SelectedValue.ToString() != "" && comboBox_Supply.SelectedValue.ToString() != "0")
-                where += " and Pay.SupplyID=" + comboBox_Supply.SelectedValue;
-            DataTable dt = new Pay().GetPayList(where, comboBox_Type.SelectedIndex);
+                unit = comboBox_Supply.SelectedValue.ToString();
+            DataTable dt = GetList(dateTimePicker1.Value.ToString("yyyy-MM-dd"), dateTimePicker2.Value.Date.AddDays(1).ToString("yyyy-MM-dd"), unit);
             foreach (DataRow dr in dt.Rows)
             {
-                dataGridView1.Rows.Add(dr["Code"], dr["SupplyName"], "￥" + dr["Money"], dr["CreateTime"], dr["MasterName"]);
+                dataGridView1.Rows.Add(dr["Code"], dr[UnitField], "￥" + dr["Money"], dr["CreateTime"], dr["MasterName"]);
                 TotalMoney += decimal.Parse(dr["Money"].ToString());
             }
             label_TotalMoney.Text = "总计金额：" + TotalMoney + "元";
+        }
+
+        /// <summary>
+        /// 日期段内(某单位)的单据；unit 为空即全部单位
+        /// </summary>
+        protected virtual DataTable GetList(string from, string to, string unit)
+        {
+            string where = string.Format("Pay.CreateTime>=#{0}# and Pay.CreateTime<#{1}# and Pay.UnitType={2}", from, to, comboBox_Type.SelectedIndex);
+            if (unit != null)
+                where += " and Pay.SupplyID=" + unit;
+            return new Pay().GetPayList(where, comboBox_Type.SelectedIndex);
+        }
+
+        /// <summary>
+        /// 单据结算的单据
+        /// </summary>
+        protected virtual DataTable GetDetail(string code)
+        {
+            return new Pay().GetPayDetailList("PayDetail.PayCode='" + SQLTJ.Esc(code) + "'");
         }
 
         private void toolStripButton_Add_Click(object sender, EventArgs e)
@@ -68,9 +91,9 @@ namespace ConsoleApplication1
             dataGridView2.Rows.Clear();
             if (dataGridView1.CurrentRow == null)
                 return;
-            DataTable dt = new Pay().GetPayDetailList("PayDetail.PayCode='" + SQLTJ.Esc(dataGridView1.CurrentRow.Cells["Column_Code"].Value.ToString()) + "'");
+            DataTable dt = GetDetail(dataGridView1.CurrentRow.Cells["Column_Code"].Value.ToString());
             foreach (DataRow dr in dt.Rows)
-                dataGridView2.Rows.Add(dr["Code"], dr["TotalNumber"], "￥" + dr["TotalMoney"], "￥" + dr["PayDetailMoney"], dr["CreateTime"]);
+                dataGridView2.Rows.Add(dr["Code"], dr["TotalNumber"], "￥" + dr["TotalMoney"], "￥" + dr[DetailMoneyField], dr["CreateTime"]);
         }
 
         private void comboBox_Type_SelectedIndexChanged(object sender, EventArgs e)
@@ -84,25 +107,25 @@ namespace ConsoleApplication1
         private ToolStripButton toolStripButton_Add;
         private Label label1;
         private Label label2;
-        private Label label3;
-        private Label label4;
+        protected Label label3;
+        protected Label label4;
         private Label label_TotalMoney;
         private DateTimePicker dateTimePicker1;
         private DateTimePicker dateTimePicker2;
-        private ComboBox comboBox_Type;
-        private ComboBox comboBox_Supply;
+        protected ComboBox comboBox_Type;
+        protected ComboBox comboBox_Supply;
         private myDataGrid dataGridView1;
         private myDataGrid dataGridView2;
-        private DataGridViewTextBoxColumn Column_Code;
-        private DataGridViewTextBoxColumn Column_Supply;
-        private DataGridViewTextBoxColumn Column_Money;
-        private DataGridViewTextBoxColumn Column_DateTime;
+        protected DataGridViewTextBoxColumn Column_Code;
+        protected DataGridViewTextBoxColumn Column_Supply;
+        protected DataGridViewTextBoxColumn Column_Money;
+        protected DataGridViewTextBoxColumn Column_DateTime;
         private DataGridViewTextBoxColumn Column_Master;
         private DataGridViewTextBoxColumn Column_OrderCode;
         private DataGridViewTextBoxColumn Column_TotalNumber;
         private DataGridViewTextBoxColumn Column_TotalMoney;
-        private DataGridViewTextBoxColumn Column_PayMoney;
-        private DataGridViewTextBoxColumn Column_OrderTime;
+        protected DataGridViewTextBoxColumn Column_PayMoney;
+        protected DataGridViewTextBoxColumn Column_OrderTime;
 
         protected override void Dispose(bool disposing)
         {
