@@ -766,8 +766,8 @@ namespace ConsoleApplication1
         private void toolStripButton5_Click(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Minimized;
-            // IsLock stays set after the dialog closes, so restoring from the tray icon asks for
-            // the lock again.
+            // IsLock stays set until FormLock is unlocked with the password, so restoring from
+            // the tray icon while locked asks for the lock again.
             Program.IsLock = true;
             this.ShowInTaskbar = false;
             FormLock frm = new FormLock();
