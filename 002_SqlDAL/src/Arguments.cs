@@ -49,8 +49,9 @@ namespace SqlDAL
                 }
                 Add(ds, members, "Member_Birthday");
             }
-            Add(ds, SQLTJ.SqlSelect("select Goods.ID,Goods.Code,Goods.Name,IIF(GoodsStock.Number is null,0,GoodsStock.Number) as [Number] " +
-                "from Goods left join GoodsStock on Goods.ID=GoodsStock.GoodsID where IIF(GoodsStock.Number is null,0,GoodsStock.Number)<?", stockNumber), "GoodsStock");
+            string number = SQLTJ.IIf("GoodsStock.[Number]");
+            Add(ds, SQLTJ.SqlSelect("select Goods.ID,Goods.Code,Goods.Name," + number + " as [Number] " +
+                "from Goods left join GoodsStock on Goods.ID=GoodsStock.GoodsID where " + number + "<?", stockNumber), "GoodsStock");
             Add(ds, SQLTJ.SqlSelect("select ID,Code,Name,Balance,Phone from Member where Balance>?", memReceivable), "Member_Balance");
             Add(ds, SQLTJ.SqlSelect("select ID,Name,Balance,Phone from Supply where Balance>?", supplyPayable), "Supply_Balance");
             Add(ds, SQLTJ.SqlSelect("select ID,Name,Balance,Phone from BetUnit where Balance>?", betweenPayable), "BetUnit_Balance");
