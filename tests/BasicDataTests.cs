@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ConsoleApplication1;
 using SqlDAL;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -21,10 +22,6 @@ namespace Tests
             Program.CurrMaster = new SqlDAL.Master().GetModel("admin");
         }
 
-        static void Set(Form f, string box, string text) { Ui.Get<Control>(f, box).Text = text; }
-        static void Click(Form f, string button) { Ui.Get<Button>(f, button).PerformClick(); }
-        static void Tool(Form page, string button) { Ui.Get<ToolStripButton>(page, button).PerformClick(); }
-        static DataGridView Grid(Form f) { return Ui.Get<DataGridView>(f, "dataGridView1"); }
         static int Count(string table) { return Db.Q("select * from " + table).Rows.Count; }
         static object LastLog() { return Db.V("select Content from SummaryLog order by ID desc"); }
 

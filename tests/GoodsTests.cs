@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ConsoleApplication1;
 using SqlDAL;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -22,10 +23,6 @@ namespace Tests
             Program.CurrMaster = new SqlDAL.Master().GetModel("admin");
         }
 
-        static void Set(Control f, string box, string text) { Ui.Get<Control>(f, box).Text = text; }
-        static void Click(Form f, string button) { Ui.Get<Button>(f, button).PerformClick(); }
-        static void Tool(Form page, string button) { Ui.Get<ToolStripButton>(page, button).PerformClick(); }
-        static DataGridView Grid(Form f) { return Ui.Get<DataGridView>(f, "dataGridView1"); }
         static object LastLog() { return Db.V("select Content from SummaryLog order by ID desc"); }
 
         static int Goods(string code, int classId = 0, Hashtable custom = null)
@@ -104,7 +101,7 @@ namespace Tests
                 Click(d, "button_Keep");
                 d.Close();
             });
-            Ui.OnDialog(b => { Ui.Get<ToolStripButton>(b, "toolStripButton_Add").PerformClick(); b.Close(); });
+            Ui.OnDialog(b => { Tool(b, "toolStripButton_Add"); b.Close(); });
             InputText("甲牌");
             Tool(page, "toolStripButton_Add");
             System.Data.DataRow row = Db.Q("select * from Goods where Code='G01'").Rows[0];

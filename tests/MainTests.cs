@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ConsoleApplication1;
 using SqlDAL;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -31,8 +32,6 @@ namespace Tests
             Program.main = null;
         }
 
-        static void Set(Form f, string box, string text) { Ui.Get<Control>(f, box).Text = text; }
-        static void Click(Form f, string button) { Ui.Get<Button>(f, button).PerformClick(); }
 
         /// <summary>Opens the main window as the start does, and lets its reminder query finish.</summary>
         static ConsoleApplication1.Main Start(string account = "admin")
@@ -40,14 +39,8 @@ namespace Tests
             Program.CurrMaster = new SqlDAL.Master().GetModel(account);
             Program.main = new ConsoleApplication1.Main();
             Ui.Show(Program.main);
-            Pump(() => false, 1000);
+            WaitFor(() => false, 1);
             return Program.main;
-        }
-
-        static void Pump(Func<bool> done, int ms = 10000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         }
 
         static string Shown(ConsoleApplication1.Main main) { return main.panel_Main.Controls[0].Text; }
@@ -127,16 +120,16 @@ namespace Tests
             var pages = new Dictionary<string, string> { { "toolStripButton1", "商品资料" }, { "toolStripButton8", "采购进货" }, { "toolStripButton7", "商品销售" } };
             foreach (var b in pages)
             {
-                Ui.Get<ToolStripButton>(main, b.Key).PerformClick();
+                Tool(main, b.Key);
                 Assert.Equal(b.Value, Shown(main));
             }
             Form dialog = null;
             Ui.OnDialog(d => { dialog = d; d.Close(); });
-            Ui.Get<ToolStripButton>(main, "toolStripButton4").PerformClick();
+            Tool(main, "toolStripButton4");
             Assert.IsType<FormPassword>(dialog);
 
-            Ui.Get<ToolStripButton>(main, "toolStripButton6").PerformClick();
-            Pump(() => File.Exists("IExplore.log") && File.ReadAllText("IExplore.log") != "");
+            Tool(main, "toolStripButton6");
+            WaitFor(() => File.Exists("IExplore.log") && File.ReadAllText("IExplore.log") != "");
             Assert.Equal("http://www.fenlenia.example\n", File.ReadAllText("IExplore.log"));
         }
 
@@ -188,7 +181,7 @@ namespace Tests
                 Set(d, "textBox_Pwd", "admin");
                 Click(d, "button_Unlock");
             });
-            Ui.Get<ToolStripButton>(main, "toolStripButton5").PerformClick();
+            Tool(main, "toolStripButton5");
             Assert.True(lockedWhileAsked);
             Assert.Equal(new[] { "密码错误，请重新输入！" }, Ui.Messages);
             Assert.False(Program.IsLock);
@@ -208,7 +201,7 @@ namespace Tests
                 Ui.Call(d, "linkLabel1_LinkClicked", null, null);
             });
             ConsoleApplication1.Main main = Start();
-            Pump(() => names != null && Shown(main) == "短信发送");
+            WaitFor(() => names != null && Shown(main) == "短信发送");
             Assert.Equal(new[] { "王五" }, names);
             Assert.Equal("短信发送", Shown(main));
             Assert.Equal("13800000001", main.panel_Main.Controls[0].Controls["textBox_Phone"].Text);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ConsoleApplication1;
 using SqlDAL;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -26,10 +27,6 @@ namespace Tests
             Funchant.Company = "";
         }
 
-        static T Get<T>(Form f, string name) { return Ui.Get<T>(f, name); }
-        static void Tool(Form f, string button) { Get<ToolStripButton>(f, button).PerformClick(); }
-        static void Click(Form f, string button) { Get<Button>(f, button).PerformClick(); }
-        static DataGridView Grid(Form f, string name = "dataGridView1") { return Get<DataGridView>(f, name); }
         static object V(string sql, params object[] args) { return Db.V(sql, args); }
 
         static int Supply(string name)
@@ -68,14 +65,6 @@ namespace Tests
         {
             Get<TextBox>(f, "textBox_GoodsCode").Text = code;
             Ui.Call(f, "textBox1_KeyPress", f, new KeyPressEventArgs('\r'));
-        }
-
-        /// <summary>Answers Mono's save-file dialog with a file name.</summary>
-        static void SaveAs(Form d, string file)
-        {
-            FileDialog fd = Ui.Get<FileDialog>(d, "owner");
-            Ui.Get<ComboBox>(fd, "fileNameComboBox").Text = file;
-            Ui.Get<Button>(fd, "openSaveButton").PerformClick();
         }
 
         static Form Dialog;
@@ -342,7 +331,7 @@ namespace Tests
 
             FormSpin_RK f = Ui.Show(new FormSpin_RK("R1"));
             string file = Path.Combine(Environment.CurrentDirectory, "r1.xls");
-            Ui.OnDialog(d => SaveAs(d, file));
+            SaveAs(file);
             Tool(f, "toolStripButton_Excel");
             Assert.Contains("导出成功！", Ui.Messages);
             Assert.True(new FileInfo(file).Length > 0);

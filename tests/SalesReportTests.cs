@@ -7,6 +7,7 @@ using ConsoleApplication1;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -75,7 +76,7 @@ namespace Tests
         {
             string file = Path.Combine(Environment.CurrentDirectory, "report.xls");
             FormReportSell page = Ui.Show(new FormReportSell(0));
-            SalesTests.SaveAs(file); SalesTests.SaveAs(file);
+            SaveAs(file); SaveAs(file);
             Tool(page, "toolStripButton_Excel");
             Assert.Contains("导出成功！", Ui.Messages);
 
@@ -88,6 +89,5 @@ namespace Tests
             Assert.Equal(new[] { "S1", "S2" }, first.Where(c => c.StartsWith("S")).OrderBy(c => c));
         }
 
-        static void Tool(Form page, string button) { SalesTests.Tool(page, button); }
     }
 }

@@ -10,6 +10,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using SqlDAL;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -53,7 +54,6 @@ namespace Tests
 
         internal static int Stock(int goods) { return (int)Db.V("select [Number] from GoodsStock where GoodsID=?", goods); }
         internal static decimal Balance(int id) { return (decimal)Db.V("select Balance from Member where ID=?", id); }
-        internal static void Tool(Form page, string button) { Ui.Get<ToolStripButton>(page, button).PerformClick(); }
 
         /// <summary>Types a goods code into the barcode box and presses Enter.</summary>
         internal static void Scan(Form page, string code)
@@ -85,25 +85,6 @@ namespace Tests
                 number += n; money += m;
             }
             Assert.True(new GoodsSell().Adds(new SellLogInfo(code, staff, "小李", 1, "admin", when, number, money, type, customer, "", paid, paid == money), list));
-        }
-
-        /// <summary>Queues an answer for the next save-file dialog: the path, then Save.</summary>
-        internal static void SaveAs(string path)
-        {
-            Ui.OnDialog(d =>
-            {
-                FileDialog owner = (FileDialog)d.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(d);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner)).PerformClick();
-            });
-        }
-
-        /// <summary>Runs the UI until the condition holds or the time is up.</summary>
-        internal static bool WaitFor(Func<bool> done, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(50); }
-            return done();
         }
 
         // ---- 商品销售 ----
@@ -259,7 +240,7 @@ namespace Tests
             Assert.Equal(code, grid.Rows.Cast<DataGridViewRow>().Single().Cells["Column_Code"].Value);
             grid.Rows[0].Cells["Column_Check"].Value = true;
             Ui.Get<TextBox>(page, "myNumberTextBox_Money").Text = "10.5";
-            Ui.Get<Button>(page, "alButton1").PerformClick();
+            Click(page, "alButton1");
 
             Assert.Contains("结算成功！", Ui.Messages);
             Assert.Equal(0m, Balance(member));

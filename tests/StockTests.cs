@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ConsoleApplication1;
 using SqlDAL;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -24,8 +25,6 @@ namespace Tests
             Funchant.Company = "";
         }
 
-        static void Tool(Form page, string button) { Ui.Get<ToolStripButton>(page, button).PerformClick(); }
-        static DataGridView Grid(Form f, string name = "dataGridView1") { return Ui.Get<DataGridView>(f, name); }
         static List<object> Col(Form f, string grid, string col) { return Grid(f, grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[col].Value).ToList(); }
         static int Stock(int id) { return new GoodsStock().StockNumber(id); }
 
@@ -54,7 +53,7 @@ namespace Tests
                 g.ClearSelection();
                 foreach (DataGridViewRow r in g.Rows)
                     r.Selected = codes.Contains(r.Cells["Column_Code"].Value.ToString());
-                Ui.Get<Button>(f, "button_OK").PerformClick();
+                Click(f, "button_OK");
             });
             Tool(page, "toolStripButton_Select");
         }

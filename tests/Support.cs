@@ -89,6 +89,33 @@ namespace Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        public static void Set(Control owner, string box, string text) { Get<Control>(owner, box).Text = text; }
+
+        public static void Click(Form f, string button) { Get<Button>(f, button).PerformClick(); }
+
+        public static void Tool(Form page, string button) { Get<ToolStripButton>(page, button).PerformClick(); }
+
+        public static DataGridView Grid(Form f, string name = "dataGridView1") { return Get<DataGridView>(f, name); }
+
+        /// <summary>Queues an answer for the next save-file dialog (Mono's): the path, then Save.</summary>
+        public static void SaveAs(string path)
+        {
+            OnDialog(d =>
+            {
+                FileDialog fd = Get<FileDialog>(d, "owner");
+                Get<ComboBox>(fd, "fileNameComboBox").Text = path;
+                Get<Button>(fd, "openSaveButton").PerformClick();
+            });
+        }
+
+        /// <summary>Runs the UI until the condition holds or the time is up.</summary>
+        public static bool WaitFor(Func<bool> done, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            return done();
+        }
+
         /// <summary>Calls a private method (an event handler) of a form.</summary>
         public static object Call(object owner, string name, params object[] args)
         {
