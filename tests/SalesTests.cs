@@ -288,7 +288,8 @@ namespace Tests
             Ui.OnDialog(d =>
             {
                 previewed = d is FormPrint;
-                Ui.Call(d, "toolStripButton_Print_Click", null, EventArgs.Empty);
+                WaitFor(() => ExportPrint._rows > 0);
+                Tool(d, "toolStripButton_Print");
                 d.Close();
             });
             Tool(page, "toolStripButton_Print");

@@ -13,6 +13,8 @@ namespace ConsoleApplication1
     public class FormPrint : AlBaseForm
     {
         PrintDocument document;
+        /// <summary>文档原来的打印控制器：预览控件画页时换上自己的，打印和关闭时换回。</summary>
+        PrintController controller;
         public event PrintPageEventHandler PrintPage;
         /// <summary>最后一页的序号(调用方赋 ExportPrint._count)，下一页翻到此为止。</summary>
         public int PageCount { get; set; }
@@ -45,17 +47,22 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             document.BeginPrint += document_BeginPrint;
+            controller = document.PrintController;
             printPreviewControl1.Document = document;
         }
 
         private void FormPrint_FormClosed(object sender, FormClosedEventArgs e)
         {
             document.BeginPrint -= document_BeginPrint;
+            document.PrintController = controller;
         }
 
         private void toolStripButton_Print_Click(object sender, EventArgs e)
         {
+            PrintController preview = document.PrintController;
+            document.PrintController = controller;
             document.Print();
+            document.PrintController = preview;
         }
 
         private void toolStripButton_Prev_Click(object sender, EventArgs e)
