@@ -71,16 +71,45 @@ namespace Tests
         }
 
         [Fact]
-        public void Relogin_switches_the_operator_and_the_name_shown()
+        public void Relogin_switches_the_operator_and_closes_the_previous_operators_pages()
         {
-            Operator("zhang", ",p3,p3_5,");
+            Operator("zhang", ",p3,");
             ConsoleApplication1.Main main = Start();
             Assert.Equal("当前操作员：管理员", main.label_Master.Text);
+            Ui.Get<ToolStripMenuItem>(main, "客户资料ToolStripMenuItem").PerformClick();
+            Ui.Get<ToolStripMenuItem>(main, "操作员设置ToolStripMenuItem").PerformClick();
             Ui.OnDialog(d => LogOn(d, "zhang", "pw"));
             Ui.Call(main, "toolStripButton3_Click", null, EventArgs.Empty);
             Assert.Equal("zhang", Program.CurrMaster.Account);
             Assert.Equal("当前操作员：张三", main.label_Master.Text);
             Assert.True(main._exit);
+            Assert.Equal(new[] { "系统导航" }, main.alLuckToolStrip1.Items.Cast<ToolStripItem>().Select(t => t.Text));
+            Assert.Equal("系统导航", Shown(main));
+        }
+
+        [Fact]
+        public void A_page_shown_again_keeps_its_lines()
+        {
+            SalesTests.Goods("G01", "毛巾", 12.5m, 10);
+            ConsoleApplication1.Main main = Start();
+            main.showForm(new FormGoodsSell(), false, "p4_1");
+            FormGoodsSell page = (FormGoodsSell)main.panel_Main.Controls[0];
+            SalesTests.Scan(page, "G01");
+            Tool(main, "toolStripButton_Add");
+            Assert.Equal("系统导航", Shown(main));
+            Tool(main, "toolStripButton7");
+            Assert.Same(page, main.panel_Main.Controls[0]);
+            Assert.Equal(1, Grid(page).Rows.Count);
+        }
+
+        [Fact]
+        public void A_page_shown_in_the_main_window_sits_where_resizeForm_puts_it()
+        {
+            ConsoleApplication1.Main main = Start();
+            FormReceivables receivables = new FormReceivables();
+            main.showForm(receivables, false, "p10_2");
+            WaitFor(() => false, 1);
+            Assert.Equal(new System.Drawing.Point(0, 0), receivables.Location);
         }
 
         [Fact]
@@ -182,6 +211,8 @@ namespace Tests
                 Click(d, "button_Unlock");
             });
             Tool(main, "toolStripButton5");
+            WaitFor(() => false, 1);
+            Assert.Single(Ui.Get<List<BaseNormalForm>>(main, "_listfrmname"));
             Assert.True(lockedWhileAsked);
             Assert.Equal(new[] { "密码错误，请重新输入！" }, Ui.Messages);
             Assert.False(Program.IsLock);

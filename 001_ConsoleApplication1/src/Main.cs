@@ -100,6 +100,8 @@ namespace ConsoleApplication1
         /// <param name="e"></param>
         private void Main_Load(object sender, EventArgs e)
         {
+            // 锁定时改 ShowInTaskbar 会重建窗口，Mono 随之再引发 Load：主窗体只加载一次。
+            this.Load -= new System.EventHandler(this.Main_Load);
             alLuckToolStrip1.BackColor = Program.BackColor;
             alLuckToolStrip2.BackColor = Program.BackColor;
             toolStripButton_Add.BackgroundImage = new Bitmap("Resources/but_bg.png");
@@ -203,6 +205,7 @@ namespace ConsoleApplication1
             form.FormBorderStyle = FormBorderStyle.None;
             form.ZoomMode = FormZoomMode.Both;
             form.TopLevel = false;
+            form.StartPosition = FormStartPosition.Manual;
             // ZoomMode was just set to Both, so the centring branch and the Horizontal branch do
             // not run here. They take effect only in resizeForm, for pages whose mode is later
             // changed.
@@ -739,7 +742,14 @@ namespace ConsoleApplication1
             // stays silent. It is set back to true afterwards, so a normal exit prompts again.
             _exit = false;
             frm._land = 1;
-            frm.ShowDialog();
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                // 换了操作员：关闭系统导航以外的页面，新操作员只能经 showForm 的权限检查再打开。
+                while (alLuckToolStrip1.Items.Count > 1)
+                {
+                    toolStripButton_Close_Click(alLuckToolStrip1.Items[2], EventArgs.Empty);
+                }
+            }
             _exit = true;
         }
 
