@@ -187,14 +187,15 @@ namespace Tests
         }
 
         [Fact]
-        public void BetUnit_edit_updates_the_selected_partner()
+        public void BetUnit_edit_updates_the_selected_partner_and_keeps_its_bank()
         {
-            int id = BetUnit("运输公司");
+            new BetUnit().Add(new BetUnitInfo("运输公司", "李四", "", "", "工商银行", "6222", 0), new Hashtable());
+            int id = (int)Db.V("select ID from BetUnit where Name='运输公司'");
             FormBetUnit page = Ui.Show(new FormBetUnit());
             Select(page, "Column_Name", "运输公司");
             Ui.OnDialog(d => { Set(d, "textBox_Address", "北京路1号"); Click(d, "button_Keep"); });
             Tool(page, "toolStripButton_Edit");
-            Assert.Equal("北京路1号", Db.V("select Address from BetUnit where ID=?", id));
+            Assert.Equal(new object[] { "北京路1号", "工商银行", "6222" }, Db.Q("select Address,Bank,Baccount from BetUnit where ID=?", id).Rows[0].ItemArray);
             Assert.Equal("北京路1号", Grid(page).Rows[0].Cells["Column_Address"].Value);
         }
 

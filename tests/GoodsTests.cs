@@ -166,8 +166,11 @@ namespace Tests
             Assert.Equal("属性设置", page.Text);
             Set(page, "textBox_Field", "Color"); Set(page, "textBox_FieldName", "颜色"); Set(page, "textBox_Info", "红|绿");
             Ui.Get<ComboBox>(page, "comboBox_FieldType").SelectedIndex = 2;
+            TextBox length = Ui.Get<TextBox>(page, "textBox_Length");
+            length.Text = "";
+            length.SelectedText = "2"; length.SelectedText = "0"; // typed into the emptied number box
             Click(page, "button_Add");
-            Assert.Equal(new object[] { "颜色", "select", "红|绿", 1 }, Db.Q("select FieldName,FieldType,Info,Type from CustomField where Field='Color'").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "颜色", "select", "红|绿", 20, 1 }, Db.Q("select FieldName,FieldType,Info,Length,Type from CustomField where Field='Color'").Rows[0].ItemArray);
 
             Ui.Call(page, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(1, 0));
             Set(page, "textBox_FieldName", "色彩");

@@ -114,8 +114,12 @@ namespace Tests
             Assert.Equal(10m, V("select Money from GoodsDeposit where Code=? and GoodsID=?", code, a));
             var talon = Db.Q("select * from Talon where Code=?", code).Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal(new object[] { b, "运费", 30m, 10m }, new[] { talon["BetUnitID"], talon["Name"], talon["Money"], talon["Pay"] });
-            // the page is ready for the next slip
+            // the page is ready for the next slip, whose charges are its own
             Assert.Equal(0, Grid(f).Rows.Count);
+            TypeCode(f, "A1");
+            Tool(f, "toolStripButton_Keep");
+            Assert.Equal("保存成功", Ui.Messages.Last());
+            Assert.Equal(1, Convert.ToInt32(V("select count(*) from Talon")));
             f.Close();
         }
 
@@ -126,9 +130,7 @@ namespace Tests
             int a = Goods("A1", 5m), c = Goods("C1", 8m);
             Slip("R1", s, a, 4, 5m, 0m);
             Slip("R2", s, c, 5, 8m, 0m);
-            // a typed code is taken back only up to what was sold of it (PurNumber)
-            Assert.True(new GoodsSell().Adds(new SellLogInfo("S1", 0, "", 1, "管理员", DateTime.Now, 2, 16m, 0, 0, "", 16m, true),
-                new List<GoodsSellInfo> { new GoodsSellInfo("S1", c, 8m, 2, 16m, false) }));
+            // a typed code is taken back up to what was bought of it (PurNumber), never sold
             FormReturnfactory f = Ui.Show(new FormReturnfactory());
             Assert.Equal("采购退货", f.Text);
             PickGoods(a);
@@ -141,7 +143,7 @@ namespace Tests
             Assert.Equal("保存成功", Ui.Messages.Last());
 
             Assert.Equal(3, V("select Number from GoodsStock where GoodsID=?", a));
-            Assert.Equal(1, V("select Number from GoodsStock where GoodsID=?", c));
+            Assert.Equal(3, V("select Number from GoodsStock where GoodsID=?", c));
             var dep = Db.Q("select * from Deposit where Code=?", code).Rows[0];
             Assert.Equal(new object[] { 1, 3, 21m, 21m, true }, new[] { dep["Type"], dep["TotalNumber"], dep["TotalMoney"], dep["PayMoney"], dep["IsSquare"] });
             Assert.Equal(-2, V("select Number from GoodsDeposit where Code=? and GoodsID=?", code, c));

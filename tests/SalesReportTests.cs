@@ -72,6 +72,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Sales_report_from_today_lists_todays_slips_and_one_saved_after_the_page_opened()
+        {
+            FormReportSell page = Ui.Show(new FormReportSell(0));
+            s.Slip("S4", DateTime.Now.AddMinutes(1), 0, s.member, 0m, s.g1, 1, 12.5m);
+            Ui.Get<DateTimePicker>(page, "dateTimePicker1").Value = DateTime.Now;
+            Tool(page, "toolStripButton_Add");
+            Assert.Equal(new[] { "S2", "S4" }, Codes(page));
+        }
+
+        [Fact]
         public void Sales_report_exported_to_xls_holds_its_rows()
         {
             string file = Path.Combine(Environment.CurrentDirectory, "report.xls");

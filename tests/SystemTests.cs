@@ -72,8 +72,10 @@ namespace Tests
         {
             ConsoleApplication1.Master page = Ui.Show(new ConsoleApplication1.Master());
             Assert.Equal("操作员管理", page.Text);
+            bool keepShown = true;
             Ui.OnDialog(d =>
             {
+                keepShown = Ui.Get<CheckBox>(d, "checkBox_Pwd").Visible;
                 Set(d, "textBox_Account", "zhang"); Set(d, "textBox_Pwd", "123"); Set(d, "textBox_RePwd", "123"); Set(d, "textBox_Name", "张三");
                 TreeNode system = Ui.Get<TreeView>(d, "treeView_List").Nodes.Find("p3", false)[0];
                 system.Checked = true;
@@ -81,6 +83,7 @@ namespace Tests
                 Click(d, "button_Save");
             });
             Tool(page, "toolStripButton_Add");
+            Assert.False(keepShown);
             MasterInfo m = new SqlDAL.Master().GetModel("zhang");
             Assert.Equal(",p3,p3_5,", m.Authority);
             Assert.Equal("123", m.Password);

@@ -127,6 +127,8 @@ namespace ConsoleApplication1
                 textBox_Name.Text = _supply.Name;
                 textBox_Link.Text = _supply.Linkmen;
                 textBox_Address.Text = _supply.Address;
+                textBox_Bank.Text = _supply.Bank;
+                textBox_Baccount.Text = _supply.Baccount;
                 textBox_Name.ReadOnly = true;
 
                 // Rows[0] requires that the record still exists in the table.

@@ -474,12 +474,12 @@ namespace ConsoleApplication1
             // The member clause is added before string.Format and so must not contain braces, or
             // Format throws; the staff clause is added after. Single quotes in the slip number are
             // doubled so they stay inside the quoted LIKE text.
-            string where = " 1=1 and SellLog.CreateTime>=#{0}# and SellLog.CreateTime<=#{1}# and SellLog.Code like '%{2}%' and type="+_type ;
+            string where = " 1=1 and SellLog.CreateTime>=#{0}# and SellLog.CreateTime<#{1}# and SellLog.Code like '%{2}%' and type="+_type ;
             // SelectedValue must already be set here, since ToString() is called on it directly.
             // An empty value or "0" means no customer filter.
             if (comboBox_Member.SelectedValue.ToString() != "" && comboBox_Member.SelectedValue.ToString() != "0")
                 where += " and SellLog.MemberID=" + comboBox_Member.SelectedValue;
-            where = string.Format(where, dateTimePicker1.Value, dateTimePicker2.Value, textBox_Code.Text.Replace("'", "''"));
+            where = string.Format(where, dateTimePicker1.Value.ToString("yyyy-MM-dd"), dateTimePicker2.Value.Date.AddDays(1).ToString("yyyy-MM-dd"), textBox_Code.Text.Replace("'", "''"));
             //员工查询
             if (comboBox_Staff.SelectedValue.ToString() != "" && comboBox_Staff.SelectedValue.ToString() != "0")
                 where += " and SellLog.StaffID=" + comboBox_Staff.SelectedValue;

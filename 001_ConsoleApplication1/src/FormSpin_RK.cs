@@ -230,6 +230,7 @@ namespace ConsoleApplication1
             // After a successful save the form is reset for a new order. The new code uses the
             // current time to the second, so two saves within one second get the same code.
             GoodsDes = new List<GoodsDepositInfo>();
+            listtalon = new List<TalonInfo>();
             dataGridView1.Rows.Clear();
             if (_type == 0)
             {

@@ -485,6 +485,7 @@ namespace ConsoleApplication1
             this.checkBox_Pwd.TabIndex = 13;
             this.checkBox_Pwd.Text = "勾选后将不修改密码";
             this.checkBox_Pwd.UseVisualStyleBackColor = true;
+            this.checkBox_Pwd.Visible = false;
             this.checkBox_Pwd.CheckedChanged += new EventHandler(this.checkBox_EmptyPwd_CheckedChanged);
             // 
             // textBox_Sex

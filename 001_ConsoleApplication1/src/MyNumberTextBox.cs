@@ -24,7 +24,10 @@ namespace ConsoleApplication1
         {
             decimal d;
             if (!decimal.TryParse(Text, out d))
+            {
                 Text = "0";
+                SelectAll(); // 接着输入的数字替换这个 0
+            }
             base.OnTextChanged(e);
         }
     }

@@ -185,9 +185,9 @@ namespace SqlDAL
         public DataTable GetGoodsOrderList(string strWhere)
         {
             string sqlstr = @"SELECT Goods.ID, GoodsClass.ClassName, Brand.Name AS BrandName,"
-                + SQLTJ.IIf("GoodsStock.[Number]") + @" AS [Number], sum(" + SQLTJ.IIf("GoodsSell.[Number]") + ") AS PurNumber, Goods.Code, Goods.Price, Goods.Name, Goods.Remark, Goods.ClassID, Goods.BrandID, Goods.Unit, Goods.Capacity, Goods.PurPrice, Goods.Discount";
+                + SQLTJ.IIf("GoodsStock.[Number]") + @" AS [Number], sum(" + SQLTJ.IIf("Bought.[Number]") + ") AS PurNumber, Goods.Code, Goods.Price, Goods.Name, Goods.Remark, Goods.ClassID, Goods.BrandID, Goods.Unit, Goods.Capacity, Goods.PurPrice, Goods.Discount";
            
-            sqlstr+= @" FROM (((Goods LEFT JOIN Brand ON Goods.BrandID = Brand.ID) LEFT JOIN GoodsStock ON Goods.ID = GoodsStock.GoodsID) LEFT JOIN GoodsSell ON Goods.ID = GoodsSell.GoodsID) LEFT JOIN GoodsClass ON Goods.ClassID=GoodsClass.ID";
+            sqlstr+= @" FROM (((Goods LEFT JOIN Brand ON Goods.BrandID = Brand.ID) LEFT JOIN GoodsStock ON Goods.ID = GoodsStock.GoodsID) LEFT JOIN (SELECT GoodsDeposit.GoodsID, GoodsDeposit.[Number] FROM GoodsDeposit INNER JOIN Deposit ON Deposit.Code=GoodsDeposit.Code WHERE Deposit.Type=0) AS Bought ON Goods.ID = Bought.GoodsID) LEFT JOIN GoodsClass ON Goods.ClassID=GoodsClass.ID";
            
             if (strWhere != "")
             {
