@@ -21,13 +21,13 @@ namespace ConsoleApplication1
         }
 
         /// <summary>
-        /// Mono 重建的窗口(切换标签时)里，滚动条落在子控件下面、点不到：
+        /// 页面加载后 Mono 重建的窗口(切换标签时)里，滚动条落在子控件下面、点不到：
         /// 子控件建好后重新打开 AutoScroll，把滚动条放回上面。
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (AutoScroll) BeginInvoke(new MethodInvoker(delegate { AutoScroll = false; AutoScroll = true; }));
+            if (loaded && AutoScroll) BeginInvoke(new MethodInvoker(delegate { AutoScroll = false; AutoScroll = true; }));
         }
     }
 }
