@@ -44,9 +44,9 @@ namespace Tests
             return (int)Db.V("select ID from Supply where Name=?", name);
         }
 
-        static int BetUnit(string name)
+        static int BetUnit(string name, string bank = "", string baccount = "")
         {
-            new BetUnit().Add(new BetUnitInfo(name, "李四", "", "", "", "", 0), new Hashtable());
+            new BetUnit().Add(new BetUnitInfo(name, "李四", "", "", bank, baccount, 0), new Hashtable());
             return (int)Db.V("select ID from BetUnit where Name=?", name);
         }
 
@@ -189,8 +189,7 @@ namespace Tests
         [Fact]
         public void BetUnit_edit_updates_the_selected_partner_and_keeps_its_bank()
         {
-            new BetUnit().Add(new BetUnitInfo("运输公司", "李四", "", "", "工商银行", "6222", 0), new Hashtable());
-            int id = (int)Db.V("select ID from BetUnit where Name='运输公司'");
+            int id = BetUnit("运输公司", "工商银行", "6222");
             FormBetUnit page = Ui.Show(new FormBetUnit());
             Select(page, "Column_Name", "运输公司");
             Ui.OnDialog(d => { Set(d, "textBox_Address", "北京路1号"); Click(d, "button_Keep"); });
