@@ -152,6 +152,7 @@ namespace Tests
             Ui.Get<ComboBox>(d, "comboBox_Class").SelectedIndex = 0;
             Click(d, "button_Keep");
             d.Close();
+            Assert.True(Ui.Get<PictureBox>(d, "myPicture1").IsDisposed);
             Assert.Equal(new[] { "请将信息填写完整", "请将信息填写完整", "请将信息填写完整", "商品货号已存在！" }, Ui.Messages);
             Assert.Equal(1, Db.Q("select * from Goods").Rows.Count);
         }

@@ -254,6 +254,12 @@ namespace Tests
             Ui.Call(main, "Main_FormClosing", main, new FormClosingEventArgs(CloseReason.UserClosing, false));
             Assert.Equal(new[] { "您确定要退出此系统吗？", "您确定要退出此系统吗？" }, Ui.Messages);
             Assert.Single(Directory.GetFiles(dir, "数据备份*.bak"));
+
+            // with the data file gone the close still goes on and the last backup is kept
+            File.Move("./D/default.luck", "./D/moved.luck");
+            Ui.Call(main, "Main_FormClosing", main, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.StartsWith("数据备份失败：", Ui.Messages.Last());
+            Assert.Single(Directory.GetFiles(dir, "数据备份*.bak"));
         }
     }
 }

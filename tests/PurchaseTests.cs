@@ -120,6 +120,14 @@ namespace Tests
             Tool(f, "toolStripButton_Keep");
             Assert.Equal("保存成功", Ui.Messages.Last());
             Assert.Equal(1, Convert.ToInt32(V("select count(*) from Talon")));
+            // a save that failed and is pressed again stores each line once
+            TypeCode(f, "C1");
+            int lines = Convert.ToInt32(V("select count(*) from GoodsDeposit"));
+            SQLTJ.sql_load("alter table GoodsDeposit rename to GoodsDeposit_off");
+            Assert.ThrowsAny<Exception>(() => Tool(f, "toolStripButton_Keep"));
+            SQLTJ.sql_load("alter table GoodsDeposit_off rename to GoodsDeposit");
+            Tool(f, "toolStripButton_Keep");
+            Assert.Equal(lines + 1, Convert.ToInt32(V("select count(*) from GoodsDeposit")));
             f.Close();
         }
 
@@ -149,6 +157,21 @@ namespace Tests
             Assert.Equal(-2, V("select Number from GoodsDeposit where Code=? and GoodsID=?", code, c));
             Assert.Equal(16m, V("select Money from GoodsDeposit where Code=? and GoodsID=?", code, c));
             Assert.Equal(60m - 21m, V("select Balance from Supply where ID=?", s));
+            // a charge attached to one return is not saved again with the next
+            new BetUnit().Add(new BetUnitInfo("物流公司", "", "", "", "", "", 0), new Hashtable());
+            TypeCode(f, "C1");
+            Ui.OnDialog(d =>
+            {
+                Get<TextBox>(d, "textBox_Name").Text = "运费";
+                Get<TextBox>(d, "myNumberTextBox_Money").Text = "30";
+                Click(d, "button_Add");
+                Click(d, "button_OK");
+            });
+            Tool(f, "toolStripButton_Extra");
+            Tool(f, "toolStripButton_Keep");
+            TypeCode(f, "C1");
+            Tool(f, "toolStripButton_Keep");
+            Assert.Equal(1, Convert.ToInt32(V("select count(*) from Talon")));
             f.Close();
         }
 
@@ -360,6 +383,27 @@ namespace Tests
             TypeCode(f, "A1");
             Assert.Equal(2, Grid(f).Rows[0].Cells["Column_Number"].Value);
             Assert.Equal("￥10.00", Grid(f).Rows[0].Cells["Column_Money"].Value);
+            f.Close();
+        }
+
+        [Fact]
+        public void A_return_line_set_to_zero_keeps_its_typed_amount_and_backspace_corrects_it()
+        {
+            Slip("R1", Supply("甲厂"), Goods("A1", 5m), 2, 5m, 0m);
+            FormReturnfactory f = Ui.Show(new FormReturnfactory());
+            TypeCode(f, "A1");
+            DataGridView g = Grid(f);
+            Ui.Call(f, "dataGridView1_CellClick", g, new DataGridViewCellEventArgs(-1, 0)); // the row header
+            g.CurrentCell = g.Rows[0].Cells["Column_Number"];
+            g.BeginEdit(true); g.EditingControl.Text = "0"; g.EndEdit();
+            g.CurrentCell = g.Rows[0].Cells["Column_Money"];
+            g.BeginEdit(true); g.EditingControl.Text = "3.14";
+            KeyPressEventArgs backspace = new KeyPressEventArgs('\b');
+            Ui.Call(g.EditingControl, "OnKeyPress", backspace);
+            Assert.False(backspace.Handled);
+            g.EditingControl.Text = "3.1";
+            g.EndEdit();
+            Assert.Equal("合计金额：￥3.10", Get<Label>(f, "label_TotalMon").Text);
             f.Close();
         }
 

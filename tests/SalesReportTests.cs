@@ -86,7 +86,7 @@ namespace Tests
         {
             string file = Path.Combine(Environment.CurrentDirectory, "report.xls");
             FormReportSell page = Ui.Show(new FormReportSell(0));
-            SaveAs(file); SaveAs(file);
+            SaveAs(file); SaveAs(file + ".asked-again.xls"); // the page's own dialog decides
             Tool(page, "toolStripButton_Excel");
             Assert.Contains("导出成功！", Ui.Messages);
 

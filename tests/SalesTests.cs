@@ -114,6 +114,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Sale_saved_again_after_a_failed_save_stores_each_line_once()
+        {
+            FormGoodsSell page = Ui.Show(new FormGoodsSell());
+            Scan(page, "G01"); Scan(page, "G02");
+            SQLTJ.sql_load("alter table GoodsSell rename to GoodsSell_off");
+            Assert.ThrowsAny<Exception>(() => Save(page, member, "0"));
+            SQLTJ.sql_load("alter table GoodsSell_off rename to GoodsSell");
+            string code = Save(page, member, "0");
+            Assert.Equal(2, Db.Q("select * from GoodsSell where Code=?", code).Rows.Count);
+        }
+
+        [Fact]
         public void Sale_refuses_goods_out_of_stock_unless_Number_Neg_allows_it()
         {
             Goods("G03", "肥皂", 3m, 0);
@@ -304,7 +316,7 @@ namespace Tests
             FormGoodsSell page = Ui.Show(new FormGoodsSell());
             Scan(page, "G01"); Scan(page, "G01"); Scan(page, "G02");
             Ui.Get<ComboBox>(page, "comboBox_Member").SelectedValue = member;
-            SaveAs(file); SaveAs(file);
+            SaveAs(file); SaveAs(file + ".asked-again.xls"); // the page's own dialog decides
             Tool(page, "toolStripButton_Excel");
             Assert.Contains("导出成功！", Ui.Messages);
 

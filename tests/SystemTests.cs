@@ -93,11 +93,12 @@ namespace Tests
             Ui.OnDialog(d =>
             {
                 Assert.Equal("zhang", Ui.Get<TextBox>(d, "textBox_Account").Text);
-                Ui.Get<CheckBox>(d, "checkBox_Pwd").Checked = true;
+                keepShown = Ui.Get<CheckBox>(d, "checkBox_Pwd").Checked;
                 Set(d, "textBox_Name", "张三丰");
                 Click(d, "button_Save");
             });
             Tool(page, "toolStripButton_Edit");
+            Assert.True(keepShown);
             m = new SqlDAL.Master().GetModel("zhang");
             Assert.Equal("张三丰", m.Name);
             Assert.Equal("123", m.Password);

@@ -33,7 +33,7 @@ namespace ConsoleApplication1
             {
                 Width = parentSize.Width;
             }
-            else if (ZoomMode == FormZoomMode.None)
+            else if (ZoomMode == FormZoomMode.Horizontal)
             {
                 Width = parentSize.Width;
             }

@@ -29,6 +29,7 @@ namespace ConsoleApplication1
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         #region 组件设计器生成的代码

@@ -151,7 +151,9 @@ namespace ConsoleApplication1
             selllog = new SellLogInfo(label_Code.Text, int.Parse(comboBox_Staff.SelectedValue.ToString()), comboBox_Staff.Text, Program.CurrMaster.ID,
                                         Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, TotalMoney, _type,
                                         int.Parse(comboBox_Member.SelectedValue.ToString()), textBox_Remark.Text, decimal.Parse(myNumberTextBox_Pay.Text), decimal.Parse(myNumberTextBox_Pay.Text) == TotalMoney);
-            // Each row becomes one detail line keyed by the slip code.
+            // Each row becomes one detail line keyed by the slip code; the list is rebuilt on every
+            // save, so a retry after a failed save sends each line once.
+            GoodsDes = new List<GoodsSellInfo>();
             foreach (DataGridViewRow dr in dataGridView1.Rows)
             {
                 int Number = int.Parse(dr.Cells["Column_Number"].Value.ToString());
@@ -446,6 +448,8 @@ namespace ConsoleApplication1
                     // is Column_Price, -2 is Column_Number and -1 is Column_Money.
                     if (e.ColumnIndex == dataGridView1.ColumnCount - 1)
                     {
+                        // With a quantity of 0 the price is left as it is.
+                        if (int.Parse(dataGridView1.Rows[e.RowIndex].Cells["Column_Number"].FormattedValue.ToString()) != 0)
                         dataGridView1.Rows[e.RowIndex].Cells["Column_Price"].Value =
                             (decimal.Parse(dataGridView1.Rows[e.RowIndex].Cells["Column_Money"].Value.ToString().Substring(1)) / int.Parse(dataGridView1.Rows[e.RowIndex].Cells["Column_Number"].FormattedValue.ToString())).ToString("￥0.00");
                     }
@@ -469,7 +473,7 @@ namespace ConsoleApplication1
 
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.CurrentRow == null)
+            if (dataGridView1.CurrentRow == null || e.ColumnIndex < 0)
             {
                 return;
             }
@@ -563,7 +567,7 @@ namespace ConsoleApplication1
 
                 ExportPrint epg = new ExportPrint(label_Tetil.Text, s_other);
                 int[] c = new int[] { 2, 1, 5, 7, 6, 8 };
-                epg.Export(this.Text, dataGridView1, c, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney);
+                epg.Export(this.Text, dataGridView1, c, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney, sfd.FileName);
             }
         }
 

@@ -573,7 +573,7 @@ namespace ConsoleApplication1
                 // Column 0 is the hidden id, so only columns 1 to 7 are exported.
                 int[] j = new int[] { 1, 2, 3, 4, 5, 6, 7 };
                 // The footer uses the fields summed in DataSeek, not the label text.
-                export.Export(label_Capiont.Text, dataGridView1, j, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney);
+                export.Export(label_Capiont.Text, dataGridView1, j, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney, saveDlg.FileName);
             }
         }
 

@@ -702,6 +702,7 @@ namespace ConsoleApplication1
                 alLoadingProgress1.Stop();
                 MessageBox.Show("保存成功");
                 GoodsDes = new List<GoodsDepositInfo>();
+                _listtalon = new List<TalonInfo>();
                 dataGridView1.Rows.Clear();
                 // The next return code is "B" plus the current time to the second, e.g.
                 // B20240101093015.
@@ -714,6 +715,8 @@ namespace ConsoleApplication1
             }
             else
             {
+                alLoadingProgress1.Visible = false;
+                alLoadingProgress1.Stop();
                 MessageBox.Show("保存失败");
                 Bak = false;
             }
@@ -976,7 +979,8 @@ namespace ConsoleApplication1
                 if (e.ColumnIndex == dataGridView1.ColumnCount - 1)
                 {
                     // When the amount is edited, the unit price is derived from it, e.g. ￥90.00 /
-                    // 4 = ￥22.50.
+                    // 4 = ￥22.50; with a quantity of 0 the price is left as it is.
+                    if (int.Parse(dataGridView1.Rows[e.RowIndex].Cells["Column_Number"].FormattedValue.ToString()) != 0)
                     dataGridView1.Rows[e.RowIndex].Cells["Column_PurPrice"].Value = (decimal.Parse(dataGridView1.Rows[e.RowIndex].Cells["Column_Money"].FormattedValue.ToString().Substring(1))
                        / int.Parse(dataGridView1.Rows[e.RowIndex].Cells["Column_Number"].FormattedValue.ToString())).ToString("￥0.00");
                 }
@@ -1005,7 +1009,7 @@ namespace ConsoleApplication1
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // A single click enters edit mode on editable cells, so no second click is needed.
-            if (!dataGridView1.Columns[e.ColumnIndex].ReadOnly)
+            if (e.ColumnIndex >= 0 && !dataGridView1.Columns[e.ColumnIndex].ReadOnly)
                 dataGridView1.BeginEdit(true);
         }
         #endregion

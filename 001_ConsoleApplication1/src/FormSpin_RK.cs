@@ -193,6 +193,7 @@ namespace ConsoleApplication1
             depositlog = new DepositInfo(label_Code.Text, int.Parse(comboBox_Supply.SelectedValue.ToString()), Program.CurrMaster.ID, Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, TotalMoney, _type, textBox_Remark.Text, decimal.Parse(myNumberTextBox_Pay.Text), decimal.Parse(myNumberTextBox_Pay.Text) == TotalMoney);
             int number;
             decimal money;
+            GoodsDes = new List<GoodsDepositInfo>();
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
                 number = int.Parse(row.Cells["Column_Number"].Value.ToString());
@@ -209,6 +210,8 @@ namespace ConsoleApplication1
             // the form keeps its rows so the save can be retried.
             if (!new GoodsDeposit().Adds(depositlog, GoodsDes, listtalon))
             {
+                alLoadingProgress1.Visible = false;
+                alLoadingProgress1.Stop();
                 MessageBox.Show("保存失败");
                 Bak = false;
                 return;

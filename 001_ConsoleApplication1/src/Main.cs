@@ -321,8 +321,8 @@ namespace ConsoleApplication1
         /// </summary>
         public void resizeForm()
         {
-            // This assumes showForm has already placed a page in panel_Main. Main_Load opens the
-            // navigation page, so the panel is filled before it is normally resized.
+            // The maximized window is resized when it is created, before Main_Load has placed a
+            // page in panel_Main; there is nothing to fit then.
             if (panel_Main.Controls.Count == 0) return;
             BaseNormalForm frm = panel_Main.Controls[0] as BaseNormalForm;
 
@@ -669,17 +669,28 @@ namespace ConsoleApplication1
                 return;
             }
             string dir = "D:/晨光软件数据备份/";
-            if (Directory.Exists(dir))
+            try
             {
-                // The whole backup folder is deleted and created again on each exit, so it only
-                // ever holds the backup made by the latest exit. Deleting also clears any files
-                // placed there by hand.
-                Directory.Delete(dir, true);//先删除目录下的所有文件
+                // The data file is copied aside first, so the previous backup is removed only once the
+                // new copy exists; a failed backup is reported and the window still closes.
+                string copy = Path.GetTempFileName();
+                File.Copy("./D/default.luck", copy, true);
+                if (Directory.Exists(dir))
+                {
+                    // The whole backup folder is deleted and created again on each exit, so it only
+                    // ever holds the backup made by the latest exit. Deleting also clears any files
+                    // placed there by hand.
+                    Directory.Delete(dir, true);//先删除目录下的所有文件
+                }
+                Directory.CreateDirectory(dir);//再创建目录
+                // The file name carries the exit time as yyyy-MM-dd HHmmss. It has no colons, so it is
+                // a valid Windows file name.
+                File.Move(copy, dir + "数据备份" + System.DateTime.Now.ToString("yyyy-MM-dd HHmmss") + ".bak");
             }
-            Directory.CreateDirectory(dir);//再创建目录
-            // The file name carries the exit time as yyyy-MM-dd HHmmss. It has no colons, so it is
-            // a valid Windows file name.
-            File.Copy("./D/default.luck", dir + "数据备份" + System.DateTime.Now.ToString("yyyy-MM-dd HHmmss") + ".bak", true);
+            catch (Exception ex)
+            {
+                MessageBox.Show("数据备份失败：" + ex.Message);
+            }
         }
 
         private void Main_FormClosed(object sender, FormClosedEventArgs e)

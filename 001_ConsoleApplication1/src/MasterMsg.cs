@@ -228,11 +228,11 @@ namespace ConsoleApplication1
                 BindEditMsg();
             }
 
-            // This runs after BindEditMsg and resets the keep-password option to unticked every
-            // time the form opens.
-            checkBox_Pwd.Checked = false;
-            textBox_RePwd.Enabled = true;
-            textBox_Pwd.Enabled = true;
+            // This runs after BindEditMsg: an edit opens with the keep-password option ticked, so
+            // saving without typing a new password keeps the stored one.
+            checkBox_Pwd.Checked = mi != null;
+            textBox_RePwd.Enabled = !checkBox_Pwd.Checked;
+            textBox_Pwd.Enabled = !checkBox_Pwd.Checked;
         }
 
 

@@ -117,11 +117,11 @@ namespace  ConsoleApplication1
                 {
                     e.Graphics.DrawLine(Pens.Black, x, y, e.PageBounds.Width - x, y);
 					stry=x+5;
-                    stri(dv.Rows[i].Cells[colindex[0]].Value.ToString(), p, stry, y + 5, e);
+                    stri(Convert.ToString(dv.Rows[i].Cells[colindex[0]].Value), p, stry, y + 5, e);
                     for (int j = 0; j < colcount.Length - 1; j++)
                     {
                         stry=Convert.ToInt32(Math.Floor(width * colcount[j] + x + 5));
-                        int colwidth1 = TextRenderer.MeasureText(dv.Rows[i].Cells[colindex[j + 1]].Value.ToString(), p).Width;
+                        int colwidth1 = TextRenderer.MeasureText(Convert.ToString(dv.Rows[i].Cells[colindex[j + 1]].Value), p).Width;
 						if(colwidth1> Math.Floor(width*colcount[j+1])-stry+x)
 						{
 							
@@ -129,7 +129,7 @@ namespace  ConsoleApplication1
 							int count=0;
 							while(count1*p.Size<(width*colcount[j+1]-stry+x))
 							{
-								if(dv.Rows[i].Cells[colindex[j + 1]].Value.ToString()[count]<127)
+								if(Convert.ToString(dv.Rows[i].Cells[colindex[j + 1]].Value)[count]<127)
 								{
 									count1++;
 								}
@@ -139,16 +139,16 @@ namespace  ConsoleApplication1
 								}
 								count++;
 							}
-							_laststr=dv.Rows[i].Cells[colindex[j + 1]].Value.ToString().Substring(0,count)+ "...";
+							_laststr=Convert.ToString(dv.Rows[i].Cells[colindex[j + 1]].Value).Substring(0,count)+ "...";
 						}
 						else
 						{
-							_laststr=dv.Rows[i].Cells[colindex[j + 1]].Value.ToString();
+							_laststr=Convert.ToString(dv.Rows[i].Cells[colindex[j + 1]].Value);
 						}
                         stri(_laststr, p, stry, y + 5, e);
                     }
                     _rows++;//输出自身行
-                    y = y + TextRenderer.MeasureText(dv.Rows[i].Cells[0].Value.ToString(), p).Height + 10;
+                    y = y + TextRenderer.MeasureText(Convert.ToString(dv.Rows[i].Cells[0].Value), p).Height + 10;
                     if (y > e.PageBounds.Height - 50)
                     {
                         _count++;
@@ -192,17 +192,17 @@ namespace  ConsoleApplication1
             e.Graphics.DrawString(str, font, Brushes.Black, x, y, new StringFormat());
         }
         #region Excel格式输出
-        public void Export( string filename, DataGridView dv, int[] colindex, string bottomtetil)
+        public void Export( string filename, DataGridView dv, int[] colindex, string bottomtetil, string path = null)
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.DefaultExt = "xls";
             sfd.Filter = "Excel文件(*.xls)|*.xls";
             sfd.Title = "请选择位置";
             sfd.RestoreDirectory = true;
-            if (sfd.ShowDialog() == DialogResult.OK) 
+            if (path != null || sfd.ShowDialog() == DialogResult.OK) 
             {
                 XlsDocument xls = new XlsDocument();
-                xls.FileName = sfd.FileName;
+                xls.FileName = path ?? sfd.FileName;
                 
                 Worksheet sheet = xls.Workbook.Worksheets.Add(filename);
                 ColumnInfo colInfo = new ColumnInfo(xls, sheet);

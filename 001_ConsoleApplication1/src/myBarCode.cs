@@ -19,6 +19,7 @@ namespace ConsoleApplication1
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -198,9 +198,9 @@ namespace ConsoleApplication1
             // text is not empty, so ".5" cannot be started.
             if ((e.KeyChar >= '0' & e.KeyChar <= '9') | e.KeyChar == (char)8 || e.KeyChar == '.' && tb.Text.LastIndexOf('.') == -1 && tb.Text.Length != 0)
             {
-                // Once two digits follow the dot, further keys are refused, backspace included.
+                // Once two digits follow the dot, further keys are refused, except backspace.
                 // Example: with "3.14", the dot is at 1, length 4 > 3, so no more input.
-                if (tb.Text.Length > tb.Text.LastIndexOf('.') + 2 && tb.Text.LastIndexOf('.') != -1)
+                if (e.KeyChar != (char)8 && tb.Text.Length > tb.Text.LastIndexOf('.') + 2 && tb.Text.LastIndexOf('.') != -1)
                 {
                     e.Handled = true;
                     return;
