@@ -76,6 +76,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Slips_naming_new_goods_twice_keep_one_stock_row_and_a_failing_slip_reports_its_own_error()
+        {
+            int s = Supply("甲"), g = Goods("G1"), h = Goods("G2"), m = Member("M1", new DateTime(1990, 1, 1));
+            Assert.True(new GoodsDeposit().Adds(new DepositInfo("R1", s, 1, "管理员", DateTime.Now, 3, 30m, 0, "", 0m, false),
+                new List<GoodsDepositInfo> { new GoodsDepositInfo("R1", g, 10m, 1, 10m), new GoodsDepositInfo("R1", g, 10m, 2, 20m) }, new List<TalonInfo>()));
+            Assert.True(new GoodsSell().Adds(new SellLogInfo("S1", 0, "", 1, "管理员", DateTime.Now, 2, 20m, 0, m, "", 0m, false),
+                new List<GoodsSellInfo> { new GoodsSellInfo("S1", h, 10m, 1, 10m, false), new GoodsSellInfo("S1", h, 10m, 1, 10m, false) }));
+            Assert.Equal(new object[] { 3, -2 }, new[] { Db.V("select sum([Number]) from GoodsStock where GoodsID=? having count(*)=1", g), Db.V("select sum([Number]) from GoodsStock where GoodsID=? having count(*)=1", h) });
+
+            SQLTJ.sql_load("alter table GoodsSell rename to GoodsSell_off");
+            Exception e = Assert.ThrowsAny<Exception>(() => Sell("S2", m, h, 1, 10m, 0m));
+            SQLTJ.sql_load("alter table GoodsSell_off rename to GoodsSell");
+            Assert.Contains("GoodsSell", e.Message);
+            Assert.Equal(-2, Stock(h));
+        }
+
+        [Fact]
         public void Payment_and_receipt_settle_slips_and_balances()
         {
             int s = Supply("甲"), g = Goods("G1"), m = Member("M1", new DateTime(1990, 1, 1));

@@ -66,7 +66,7 @@ namespace SqlDAL
                 newColumn.Name = order.Field;
                 newColumn.ParentCatalog = cat;
                 newColumn.Properties["jet oledb:allow zero length"].Value = true;
-                table.Columns.Append(newColumn, ADOX.DataTypeEnum.adIUnknown, order.Length);
+                table.Columns.Append(newColumn, ADOX.DataTypeEnum.adVarWChar, order.Length);
             }
             catch
             {

@@ -77,7 +77,7 @@ namespace SqlDAL
             sqlstr = string.Format(sqlstr, SQLTJ.Esc(model.ClassName), model.ID);
             if (!SQLTJ.sql_load(sqlstr))
             {
-                return 1;
+                return -1;
             }
             return 0;
         }

@@ -64,6 +64,8 @@ namespace SqlDAL
             {
                 i = -1; j = 2; order.PayMoney = order.TotalMoney;
             }
+            // goods whose stock row is inserted by this batch; a second line of them updates it
+            System.Collections.Generic.List<long> inserted = new System.Collections.Generic.List<long>();
             foreach (GoodsDepositInfo model in demols)
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
@@ -75,14 +77,15 @@ namespace SqlDAL
                 sql = string.Format(sql, SqlText.Escape(model.Code), model.GoodsID, model.PurPrice, model.Number*i, model.Money);
                 listsql.Add(sql);
                 //修改库存
-                if ((new GoodsStock()).Exists(model.GoodsID))
+                if ((new GoodsStock()).Exists(model.GoodsID) || inserted.Contains(model.GoodsID))
                 {
                     sql = "update GoodsStock set [Number]=[Number]+" + model.Number*i + " where GoodsID=" + model.GoodsID;
                 }
                 else
                 {
                     sql = "insert into GoodsStock( [Number], GoodsID,PurDate,Price,TotalPrice) values ({0},{1},#{2}#,{3},{4})";
-                    sql = string.Format(sql,model.Number * i, model.GoodsID, DateTime.Now, model.PurPrice,model.PurPrice*model.Number);
+                    sql = string.Format(sql,model.Number * i, model.GoodsID, DateTime.Now, model.PurPrice,model.PurPrice*model.Number*i);
+                    inserted.Add(model.GoodsID);
                 }
                 listsql.Add(sql);
             }

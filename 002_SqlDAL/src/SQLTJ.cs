@@ -62,6 +62,7 @@ namespace SqlDAL
             catch
             {
                 tran.Rollback();
+                conn.Close();
                 throw;
             }
             sql_CF();
@@ -101,6 +102,7 @@ namespace SqlDAL
             {
                 jgb = false;
                 tran.Rollback();
+                conn.Close();
                 throw;
             }
             sql_CF();
@@ -135,7 +137,8 @@ namespace SqlDAL
             }
             finally
             {
-                sql_CF();
+                // a rolled-back batch is not committed; its connection is only closed
+                if (jgb) sql_CF(); else conn.Close();
             }
             return jgb;
         }

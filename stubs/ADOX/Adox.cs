@@ -20,7 +20,7 @@ namespace ADODB
 
 namespace ADOX
 {
-    public enum DataTypeEnum { adIUnknown = 13 }
+    public enum DataTypeEnum { adVarWChar = 202 }
 
     public class Catalog
     {

@@ -111,17 +111,20 @@ namespace ConsoleApplication1
             sqllist.Add(sql);
             //1表示零售单，-1表示退货单
             int s = order.Type == 0 ? 1:-1;
+            // goods whose stock row is inserted by this batch; a second line of them updates it
+            List<long> inserted = new List<long>();
             foreach (GoodsSellInfo item in demols)
             {
                 //更新库存
-                if (new GoodsStock().Exists(item.GoodsID))
+                if (new GoodsStock().Exists(item.GoodsID) || inserted.Contains(item.GoodsID))
                 {
                     sql = "update GoodsStock set [Number]=[Number]-" + item.Number*s + " where GoodsID=" + item.GoodsID;
                 }
                 else
                 {
                     sql = "insert into GoodsStock (GoodsID,[Number],Price,TotalPrice,PurDate) values({0},{1},{2},{3},#{4}#)";
-                    sql = string.Format(sql,item.GoodsID, -(item.Number * s), item.Price, (0 - item.Price * item.Number), DateTime.Now);
+                    sql = string.Format(sql,item.GoodsID, -(item.Number * s), item.Price, (0 - item.Price * item.Number * s), DateTime.Now);
+                    inserted.Add(item.GoodsID);
                 }
                 sqllist.Add(sql);
                 //添加出库记录
