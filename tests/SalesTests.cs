@@ -94,6 +94,7 @@ namespace Tests
         {
             FormGoodsSell page = Ui.Show(new FormGoodsSell());
             Scan(page, "G01"); Scan(page, "G01"); Scan(page, "G02");
+            Ui.Call(page, "textBox1_KeyPress", Ui.Get<TextBox>(page, "textBox_Remark"), new KeyPressEventArgs('\r')); // Enter in the remark
             string code = Save(page, member, "20");
 
             Assert.Contains("保存成功！", Ui.Messages);

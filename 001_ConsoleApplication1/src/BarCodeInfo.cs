@@ -25,6 +25,8 @@ namespace ConsoleApplication1
             int HORZRES = GetDeviceCaps(HDC, 8);
             // Release the HDC before returning, once both capabilities have been read.
             graphics.ReleaseHdc(HDC);
+            graphics.Dispose();
+            panel.Dispose();
 
             // Ratio is pixels per millimetre; for example, 1920 px across 508 mm gives about 3.78,
             // so 10 mm becomes about 37.8 px. A reported size of 0 yields Infinity rather than an
@@ -43,6 +45,8 @@ namespace ConsoleApplication1
             int HORZSIZE  =GetDeviceCaps(HDC, 4);
             int HORZRES = GetDeviceCaps(HDC, 8);
             graphics.ReleaseHdc(HDC);
+            graphics.Dispose();
+            panel.Dispose();
 
             // This is the inverse of MillimetersToPixelsWidth, dividing by the same
             // pixels-per-millimetre ratio.

@@ -100,6 +100,7 @@ namespace ConsoleApplication1
                     e.Graphics.DrawLine(lPen, this.Width - 1, k, this.Width - 1, k + 5);
                 }
             }
+            lPen.Dispose();
             #endregion
         }
     }

@@ -118,6 +118,7 @@ namespace ConsoleApplication1
             print = new FormPrint(printDocument1);
             print.PrintPage += new PrintPageEventHandler(this.PrintDocument1_PrintPage);
             print.ShowDialog();
+            print.Dispose();
         }
 
         private void PrintDocument1_PrintPage(object sender, PrintPageEventArgs e)

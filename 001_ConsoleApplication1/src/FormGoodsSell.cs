@@ -323,9 +323,9 @@ namespace ConsoleApplication1
         //多个条形码输入   
         private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is the Enter key. Both textBox_GoodsCode and textBox_Remark route here, and the
-            // lookup always reads textBox_GoodsCode.
-            if (e.KeyChar == 13)
+            // 13 is the Enter key. Both textBox_GoodsCode and textBox_Remark route here; Enter in
+            // the remark box looks nothing up, and the lookup always reads textBox_GoodsCode.
+            if (e.KeyChar == 13 && sender != textBox_Remark)
             {
                 // Selecting the text lets the next scanned code replace it.
                 textBox_GoodsCode.SelectAll();
@@ -506,6 +506,7 @@ namespace ConsoleApplication1
             //为单据详情的打印添加事件
             print.PrintPage += PrintDocument1_PrintPage;
             print.ShowDialog();
+            print.Dispose();
         }
 
         /// <summary>

@@ -817,7 +817,8 @@ namespace ConsoleApplication1
                 dt = new GoodsSell().GetGoodsSellItem(_code);
                 foreach (DataRow dr in dt.Rows)
                 {
-                    TotalNumber += int.Parse(dr["Number"].ToString());
+                    // Returned quantities are stored negative and shown positive, and so is their sum.
+                    TotalNumber -= int.Parse(dr["Number"].ToString());
                     TotalMoney += decimal.Parse(dr["Money"].ToString());
                     dataGridView1.Rows.Add(dr["GoodsID"], dr["GoodsCode"], dr["GoodsName"], dr["BrandName"], dr["ClassName"],
                         "￥" + dr["Price"], "￥" + dr["PurPrice"], int.Parse(dr["Number"].ToString()) * -1, "￥" + dr["Money"]);
@@ -870,7 +871,8 @@ namespace ConsoleApplication1
         /// </summary>
         private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == '\r')
+            // Enter in the remark box, which routes here too, looks nothing up.
+            if (e.KeyChar == '\r' && sender != textBox_Remark)
             {
                 if (comboBox_Supply.SelectedValue == null)
                 {
@@ -1052,6 +1054,7 @@ namespace ConsoleApplication1
             print = new FormPrint(printDocument1);
             print.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(PrintDocument1_PrintPage);
             print.ShowDialog();
+            print.Dispose();
         }
 
         private void PrintDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)

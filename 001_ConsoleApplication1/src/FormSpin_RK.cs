@@ -429,8 +429,8 @@ namespace ConsoleApplication1
         /// <param name="e"></param>
         private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            //回车录入条码
-            if (e.KeyChar == '\r')
+            //回车录入条码；Enter in the remark box, which routes here too, looks nothing up
+            if (e.KeyChar == '\r' && sender != textBox_Remark)
             {
                 // Selects the text so the next scan replaces it rather than appending to it.
                 textBox_GoodsCode.SelectAll();
@@ -584,6 +584,7 @@ namespace ConsoleApplication1
             print = new FormPrint(printDocument1);
             print.PrintPage += this.PrintDocument1_PrintPage;
             print.ShowDialog();
+            print.Dispose();
         }
 
         /// <summary>

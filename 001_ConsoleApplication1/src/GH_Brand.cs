@@ -54,6 +54,7 @@ namespace ConsoleApplication1
             ibox.Text = "请输入品牌名称";
             ibox.click += new InputHdel(but_Add);
             ibox.ShowDialog();
+            ibox.Dispose();
         }
         void but_Add(string str, bool boo)
         {
@@ -92,6 +93,7 @@ namespace ConsoleApplication1
             currbrand.ID = long.Parse(drv["id"].ToString());
             ibox.click += new InputHdel(but_Edit);
             ibox.ShowDialog();
+            ibox.Dispose();
         }
         void but_Edit(string str, bool boo)
         {

@@ -406,13 +406,20 @@ namespace ConsoleApplication1
                         if (fom.Text == ts.Name)
                         {
                             _listfrmname.Remove(fom);
+                            fom.Close();
                             break;
                         }
                     }
                     // The close button is removed before the title. Removing the higher index
-                    // first keeps i-2 pointing at the title.
+                    // first keeps i-2 pointing at the title. Both are then released, and the
+                    // page on display is shown again so label_Mask follows its shifted tab.
+                    ToolStripItem title = alLuckToolStrip1.Items[i - 2];
                     alLuckToolStrip1.Items.Remove(alLuckToolStrip1.Items[i - 1]);
                     alLuckToolStrip1.Items.Remove(alLuckToolStrip1.Items[i - 2]);
+                    title.Dispose();
+                    ts.Image.Dispose();
+                    ts.Dispose();
+                    this.showformtext(panel_Main.Controls[0].Text);
                     break;
                 }
             }

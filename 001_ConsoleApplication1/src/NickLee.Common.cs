@@ -51,6 +51,7 @@ namespace  ConsoleApplication1
 					stri(Tetil,p,x,y,e);//输出表头
 					y=y+TextRenderer.MeasureText(str, p).Height+20;
 				    x=40;
+					p.Dispose();
 					p=new Font("宋体_GB2312",10,FontStyle.Regular);
 					charindex=0;
                     if (others.Length % 2 == 0)//注解为偶数 
@@ -95,6 +96,7 @@ namespace  ConsoleApplication1
                     e.Graphics.DrawLine(Pens.Black, x, y, e.PageBounds.Width - x, y);
 
                     y += 5;
+                    p.Dispose();
                     p = new Font("宋体_GB2312", 10, FontStyle.Bold);
                     _1col = 0;
 					charindex=0;
@@ -111,6 +113,7 @@ namespace  ConsoleApplication1
                      y+=TextRenderer.MeasureText("金额", p).Height+10;
                     e.Graphics.DrawLine(Pens.Black, x, y, e.PageBounds.Width - x, y);
 				}
+				p.Dispose();
 				p=new Font("宋体_GB2312",10,FontStyle.Regular);
 				string _laststr="";
                 for (int i = _rows; i < dv.Rows.Count; i++)
@@ -183,13 +186,14 @@ namespace  ConsoleApplication1
                             charindex++;
                         }
                     }
+                p.Dispose();
         }
         public void stri(string str, Font font, int x, int y, PrintPageEventArgs e)
         {
             Size size = TextRenderer.MeasureText(str, font);
             int width = size.Width;
             int height = TextRenderer.MeasureText(str, font).Height;
-            e.Graphics.DrawString(str, font, Brushes.Black, x, y, new StringFormat());
+            using (StringFormat sf = new StringFormat()) e.Graphics.DrawString(str, font, Brushes.Black, x, y, sf);
         }
         #region Excel格式输出
         public void Export( string filename, DataGridView dv, int[] colindex, string bottomtetil, string path = null)

@@ -80,6 +80,7 @@ namespace ConsoleApplication1
                 }
                 i = i + 5;
             }
+            p.Dispose();
         }
     }
 }

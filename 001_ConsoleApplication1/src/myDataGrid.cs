@@ -129,6 +129,7 @@ namespace ConsoleApplication1
                 str = e.RowIndex + 1;
                 strR = str.ToString();
                 e.Graphics.DrawString(strR, e.InheritedRowStyle.Font ?? DefaultCellStyle.Font, brush2, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+                brush2.Dispose();
             }
             catch (Exception EE)
             {
@@ -137,7 +138,7 @@ namespace ConsoleApplication1
         }
         private void myDataGrid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if ((e.ColumnIndex < 0) | this.CurrentCell == null) return;
+            if ((e.ColumnIndex < 0) | (e.RowIndex < 0) | this.CurrentCell == null) return;
             // Clicking an editable column starts editing at once, with all text selected.
             if (!this.Columns[e.ColumnIndex].ReadOnly)//是只读，都不用编辑了
             {
@@ -147,12 +148,10 @@ namespace ConsoleApplication1
         private void myDataGrid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             DataGridViewCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-            // Only text box cells are blanked; other cell types keep their value and obj is left
-            // unchanged.
-            if (Columns[e.ColumnIndex].CellType != new DataGridViewTextBoxCell().GetType()) return;
-            // The old value is saved before clearing so that CellEndEdit can put it back if
-            // nothing is typed.
+            // The old value is saved first so that CellEndEdit puts back this cell's own value if
+            // nothing is typed. Only text box cells are blanked; other cell types keep their value.
             obj = cell.Value;
+            if (Columns[e.ColumnIndex].CellType != new DataGridViewTextBoxCell().GetType()) return;
             cell.Value = "";
 
         }

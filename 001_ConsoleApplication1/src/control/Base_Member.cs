@@ -17,6 +17,7 @@ namespace ConsoleApplication1.control
             FormListMember member = new FormListMember();
             member.celldbclick += new control.ComboboxHeandler(Member_Choice);
             member.ShowDialog();
+            member.Dispose();
         }
 
         public void Member_Choice(string name,long id)

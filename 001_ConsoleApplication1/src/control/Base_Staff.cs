@@ -91,6 +91,7 @@ namespace ConsoleApplication1.control
             FormListStaff staff = new FormListStaff();
             staff.cellclick += new control.ComboboxHeandler(Staff_Choice);
             staff.ShowDialog();
+            staff.Dispose();
         }
 
         public void Staff_Choice(string name,long id)

@@ -95,6 +95,7 @@ namespace ConsoleApplication1.control
             // Subscribed before ShowDialog, which blocks until the supplier list closes.
             member.celldbclick += new control.ComboboxHeandler(Member_Choice);
             member.ShowDialog();
+            member.Dispose();
         }
 
         public void Member_Choice(string name,long id)
