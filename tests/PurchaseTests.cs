@@ -360,6 +360,8 @@ namespace Tests
             Tool(f, "toolStripButton_Excel");
             Assert.Contains("导出成功！", Ui.Messages);
             Assert.True(new FileInfo(file).Length > 0);
+            using (FileStream fs = File.OpenRead(file))
+                Assert.Contains("供货商：甲厂", new NPOI.HSSF.Extractor.ExcelExtractor(new NPOI.HSSF.UserModel.HSSFWorkbook(fs)).Text);
             f.Close();
         }
 
