@@ -85,9 +85,7 @@ namespace Tests
                 new List<GoodsSellInfo> { new GoodsSellInfo("S1", h, 10m, 1, 10m, false), new GoodsSellInfo("S1", h, 10m, 1, 10m, false) }));
             Assert.Equal(new object[] { 3, -2 }, new[] { Db.V("select sum([Number]) from GoodsStock where GoodsID=? having count(*)=1", g), Db.V("select sum([Number]) from GoodsStock where GoodsID=? having count(*)=1", h) });
 
-            SQLTJ.sql_load("alter table GoodsSell rename to GoodsSell_off");
-            Exception e = Assert.ThrowsAny<Exception>(() => Sell("S2", m, h, 1, 10m, 0m));
-            SQLTJ.sql_load("alter table GoodsSell_off rename to GoodsSell");
+            Exception e = Db.Failing("GoodsSell", () => Sell("S2", m, h, 1, 10m, 0m));
             Assert.Contains("GoodsSell", e.Message);
             Assert.Equal(-2, Stock(h));
         }

@@ -123,9 +123,7 @@ namespace Tests
             // a save that failed and is pressed again stores each line once
             TypeCode(f, "C1");
             int lines = Convert.ToInt32(V("select count(*) from GoodsDeposit"));
-            SQLTJ.sql_load("alter table GoodsDeposit rename to GoodsDeposit_off");
-            Assert.ThrowsAny<Exception>(() => Tool(f, "toolStripButton_Keep"));
-            SQLTJ.sql_load("alter table GoodsDeposit_off rename to GoodsDeposit");
+            Db.Failing("GoodsDeposit", () => Tool(f, "toolStripButton_Keep"));
             Tool(f, "toolStripButton_Keep");
             Assert.Equal(lines + 1, Convert.ToInt32(V("select count(*) from GoodsDeposit")));
             f.Close();

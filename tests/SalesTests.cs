@@ -119,9 +119,7 @@ namespace Tests
         {
             FormGoodsSell page = Ui.Show(new FormGoodsSell());
             Scan(page, "G01"); Scan(page, "G02");
-            SQLTJ.sql_load("alter table GoodsSell rename to GoodsSell_off");
-            Assert.ThrowsAny<Exception>(() => Save(page, member, "0"));
-            SQLTJ.sql_load("alter table GoodsSell_off rename to GoodsSell");
+            Db.Failing("GoodsSell", () => Save(page, member, "0"));
             string code = Save(page, member, "0");
             Assert.Equal(2, Db.Q("select * from GoodsSell where Code=?", code).Rows.Count);
         }

@@ -26,6 +26,14 @@ namespace Tests
         public static DataTable Q(string sql, params object[] values) { return SqlDAL.SQLTJ.SqlSelect(sql, values); }
 
         public static object V(string sql, params object[] values) { return Q(sql, values).Rows[0][0]; }
+
+        /// <summary>Runs a save while its table is renamed away, so that it fails; returns what it threw.</summary>
+        public static Exception Failing(string table, Action save)
+        {
+            SqlDAL.SQLTJ.sql_load("alter table " + table + " rename to " + table + "_off");
+            try { return Xunit.Assert.ThrowsAny<Exception>(save); }
+            finally { SqlDAL.SQLTJ.sql_load("alter table " + table + "_off rename to " + table); }
+        }
     }
 
     /// <summary>
