@@ -22,9 +22,9 @@ namespace Tests
         public SalesReportTests()
         {
             s.Slip("S1", DateTime.Now.AddDays(-2), 0, s.member, 0m, s.g1, 2, 25m);
-            s.Slip("S2", DateTime.Now.AddMinutes(-1), 0, s.other, 8m, s.g2, 1, 8m);
+            s.Slip("S2", DateTime.Today, 0, s.other, 8m, s.g2, 1, 8m);
             s.Slip("S3", DateTime.Now.AddDays(-40), 0, s.member, 0m, s.g1, 1, 12.5m);
-            s.Slip("T1", DateTime.Now.AddMinutes(-1), 1, s.member, 0m, s.g1, 1, 12.5m);
+            s.Slip("T1", DateTime.Today, 1, s.member, 0m, s.g1, 1, 12.5m);
         }
 
         static string[] Codes(Form page)
@@ -75,7 +75,7 @@ namespace Tests
         public void Sales_report_from_today_lists_todays_slips_and_one_saved_after_the_page_opened()
         {
             FormReportSell page = Ui.Show(new FormReportSell(0));
-            s.Slip("S4", DateTime.Now.AddMinutes(1), 0, s.member, 0m, s.g1, 1, 12.5m);
+            s.Slip("S4", DateTime.Today.AddDays(1).AddSeconds(-1), 0, s.member, 0m, s.g1, 1, 12.5m);
             Ui.Get<DateTimePicker>(page, "dateTimePicker1").Value = DateTime.Now;
             Tool(page, "toolStripButton_Add");
             Assert.Equal(new[] { "S2", "S4" }, Codes(page));
