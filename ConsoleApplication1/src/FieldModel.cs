@@ -48,7 +48,7 @@ namespace ConsoleApplication1
             // 
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.myLabel_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.myPicture_Paint);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
 
@@ -71,7 +71,7 @@ namespace ConsoleApplication1
         /// Runs on every repaint after the zoomed background image, so the dashed border is drawn
         /// over the picture.
         /// </summary>
-        private void myLabel_Paint(object sender, PaintEventArgs e)
+        private void myPicture_Paint(object sender, PaintEventArgs e)
         {
             #region 设置虚线边框
             int k = 0;

@@ -237,7 +237,7 @@ namespace ConsoleApplication1
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "往来单位设置";
-            this.Load += new System.EventHandler(this.FormSupplySet_Load);
+            this.Load += new System.EventHandler(this.FormBetUnitSet_Load);
             this.Controls.SetChildIndex(this.button4, 0);
             this.Controls.SetChildIndex(this.textBox_Name, 0);
             this.Controls.SetChildIndex(this.button_Keep, 0);

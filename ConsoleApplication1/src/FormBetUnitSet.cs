@@ -116,7 +116,7 @@ namespace ConsoleApplication1
         }
 
 
-        private void FormSupplySet_Load(object sender, EventArgs e)
+        private void FormBetUnitSet_Load(object sender, EventArgs e)
         {
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;

@@ -68,7 +68,7 @@ namespace ConsoleApplication1
             Close();
         }
 
-        private void FormGoodsSet_Load(object sender, EventArgs e)
+        private void FormGoodsCode_Load(object sender, EventArgs e)
         {
 
             TextBox_Code.Text = _goodscode;
@@ -193,7 +193,7 @@ namespace ConsoleApplication1
             this.Name = "FormGoodsCode";
             this.ShowInTaskbar = false;
             this.Text = "货号修改";
-            this.Load += new System.EventHandler(this.FormGoodsSet_Load);
+            this.Load += new System.EventHandler(this.FormGoodsCode_Load);
             this.Controls.SetChildIndex(this.TextBox_Code, 0);
             this.Controls.SetChildIndex(this.Label_Code, 0);
             this.Controls.SetChildIndex(this.Label_Name, 0);

@@ -34,7 +34,7 @@ namespace ConsoleApplication1
         private ToolStripButton toolStripButton_Edit;
         #region 自定义函数
 
-        private void FormSpinZL_SX_Shown(object sender, EventArgs e)
+        private void FormGoodsInventory_Shown(object sender, EventArgs e)
         {
             Bin();
         }
@@ -385,7 +385,7 @@ namespace ConsoleApplication1
             this.ShowInTaskbar = false;
             this.Text = "盘点亏盈表";
             this.Load += new EventHandler(this.FormGoodsInventory_Load);
-            this.Shown += new EventHandler(this.FormSpinZL_SX_Shown);
+            this.Shown += new EventHandler(this.FormGoodsInventory_Shown);
             ((ISupportInitialize)(this.dataGridView1)).EndInit();
             this.alLuckToolStrip1.ResumeLayout(false);
             this.alLuckToolStrip1.PerformLayout();

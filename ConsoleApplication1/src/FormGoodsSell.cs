@@ -232,7 +232,7 @@ namespace ConsoleApplication1
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FormSpin_RK_Load(object sender, EventArgs e)
+        private void FormGoodsSell_Load(object sender, EventArgs e)
         {
             //在此将一些公告常量初始化
             this.dataGridView1.ColumnHeadersDefaultCellStyle.BackColor = Program.BackColor;
@@ -429,7 +429,7 @@ namespace ConsoleApplication1
             return true;
         }
 
-        private void FormSpin_RK_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormGoodsSell_FormClosing(object sender, FormClosingEventArgs e)
         {
 
         }
@@ -1113,8 +1113,8 @@ namespace ConsoleApplication1
             this.Name = "FormGoodsSell";
             this.ShowInTaskbar = false;
             this.Text = "商品销售";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSpin_RK_FormClosing);
-            this.Load += new System.EventHandler(this.FormSpin_RK_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGoodsSell_FormClosing);
+            this.Load += new System.EventHandler(this.FormGoodsSell_Load);
             this.Resize += new System.EventHandler(this.FormGoodsSell_Resize);
             this.alLuckToolStrip1.ResumeLayout(false);
             this.alLuckToolStrip1.PerformLayout();

@@ -262,7 +262,7 @@ namespace ConsoleApplication1
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "会员设置";
-            this.Load += new EventHandler(this.FormSupplySet_Load);
+            this.Load += new EventHandler(this.FormMemberSet_Load);
             this.Controls.SetChildIndex(this.button4, 0);
             this.Controls.SetChildIndex(this.textBox_Code, 0);
             this.Controls.SetChildIndex(this.button_Keep, 0);
@@ -339,7 +339,7 @@ namespace ConsoleApplication1
             this.Close();
         }
 
-        private void FormSupplySet_Load(object sender, EventArgs e)
+        private void FormMemberSet_Load(object sender, EventArgs e)
         {
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;

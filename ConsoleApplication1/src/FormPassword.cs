@@ -173,7 +173,7 @@ namespace ConsoleApplication1
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "修改密码";
-            this.Load += new System.EventHandler(this.MasterMsg_Load);
+            this.Load += new System.EventHandler(this.FormPassword_Load);
             this.Controls.SetChildIndex(this.label1, 0);
             this.Controls.SetChildIndex(this.label2, 0);
             this.Controls.SetChildIndex(this.textBox_OldPwd, 0);
@@ -193,7 +193,7 @@ namespace ConsoleApplication1
 			InitializeComponent();
 		}
 
-		private void MasterMsg_Load(object sender, System.EventArgs e)
+		private void FormPassword_Load(object sender, System.EventArgs e)
 		{
 			this.BackColor=Program.BackColor;
 			this.Icon=Program.LogoIco;

@@ -18,7 +18,7 @@ namespace ConsoleApplication1
             InitializeComponent();
         }
 
-        private void FormPay_Load(object sender, EventArgs e)
+        private void FormReceivables_Load(object sender, EventArgs e)
         {
             this.Icon = Program.LogoIco;
             Member objMember = new Member();
@@ -577,7 +577,7 @@ private AlSkin.AlControl.AlButton alButton1;
             Name = "FormReceivables";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "收款单";
-            Load += FormPay_Load;
+            Load += FormReceivables_Load;
             ((System.ComponentModel.ISupportInitialize)myDataGrid1).EndInit();
             ((System.ComponentModel.ISupportInitialize)myDataGrid_Sell).EndInit();
             ResumeLayout(false);

@@ -418,7 +418,7 @@ namespace ConsoleApplication1
             this.ShowInTaskbar = false;
             this.Text = "商品销售流水查询";
             this.Load += new EventHandler(this.FormReportSell_Load);
-            this.Shown += new EventHandler(this.FormDan_CX_Shown);
+            this.Shown += new EventHandler(this.FormReportSell_Shown);
             this.SizeChanged += new EventHandler(this.FormReportSell_SizeChanged);
             this.Resize += new EventHandler(this.FormReportSell_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
@@ -442,7 +442,7 @@ namespace ConsoleApplication1
         int _type;
         FormPrint print = new FormPrint(null);
 
-        private void FormDan_CX_Shown(object sender, EventArgs e)
+        private void FormReportSell_Shown(object sender, EventArgs e)
         {
             // Load runs before Shown and fills the customer list, so both lists have a selection
             // before the first search reads them.

@@ -533,9 +533,9 @@ namespace ConsoleApplication1
             this.Name = "FormReturnfactory";
             this.ShowInTaskbar = false;
             this.Text = "采购退货";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSpin_RK_FormClosing);
-            this.Load += new System.EventHandler(this.FormSpin_RK_Load);
-            this.SizeChanged += new System.EventHandler(this.FormSpin_RK_SizeChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormReturnfactory_FormClosing);
+            this.Load += new System.EventHandler(this.FormReturnfactory_Load);
+            this.SizeChanged += new System.EventHandler(this.FormReturnfactory_SizeChanged);
             this.alLuckToolStrip1.ResumeLayout(false);
             this.alLuckToolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
@@ -770,7 +770,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 窗体加载
         /// </summary>
-        private void FormSpin_RK_Load(object sender, EventArgs e)
+        private void FormReturnfactory_Load(object sender, EventArgs e)
         {
             alLuckToolStrip1.BackColor = Program.BackColor;
             // Price and amount are editable only when Funchant.PurPrice_Mod is set. Quantity
@@ -850,7 +850,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 改变窗体尺寸事件
         /// </summary>
-        private void FormSpin_RK_SizeChanged(object sender, EventArgs e)
+        private void FormReturnfactory_SizeChanged(object sender, EventArgs e)
         {
             // Keeps the title centred horizontally.
             label_Tetil.Left = (this.Width - label_Tetil.Width) / 2;
@@ -937,7 +937,7 @@ namespace ConsoleApplication1
         #endregion
 
         #region 关闭窗体事件
-        private void FormSpin_RK_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormReturnfactory_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
         #endregion

@@ -41,7 +41,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 添加维修品牌
         /// </summary>
-        void GH_SizeClass_But1(object sender, EventArgs e)
+        void toolStripButton_Add_Click(object sender, EventArgs e)
         {
             // Adding, renaming and deleting each need their own permission code (p1_2_1, p1_2_2,
             // p1_2_3).
@@ -162,7 +162,7 @@ namespace ConsoleApplication1
             // loaded.
             this.toolStripButton_Delete.Click += new EventHandler(button2_Click);
             this.toolStripButton_Edit.Click += new EventHandler(button3_Click);
-            this.toolStripButton_Add.Click += new EventHandler(GH_SizeClass_But1);
+            this.toolStripButton_Add.Click += new EventHandler(toolStripButton_Add_Click);
 
             // The first load shows rows in database order; every later reload sorts them by name.
             this.shown("select * from Brand", "Name", "id");

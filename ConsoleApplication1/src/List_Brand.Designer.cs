@@ -66,7 +66,7 @@ namespace ConsoleApplication1
             this.toolStripButton_Add.Name = "toolStripButton_Add";
             this.toolStripButton_Add.Size = new System.Drawing.Size(49, 29);
             this.toolStripButton_Add.Text = "增加";
-            this.toolStripButton_Add.Click += new System.EventHandler(this.GH_SizeClass_But1);
+            this.toolStripButton_Add.Click += new System.EventHandler(this.toolStripButton_Add_Click);
             // 
             // toolStripButton_Edit
             // 
@@ -119,7 +119,7 @@ namespace ConsoleApplication1
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "品牌设置";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.List_Brand_FormClosed);
-            this.Load += new System.EventHandler(this.GH_Brand_Load);
+            this.Load += new System.EventHandler(this.List_Brand_Load);
             this.Controls.SetChildIndex(this.listBox1, 0);
             this.Controls.SetChildIndex(this.alLuckToolStrip1, 0);
             this.Controls.SetChildIndex(this.alButton1, 0);

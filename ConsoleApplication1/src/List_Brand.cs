@@ -14,7 +14,7 @@ namespace ConsoleApplication1
             InitializeComponent();
         }
 
-        private void GH_SizeClass_But1(object sender, EventArgs e)
+        private void toolStripButton_Add_Click(object sender, EventArgs e)
         {
             // Each action checks its own permission code: p1_2_1 add, p1_2_2 edit, p1_2_3 delete.
             if (!Program.inspectAutc("p1_2_1"))
@@ -133,14 +133,14 @@ namespace ConsoleApplication1
             MessageBox.Show("删除成功", "");
         }
 
-        private void GH_Brand_Load(object sender, EventArgs e)
+        private void List_Brand_Load(object sender, EventArgs e)
         {
             Icon = Program.LogoIco;
             this.BackColor = System.Drawing.Color.CornflowerBlue;
             new Brand().BindList(listBox1,"");
         }
 
-        private void GH_Brand_SizeChanged(object sender, EventArgs e)
+        private void List_Brand_SizeChanged(object sender, EventArgs e)
         {
             // With a 32-pixel toolbar, the list starts at 34 and its height is the form height
             // minus 34.

@@ -231,8 +231,8 @@ namespace ConsoleApplication1
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "今日提醒";
-            this.Load += new System.EventHandler(this.FormGoods_Load);
-            this.Shown += new System.EventHandler(this.FormSpinZL_SX_Shown);
+            this.Load += new System.EventHandler(this.Member_Birthday_Load);
+            this.Shown += new System.EventHandler(this.Member_Birthday_Shown);
             this.Controls.SetChildIndex(this.alButton2, 0);
             this.Controls.SetChildIndex(this.dataGridView1, 0);
             this.Controls.SetChildIndex(this.linkLabel_SMS, 0);

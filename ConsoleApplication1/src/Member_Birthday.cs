@@ -20,7 +20,7 @@ namespace ConsoleApplication1
             _tab = tab;
         }
 
-        private void FormSpinZL_SX_Shown(object sender, EventArgs e)
+        private void Member_Birthday_Shown(object sender, EventArgs e)
         {
             // An empty DataSet shows nothing; the Next link is disabled in Load for fewer than two
             // tables.
@@ -122,7 +122,7 @@ namespace ConsoleApplication1
             #endregion
         }
 
-        private void FormGoods_Load(object sender, EventArgs e)
+        private void Member_Birthday_Load(object sender, EventArgs e)
         {
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;

@@ -30,7 +30,7 @@ namespace ConsoleApplication1
             // myBarCode
             // 
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.myLabel_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.myBarCode_Paint);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
         }
@@ -55,7 +55,7 @@ namespace ConsoleApplication1
             // DataName later does not rebuild it.
             this.BackgroundImage = _code128.GetCodeImage(_dataname, Code128.Encode.Code128B);
         }
-        private void myLabel_Paint(object sender, PaintEventArgs e)
+        private void myBarCode_Paint(object sender, PaintEventArgs e)
         {
             int i = 0;
             Pen p = new Pen(Program.BackColor, 1);
