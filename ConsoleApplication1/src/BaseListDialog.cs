@@ -50,7 +50,7 @@ namespace ConsoleApplication1
         }
 
         /// <summary>把第 rowIndex 行的名称和 id 交给 chosen 并关闭</summary>
-        protected void Pick(int rowIndex, ComboboxHeandler chosen)
+        protected void Pick(int rowIndex, ComboboxHandler chosen)
         {
             if (rowIndex < 0)
                 return;

@@ -14,7 +14,7 @@ namespace ConsoleApplication1
     /// <summary>
     /// Passes back a chosen combo entry's name and id.
     /// </summary>
-    public delegate void ComboboxHeandler(string name,int id);
+    public delegate void ComboboxHandler(string name,int id);
     /// <summary>
     /// 添加基础类型回调
     /// </summary>
@@ -24,7 +24,7 @@ namespace ConsoleApplication1
     /// 作废商品 GridViewMenu
     /// </summary>
     /// <param name="row"></param>
-    public delegate void DataGridViewHeandler(DataGridViewRow row, DataGridViewCellEventArgs e);
+    public delegate void DataGridViewHandler(DataGridViewRow row, DataGridViewCellEventArgs e);
     /// <summary>
     /// Reports an input error message to the listening form.
     /// </summary>
@@ -37,17 +37,17 @@ namespace ConsoleApplication1
     public delegate void FormHandler(DataSet ds);
     public delegate void FormHandlerShow(Form frm);
     public delegate void FormMessageHandler(string str);
-    public delegate void GoodsChoiceHelder(string GoodsIDs, string Type);
-    public delegate void GoodsClassH();
-    public delegate void GoodsHeandler();
+    public delegate void GoodsChoiceHandler(string GoodsIDs, string Type);
+    public delegate void GoodsClassHandler();
+    public delegate void GoodsHandler();
     /// <summary>
     /// Passes back a single selected TalonInfo.
     /// </summary>
-    public delegate void Hedl(TalonInfo betunit);
+    public delegate void TalonHandler(TalonInfo talon);
     /// <summary>
     /// Passes back the full list of TalonInfo entries.
     /// </summary>
-    public delegate void Hedls(List<TalonInfo> listtalon);
+    public delegate void TalonListHandler(List<TalonInfo> listtalon);
     /// <summary>
     /// 注册快捷键用
     /// </summary>
@@ -56,14 +56,14 @@ namespace ConsoleApplication1
     /// <summary>
     /// 设置界面变动的事件
     /// </summary>
-    public delegate void InputHdel(string str, bool boo);
+    public delegate void InputBoxHandler(string str, bool boo);
     /// <summary>
     /// Passes a member together with its custom field values.
     /// </summary>
-    public delegate void MemberHeandler(MemberInfo member, System.Collections.Hashtable hashtable);
+    public delegate void MemberHandler(MemberInfo member, System.Collections.Hashtable hashtable);
     public delegate void SystemSetupFaceChangedHandler();
     /// <summary>
     /// Passes the selected list item as an untyped object.
     /// </summary>
-    public delegate void listHdel(object listItem);
+    public delegate void ListItemHandler(object listItem);
 }

@@ -35,7 +35,7 @@ namespace ConsoleApplication1
         protected override Form SetForm(long id)
         {
             FormBetUnitSet frm = id == 0 ? new FormBetUnitSet() : new FormBetUnitSet(new BetUnit().GetBetUnitItem(id));
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             return frm;
         }
 

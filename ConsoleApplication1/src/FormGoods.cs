@@ -114,7 +114,7 @@ namespace ConsoleApplication1
             }
             InputBox inputBox = new InputBox();
             inputBox.Text = "请输入类别名称";
-            inputBox.click += new InputHdel(Class_Add);
+            inputBox.click += new InputBoxHandler(Class_Add);
             inputBox.ShowDialog();
         }
 
@@ -157,7 +157,7 @@ namespace ConsoleApplication1
                 return;
             InputBox inputBox = new InputBox(treeView1.SelectedNode.Text);
             inputBox.Text = "请输入类别名称";
-            inputBox.click += new InputHdel(Class_Edit);
+            inputBox.click += new InputBoxHandler(Class_Edit);
             inputBox.ShowDialog();
         }
 
@@ -233,7 +233,7 @@ namespace ConsoleApplication1
                 return;
             }
             FormGoodsSet frm = new FormGoodsSet();
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             frm.ShowDialog();
         }
 
@@ -248,7 +248,7 @@ namespace ConsoleApplication1
                 return;
             GoodsInfo goods = new Goods().GetGoodsItem(" Goods.ID=" + dataGridView1.CurrentRow.Cells["Column_id"].Value);
             FormGoodsSet frm = new FormGoodsSet(goods);
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             frm.ShowDialog();
         }
 

@@ -16,7 +16,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 保存成功后的事件
         /// </summary>
-        public event GoodsHeandler click;
+        public event GoodsHandler click;
 
         private GoodsInfo _goods = null;
         private CustomFieldModel _custom;
@@ -128,7 +128,7 @@ namespace ConsoleApplication1
         private void linkLabel_Brand_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             List_Brand frm = new List_Brand();
-            frm.dbclick += new BrandHander(Brand_Choice);
+            frm.dbclick += new BrandHandler(Brand_Choice);
             frm.ShowDialog();
         }
 

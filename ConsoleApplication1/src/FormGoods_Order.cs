@@ -12,7 +12,7 @@ namespace ConsoleApplication1
     /// </summary>
     public class FormGoods_Order : AlBaseForm
     {
-        public event GoodsChoiceHelder celldbclick;
+        public event GoodsChoiceHandler celldbclick;
 
         /// <summary>
         /// 供货商ID，大于0时只列出从该供货商进过的商品

@@ -13,7 +13,7 @@ namespace ConsoleApplication1
     {
         private DataGridViewTextBoxColumn Column_Code;
 
-        public event ComboboxHeandler celldbclick;
+        public event ComboboxHandler celldbclick;
 
         public FormListMember() : base("p1_4_1")
         {
@@ -38,7 +38,7 @@ namespace ConsoleApplication1
         protected override Form AddForm()
         {
             FormMemberSet frm = new FormMemberSet();
-            frm.click += new MemberHeandler(memberset_click);
+            frm.click += new MemberHandler(memberset_click);
             return frm;
         }
 

@@ -10,7 +10,7 @@ namespace ConsoleApplication1
     /// </summary>
     public class FormListStaff : BaseListDialog
     {
-        public event ComboboxHeandler cellclick;
+        public event ComboboxHandler cellclick;
 
         public FormListStaff() : base("p1_3_1")
         {
@@ -35,7 +35,7 @@ namespace ConsoleApplication1
         protected override Form AddForm()
         {
             FormStaffSet frm = new FormStaffSet();
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             return frm;
         }
 

@@ -12,7 +12,7 @@ namespace ConsoleApplication1
     {
         private DataGridViewTextBoxColumn Column_Linkmen;
 
-        public event ComboboxHeandler celldbclick;
+        public event ComboboxHandler celldbclick;
 
         public FormListSupply() : base("p1_1_1")
         {
@@ -37,7 +37,7 @@ namespace ConsoleApplication1
         protected override Form AddForm()
         {
             FormSupplySet frm = new FormSupplySet();
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             return frm;
         }
 

@@ -68,7 +68,7 @@ namespace ConsoleApplication1
         protected override Form SetForm(long id)
         {
             FormMemberSet frm = id == 0 ? new FormMemberSet() : new FormMemberSet(new Member().GetMemberItem(id));
-            frm.click += new MemberHeandler(memberset_click);
+            frm.click += new MemberHandler(memberset_click);
             return frm;
         }
 

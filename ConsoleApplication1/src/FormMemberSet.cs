@@ -35,7 +35,7 @@ namespace ConsoleApplication1
         /// Raised on save with the member and its custom-attribute hashtable; if nobody subscribes,
         /// nothing is stored.
         /// </summary>
-        public event MemberHeandler click;
+        public event MemberHandler click;
 
         public FormMemberSet()
         {

@@ -556,7 +556,7 @@ namespace ConsoleApplication1
             }
 
             FormGoods_Order frm = new FormGoods_Order();
-            frm.celldbclick += new GoodsChoiceHelder(DataRow_Add);
+            frm.celldbclick += new GoodsChoiceHandler(DataRow_Add);
             // The chosen goods come back through DataRow_Add with the supplier id set here.
             frm.supplyid = int.Parse(comboBox_Supply.SelectedValue.ToString());
             frm.ShowDialog();
@@ -1024,7 +1024,7 @@ namespace ConsoleApplication1
             if (_code == "")
             {
                 FormSpin_RK_Extra talon = new FormSpin_RK_Extra(_listtalon, label_Code.Text);
-                talon.listtalon_click += new Hedls(Talon);
+                talon.listtalon_click += new TalonListHandler(Talon);
                 talon.ShowDialog();
             }
             else
@@ -1094,7 +1094,7 @@ namespace ConsoleApplication1
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             FormListSupply frm = new FormListSupply();
-            frm.celldbclick += new ComboboxHeandler(frmsupply_celldbclick);
+            frm.celldbclick += new ComboboxHandler(frmsupply_celldbclick);
             frm.ShowDialog();
         }
         private void frmsupply_celldbclick(string name, int id)

@@ -12,7 +12,7 @@ namespace ConsoleApplication1
     /// </summary>
     public class FormSpin_RK_Extra : AlBaseForm
     {
-        public event Hedls listtalon_click;
+        public event TalonListHandler listtalon_click;
         List<TalonInfo> _list;
         string _code;
 

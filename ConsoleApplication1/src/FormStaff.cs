@@ -33,7 +33,7 @@ namespace ConsoleApplication1
         protected override Form SetForm(long id)
         {
             FormStaffSet frm = id == 0 ? new FormStaffSet() : new FormStaffSet(new Staff().GetStaffItem(id));
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             return frm;
         }
 

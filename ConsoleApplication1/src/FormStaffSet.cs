@@ -31,7 +31,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 保存成功后的事件
         /// </summary>
-        public event GoodsHeandler click;
+        public event GoodsHandler click;
 
         public FormStaffSet()
         {

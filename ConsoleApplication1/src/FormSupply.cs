@@ -35,7 +35,7 @@ namespace ConsoleApplication1
         protected override Form SetForm(long id)
         {
             FormSupplySet frm = id == 0 ? new FormSupplySet() : new FormSupplySet(new Supply().GetSupplyItem(id));
-            frm.click += new GoodsHeandler(Bind);
+            frm.click += new GoodsHandler(Bind);
             return frm;
         }
 

@@ -14,7 +14,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 保存成功后的事件
         /// </summary>
-        public event GoodsHeandler click;
+        public event GoodsHandler click;
 
         private SupplyInfo _supply = null;
         private DataTable listFields;

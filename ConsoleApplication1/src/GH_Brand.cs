@@ -52,7 +52,7 @@ namespace ConsoleApplication1
             }
             InputBox ibox = new InputBox();
             ibox.Text = "请输入品牌名称";
-            ibox.click += new InputHdel(but_Add);
+            ibox.click += new InputBoxHandler(but_Add);
             ibox.ShowDialog();
             ibox.Dispose();
         }
@@ -91,7 +91,7 @@ namespace ConsoleApplication1
             // flag.
             currbrand = new BrandInfo(drv["Name"].ToString());
             currbrand.ID = long.Parse(drv["id"].ToString());
-            ibox.click += new InputHdel(but_Edit);
+            ibox.click += new InputBoxHandler(but_Edit);
             ibox.ShowDialog();
             ibox.Dispose();
         }

@@ -10,7 +10,7 @@ namespace ConsoleApplication1
     /// </summary>
     public class InputBox : AlBaseForm
     {
-        public event InputHdel click;
+        public event InputBoxHandler click;
 
         public InputBox()
         {

@@ -25,7 +25,7 @@ namespace ConsoleApplication1
             }
             InputBox inputBox = new InputBox();
             inputBox.Text = "请输入品牌名称";
-            inputBox.click += new InputHdel(but_Add);
+            inputBox.click += new InputBoxHandler(but_Add);
             inputBox.ShowDialog();
         }
 
@@ -70,7 +70,7 @@ namespace ConsoleApplication1
             // right row when the input box reports back.
             currbrand = new BrandInfo(drv["Name"].ToString());
             currbrand.ID = long.Parse(drv["id"].ToString());
-            inputBox2.click += new InputHdel(but_Edit);
+            inputBox2.click += new InputBoxHandler(but_Edit);
             inputBox2.ShowDialog();
         }
         BrandInfo currbrand = null;
@@ -148,7 +148,7 @@ namespace ConsoleApplication1
             listBox1.Top = alLuckToolStrip1.Height + 2;
         }
 
-        public event BrandHander dbclick = null;
+        public event BrandHandler dbclick = null;
 
 
         private void List_Brand_FormClosed(object sender, FormClosedEventArgs e)

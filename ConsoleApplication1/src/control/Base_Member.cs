@@ -15,7 +15,7 @@ namespace ConsoleApplication1.control
         private void button_Member_Click(object sender, System.EventArgs e)
         {
             FormListMember member = new FormListMember();
-            member.celldbclick += new control.ComboboxHeandler(Member_Choice);
+            member.celldbclick += new control.ComboboxHandler(Member_Choice);
             member.ShowDialog();
             member.Dispose();
         }

@@ -89,7 +89,7 @@ namespace ConsoleApplication1.control
             // The handler is attached before ShowDialog because that call blocks until the staff
             // list closes, and the choice arrives through Staff_Choice while the list is open.
             FormListStaff staff = new FormListStaff();
-            staff.cellclick += new control.ComboboxHeandler(Staff_Choice);
+            staff.cellclick += new control.ComboboxHandler(Staff_Choice);
             staff.ShowDialog();
             staff.Dispose();
         }

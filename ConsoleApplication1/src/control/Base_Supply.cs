@@ -93,7 +93,7 @@ namespace ConsoleApplication1.control
         {
             FormListSupply member = new FormListSupply();
             // Subscribed before ShowDialog, which blocks until the supplier list closes.
-            member.celldbclick += new control.ComboboxHeandler(Member_Choice);
+            member.celldbclick += new control.ComboboxHandler(Member_Choice);
             member.ShowDialog();
             member.Dispose();
         }

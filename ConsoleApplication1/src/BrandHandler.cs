@@ -5,5 +5,5 @@ namespace ConsoleApplication1
     /// <summary>
     /// Passes back the selected brand.
     /// </summary>
-    public delegate void BrandHander(BrandInfo brand);
+    public delegate void BrandHandler(BrandInfo brand);
 }
