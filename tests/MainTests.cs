@@ -21,7 +21,7 @@ namespace Tests
             Ui.Reset();
             Program.CurrMaster = null;
             Program.IsLock = false;
-            Funchant.Load();
+            SystemArguments.Load();
         }
 
         public void Dispose()

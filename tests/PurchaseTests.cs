@@ -22,9 +22,9 @@ namespace Tests
             Db.Fresh();
             Ui.Reset();
             Program.CurrMaster = new SqlDAL.Master().GetModel("admin");
-            Funchant.Number_Neg = false;
-            Funchant.PurPrice_Mod = true;
-            Funchant.Company = "";
+            SystemArguments.Number_Neg = false;
+            SystemArguments.PurPrice_Mod = true;
+            SystemArguments.Company = "";
         }
 
         static object V(string sql, params object[] args) { return Db.V(sql, args); }
@@ -379,7 +379,7 @@ namespace Tests
             Assert.Equal("商品库存数量不足！", Ui.Messages.Single());
             Assert.Equal(1, Grid(f).Rows[0].Cells["Column_Number"].Value);
 
-            Funchant.Number_Neg = true;
+            SystemArguments.Number_Neg = true;
             TypeCode(f, "A1");
             Assert.Equal(2, Grid(f).Rows[0].Cells["Column_Number"].Value);
             Assert.Equal("￥10.00", Grid(f).Rows[0].Cells["Column_Money"].Value);

@@ -27,7 +27,7 @@ namespace Tests
             Db.Fresh();
             Ui.Reset();
             Program.CurrMaster = new SqlDAL.Master().GetModel("admin");
-            Funchant.Load();
+            SystemArguments.Load();
             new Staff().Add(new StaffInfo("", "小李", "", 0, ""));
             staff = (int)Db.V("select ID from Staff where Name='小李'");
             member = Member("C01", "王五");
@@ -36,7 +36,7 @@ namespace Tests
             g2 = Goods("G02", "牙刷", 8m, 5);
         }
 
-        public void Dispose() { Funchant.Number_Neg = false; }
+        public void Dispose() { SystemArguments.Number_Neg = false; }
 
         internal static int Member(string code, string name)
         {
@@ -136,7 +136,7 @@ namespace Tests
             Scan(page, "G02"); Scan(page, "G02"); Scan(page, "G02"); Scan(page, "G02"); Scan(page, "G02"); Scan(page, "G02");
             Assert.Equal(5, grid.Rows[0].Cells["Column_Number"].Value);
 
-            Funchant.Number_Neg = true;
+            SystemArguments.Number_Neg = true;
             Scan(page, "G03");
             Assert.Equal(2, grid.Rows.Count);
             Save(page, member, "0");

@@ -21,8 +21,8 @@ namespace Tests
             Db.Fresh();
             Ui.Reset();
             Program.CurrMaster = new SqlDAL.Master().GetModel("admin");
-            Funchant.Number_Neg = false;
-            Funchant.Company = "";
+            SystemArguments.Number_Neg = false;
+            SystemArguments.Company = "";
         }
 
         static List<object> Col(Form f, string grid, string col) { return Grid(f, grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[col].Value).ToList(); }
@@ -115,7 +115,7 @@ namespace Tests
             Assert.Equal("库存数量不足！", Ui.Messages.Last());
             Assert.Equal(new object[] { 1 }, Col(page, "dataGridView1", "Column_Number").Select(v => (object)int.Parse(v.ToString())));
 
-            Funchant.Number_Neg = true;
+            SystemArguments.Number_Neg = true;
             Scan(page, "A1");
             EditNumber(page, 0, "3");
             Tool(page, "toolStripButton_Keep");

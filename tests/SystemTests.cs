@@ -125,7 +125,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Parameters_are_saved_reloaded_into_Funchant_and_shown_again()
+        public void Parameters_are_saved_reloaded_into_SystemArguments_and_shown_again()
         {
             SystemSetup page = Ui.Show(new SystemSetup());
             Assert.True(Ui.Get<CheckBox>(page, "checkBox_Price_Mod").Checked);
@@ -138,11 +138,11 @@ namespace Tests
             Ui.Get<NumericUpDown>(page, "numeric_Mem_Receivable").Value = 100.5m;
             Click(page, "button_Save");
             Assert.Contains("保存成功！", Ui.Messages);
-            Assert.True(Funchant.Number_Neg);
-            Assert.False(Funchant.Price_Mod);
-            Assert.Equal("晨光", Funchant.Company);
-            Assert.Equal(5, Funchant.Stock_Number);
-            Assert.Equal(100.5m, Funchant.Mem_Receivable);
+            Assert.True(SystemArguments.Number_Neg);
+            Assert.False(SystemArguments.Price_Mod);
+            Assert.Equal("晨光", SystemArguments.Company);
+            Assert.Equal(5, SystemArguments.Stock_Number);
+            Assert.Equal(100.5m, SystemArguments.Mem_Receivable);
 
             SystemSetup again = Ui.Show(new SystemSetup());
             Assert.True(Ui.Get<CheckBox>(again, "checkBox_Data_Bak").Checked);

@@ -62,7 +62,7 @@ namespace ConsoleApplication1
 
         private void button_Add_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc(autcAdd))
+            if (!Program.HasAuthority(autcAdd))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -63,7 +63,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Add_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc(autc + "_1"))
+            if (!Program.HasAuthority(autc + "_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -73,7 +73,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Edit_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc(autc + "_2"))
+            if (!Program.HasAuthority(autc + "_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -85,7 +85,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Delete_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc(autc + "_3"))
+            if (!Program.HasAuthority(autc + "_3"))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -26,7 +26,7 @@ namespace ConsoleApplication1
 
         private void FormDan_CX_Load(object sender, EventArgs e)
         {
-            label_Capiont.Text = Funchant.Company + (_type == 0 ? "采购入库单据" : "采购退货单据");
+            label_Capiont.Text = SystemArguments.Company + (_type == 0 ? "采购入库单据" : "采购退货单据");
             Column_DateTime.HeaderText = _type == 0 ? "进货时间" : "退货时间";
             this.Icon = Program.LogoIco;
             BackColor = Program.BackColor;
@@ -71,7 +71,7 @@ namespace ConsoleApplication1
         {
             if (dataGridView1.CurrentRow == null)
                 return;
-            if (!Program.inspectAutc(_type == 0 ? "p7_3_2" : "p7_4_2"))
+            if (!Program.HasAuthority(_type == 0 ? "p7_3_2" : "p7_4_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -88,7 +88,7 @@ namespace ConsoleApplication1
         //导出
         private void alButton2_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc(_type == 0 ? "p7_3_1" : "p7_4_1"))
+            if (!Program.HasAuthority(_type == 0 ? "p7_3_1" : "p7_4_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -108,7 +108,7 @@ namespace ConsoleApplication1
         //打印预览
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc(_type == 0 ? "p7_3_3" : "p7_4_3"))
+            if (!Program.HasAuthority(_type == 0 ? "p7_3_3" : "p7_4_3"))
             {
                 MessageBox.Show("权限不足！");
                 return;

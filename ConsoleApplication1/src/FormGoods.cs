@@ -107,7 +107,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_ClassAdd_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_1"))
+            if (!Program.HasAuthority("p2_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -148,7 +148,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_ClassEdit_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_2"))
+            if (!Program.HasAuthority("p2_2_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -179,7 +179,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_ClassDelete_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_3"))
+            if (!Program.HasAuthority("p2_2_3"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -227,7 +227,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Add_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_1"))
+            if (!Program.HasAuthority("p2_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -239,7 +239,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Edit_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_2"))
+            if (!Program.HasAuthority("p2_2_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -254,7 +254,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Delete_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_3"))
+            if (!Program.HasAuthority("p2_2_3"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -284,7 +284,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton_Code_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p2_2_4"))
+            if (!Program.HasAuthority("p2_2_4"))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -55,7 +55,7 @@ namespace ConsoleApplication1
         /// </summary>
         private void button_Add_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p7_13_1"))
+            if (!Program.HasAuthority("p7_13_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -102,7 +102,7 @@ namespace ConsoleApplication1
 
         private void button_Edit_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p7_13_2"))
+            if (!Program.HasAuthority("p7_13_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -242,12 +242,12 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             new SqlDAL.Staff().ComboStaff(comboBox_Staff, false);
             new SqlDAL.Member().ComboMember(comboBox_Member, false);
-            label_Tetil.Text = Funchant.Company + (_type == 0 ? "销售出库单" : "销售退货单");
+            label_Tetil.Text = SystemArguments.Company + (_type == 0 ? "销售出库单" : "销售退货单");
 
             // The designer sets Column_Price read-only; this overrides it, so price and money are
-            // editable only when Funchant.Price_Mod is set.
-            dataGridView1.Columns["Column_Money"].ReadOnly = !Funchant.Price_Mod;
-            dataGridView1.Columns["Column_Price"].ReadOnly = !Funchant.Price_Mod;
+            // editable only when SystemArguments.Price_Mod is set.
+            dataGridView1.Columns["Column_Money"].ReadOnly = !SystemArguments.Price_Mod;
+            dataGridView1.Columns["Column_Price"].ReadOnly = !SystemArguments.Price_Mod;
           
             System.Collections.Hashtable hash = new System.Collections.Hashtable();
             hash.Add("Column_Price", 0);
@@ -402,7 +402,7 @@ namespace ConsoleApplication1
         /// </summary>
         /// <returns></returns>
         // 退货是入库，不受库存限制
-        bool NumberNeg { get { return Funchant.Number_Neg || _type != 0; } }
+        bool NumberNeg { get { return SystemArguments.Number_Neg || _type != 0; } }
 
         private bool visding()
         {
@@ -492,7 +492,7 @@ namespace ConsoleApplication1
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
             // Printing needs the "p4_1_1" right and exporting needs "p4_1_2".
-            if(!Program.inspectAutc(_type == 0 ? "p4_1_1" : "p4_2_1"))
+            if(!Program.HasAuthority(_type == 0 ? "p4_1_1" : "p4_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -548,7 +548,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            if(!Program.inspectAutc(_type == 0 ? "p4_1_2" : "p4_2_2"))
+            if(!Program.HasAuthority(_type == 0 ? "p4_1_2" : "p4_2_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -25,7 +25,7 @@ namespace ConsoleApplication1
 
         private void FormGoods_PeriodAdd_Load(object sender, EventArgs e)
         {
-            label_Tetil.Text = Funchant.Company + this.Text;
+            label_Tetil.Text = SystemArguments.Company + this.Text;
             label_Code.Text = (_in ? "I" : "O") + DateTime.Now.ToString("yyyyMMddHHmmss");
         }
 
@@ -34,7 +34,7 @@ namespace ConsoleApplication1
         /// </summary>
         protected override bool StockLimited
         {
-            get { return !_in && !Funchant.Number_Neg; }
+            get { return !_in && !SystemArguments.Number_Neg; }
         }
 
         /// <summary>

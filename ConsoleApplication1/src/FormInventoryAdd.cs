@@ -17,7 +17,7 @@ namespace ConsoleApplication1
 
         private void FormInventoryAdd_Load(object sender, EventArgs e)
         {
-            label_Tetil.Text = Funchant.Company + "商品盘点单";
+            label_Tetil.Text = SystemArguments.Company + "商品盘点单";
         }
 
         /// <summary>

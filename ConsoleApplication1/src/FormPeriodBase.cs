@@ -47,7 +47,7 @@ namespace ConsoleApplication1
 
         private void FormPeriodBase_Load(object sender, EventArgs e)
         {
-            label_Capiont.Text = Funchant.Company + Text;
+            label_Capiont.Text = SystemArguments.Company + Text;
             dateTimePicker1.Value = DateTime.Now.AddDays(-30);
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;

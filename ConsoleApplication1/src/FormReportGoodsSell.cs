@@ -33,7 +33,7 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             alLuckToolStrip1.BackColor = Program.BackColor;
-            label_Capiont.Text = Funchant.Company + Text;
+            label_Capiont.Text = SystemArguments.Company + Text;
             dateTimePicker1.Value = DateTime.Now.AddDays(-30);
             DataSeek();
         }

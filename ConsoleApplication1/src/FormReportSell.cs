@@ -513,11 +513,11 @@ namespace ConsoleApplication1
         {
             if (_type == 0)
             {
-                label_Capiont.Text = Funchant.Company + "商品销售流水";
+                label_Capiont.Text = SystemArguments.Company + "商品销售流水";
             }
             else
             {
-                label_Capiont.Text = Funchant.Company + "销售退货流水";
+                label_Capiont.Text = SystemArguments.Company + "销售退货流水";
             }
        
             new SqlDAL.Member().ComboMember(comboBox_Member, true);
@@ -547,13 +547,13 @@ namespace ConsoleApplication1
             // Export is checked against p7_1_1 for sales and p7_2_1 for returns.
             if (_type == 0)
             {
-                if (!Program.inspectAutc("p7_1_1"))
+                if (!Program.HasAuthority("p7_1_1"))
                 {
                     MessageBox.Show("权限不足！");
                     return;
                 }
             }
-            else if (!Program.inspectAutc("p7_2_1"))
+            else if (!Program.HasAuthority("p7_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -587,13 +587,13 @@ namespace ConsoleApplication1
             // Print preview is checked against p7_1_3 for sales and p7_2_3 for returns.
             if (_type == 0)
             {
-                if (!Program.inspectAutc("p7_1_3"))
+                if (!Program.HasAuthority("p7_1_3"))
                 {
                     MessageBox.Show("权限不足！");
                     return;
                 }
             }
-            else if (!Program.inspectAutc("p7_2_3"))
+            else if (!Program.HasAuthority("p7_2_3"))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -591,7 +591,7 @@ namespace ConsoleApplication1
                     price = bool.Parse(dr["Discount"].ToString()) ? decimal.Parse(dr["Price"].ToString()) * decimal.Parse(dr["PurPrice"].ToString()) / 10 : decimal.Parse(dr["PurPrice"].ToString());
                     // Goods with no stock are not added unless negative stock is allowed. Their
                     // codes are collected so that one message lists them all.
-                    if (int.Parse(dr["Number"].ToString()) < 1 && !Funchant.Number_Neg)
+                    if (int.Parse(dr["Number"].ToString()) < 1 && !SystemArguments.Number_Neg)
                     {
                         str += str == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
                     }
@@ -605,7 +605,7 @@ namespace ConsoleApplication1
                                 // The unconditional TotalNumber++ and TotalMoney += price below
                                 // also run for this rejected unit, so they are subtracted here
                                 // first to cancel out.
-                                if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgr.Cells["Column_Number"].Value.ToString()) && !Funchant.Number_Neg)
+                                if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgr.Cells["Column_Number"].Value.ToString()) && !SystemArguments.Number_Neg)
                                 {
                                     str += str == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
                                     TotalNumber--;
@@ -773,17 +773,17 @@ namespace ConsoleApplication1
         private void FormReturnfactory_Load(object sender, EventArgs e)
         {
             alLuckToolStrip1.BackColor = Program.BackColor;
-            // Price and amount are editable only when Funchant.PurPrice_Mod is set. Quantity
+            // Price and amount are editable only when SystemArguments.PurPrice_Mod is set. Quantity
             // always stays editable.
-            dataGridView1.Columns["Column_PurPrice"].ReadOnly = !Funchant.PurPrice_Mod;
-            dataGridView1.Columns["Column_Money"].ReadOnly = !Funchant.PurPrice_Mod;
+            dataGridView1.Columns["Column_PurPrice"].ReadOnly = !SystemArguments.PurPrice_Mod;
+            dataGridView1.Columns["Column_Money"].ReadOnly = !SystemArguments.PurPrice_Mod;
             new Supply().ComboSupply(comboBox_Supply, false);
             Hashtable ht = new Hashtable();
             ht.Add("Column_PurPrice", 0);
             ht.Add("Column_Money", 0);
             ht.Add("Column_Number", 1);
             dataGridView1.CellValidating = ht;
-            label_Tetil.Text = Funchant.Company + "采购退货单";
+            label_Tetil.Text = SystemArguments.Company + "采购退货单";
             this.Text = "采购退货";
             // Runs after ComboSupply has filled the list, so that the SelectedValue set for a
             // saved return matches an existing item.
@@ -892,10 +892,10 @@ namespace ConsoleApplication1
                 else
                 {
                     DataRow dr = dt.Rows[0];
-                    // Both Number and PurNumber must be at least 1 unless Funchant.Number_Neg
+                    // Both Number and PurNumber must be at least 1 unless SystemArguments.Number_Neg
                     // allows negative stock.
                     if (int.Parse(dr["Number"].ToString()) < 1 || int.Parse(dr["PurNumber"].ToString()) < 1)
-                        if (!Funchant.Number_Neg)
+                        if (!SystemArguments.Number_Neg)
                         {
                             MessageBox.Show("商品库存数量不足！");
                             return;
@@ -913,7 +913,7 @@ namespace ConsoleApplication1
                             if (int.Parse(dr["PurNumber"].ToString()) <= int.Parse(dgr.Cells["Column_Number"].Value.ToString()) ||
                                 int.Parse(dr["Number"].ToString()) <= int.Parse(dgr.Cells["Column_Number"].Value.ToString()))
                             {
-                                if (!Funchant.Number_Neg)
+                                if (!SystemArguments.Number_Neg)
                                 {
                                     MessageBox.Show("商品库存数量不足！");
                                     return;
@@ -955,7 +955,7 @@ namespace ConsoleApplication1
             DataTable dt = new Goods().GetGoodsList("Goods.ID=" + dgr.Cells["ID"].FormattedValue.ToString());
             // ColumnCount - 2 is Column_Number only in the column order built in
             // InitializeComponent. Reordering the columns moves this check to another column.
-            if (!Funchant.Number_Neg && dgc.ColumnIndex == dataGridView1.ColumnCount - 2 && int.Parse(dgr.Cells["Column_Number"].Value.ToString()) > int.Parse(dt.Rows[0]["Number"].ToString()))
+            if (!SystemArguments.Number_Neg && dgc.ColumnIndex == dataGridView1.ColumnCount - 2 && int.Parse(dgr.Cells["Column_Number"].Value.ToString()) > int.Parse(dt.Rows[0]["Number"].ToString()))
             {
                 MessageBox.Show("库存数量不足！", "");
                 dgc.Value = dataGridView1.CellValue;
@@ -1043,7 +1043,7 @@ namespace ConsoleApplication1
         #region 打印
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p5_2_1"))
+            if (!Program.HasAuthority("p5_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -1076,7 +1076,7 @@ namespace ConsoleApplication1
         #region 导出
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p5_2_2"))
+            if (!Program.HasAuthority("p5_2_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;

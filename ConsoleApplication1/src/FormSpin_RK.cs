@@ -100,8 +100,8 @@ namespace ConsoleApplication1
                     // 8 / 10 = 40.00.
                     decimal pur_price = bool.Parse(dr["Discount"].ToString()) ? decimal.Parse(dr["Price"].ToString()) * decimal.Parse(dr["PurPrice"].ToString()) / 10 : decimal.Parse(dr["PurPrice"].ToString());
                     // A return cannot take goods whose stock is below 1, unless
-                    // Funchant.Number_Neg allows negative stock.
-                    if (int.Parse(dr["Number"].ToString()) < 1 && !Funchant.Number_Neg && _type == 1)
+                    // SystemArguments.Number_Neg allows negative stock.
+                    if (int.Parse(dr["Number"].ToString()) < 1 && !SystemArguments.Number_Neg && _type == 1)
                     {
                         if (no_add == "")
                             no_add = dr["Code"].ToString();
@@ -118,7 +118,7 @@ namespace ConsoleApplication1
                                 // For a return without negative stock, one more unit is refused
                                 // once the grid quantity has reached the stock Number. With stock
                                 // 3 and 3 already in the grid, the fourth is refused.
-                                if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgvr.Cells["Column_Number"].Value.ToString()) && !Funchant.Number_Neg && _type == 1)
+                                if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgvr.Cells["Column_Number"].Value.ToString()) && !SystemArguments.Number_Neg && _type == 1)
                                 {
                                     if (no_add == "")
                                         no_add = dr["Code"].ToString();
@@ -290,16 +290,16 @@ namespace ConsoleApplication1
         {
             new Supply().ComboSupply(comboBox_Supply, false);
             alLuckToolStrip1.BackColor = Program.BackColor;
-            // Purchase price and money can be edited only when Funchant.PurPrice_Mod is set.
-            dataGridView1.Columns["Column_PurPrice"].ReadOnly = !Funchant.PurPrice_Mod;
-            dataGridView1.Columns["Column_Money"].ReadOnly = !Funchant.PurPrice_Mod;
+            // Purchase price and money can be edited only when SystemArguments.PurPrice_Mod is set.
+            dataGridView1.Columns["Column_PurPrice"].ReadOnly = !SystemArguments.PurPrice_Mod;
+            dataGridView1.Columns["Column_Money"].ReadOnly = !SystemArguments.PurPrice_Mod;
 
             System.Collections.Hashtable validation = new System.Collections.Hashtable();
             validation.Add("Column_PurPrice", 0);
             validation.Add("Column_Money", 0);
             validation.Add("Column_Number", 1);
             dataGridView1.CellValidating = validation;
-            label_Tetil.Text = Funchant.Company + "商品采购单";
+            label_Tetil.Text = SystemArguments.Company + "商品采购单";
             //新订单
             if (_type == 0)
             {
@@ -389,7 +389,7 @@ namespace ConsoleApplication1
             DataGridViewCell cell = dataGridView1.CurrentCell;
             // ColumnCount - 2 is Column_Number. Stock is checked only for returns, only when
             // negative stock is not allowed, and only while the quantity cell is current.
-            if (!Funchant.Number_Neg && _type == 1 && cell.ColumnIndex == dataGridView1.ColumnCount - 2)
+            if (!SystemArguments.Number_Neg && _type == 1 && cell.ColumnIndex == dataGridView1.ColumnCount - 2)
             {
                 DataGridViewRow dgvr = dataGridView1.Rows[cell.RowIndex];
                 // Stock is read fresh on each check, not taken from the grid.
@@ -444,7 +444,7 @@ namespace ConsoleApplication1
                     return;
                 }
                 DataRow dr = dt.Rows[0];
-                if (int.Parse(dr["Number"].ToString()) < 1 && !Funchant.Number_Neg && _type == 1)
+                if (int.Parse(dr["Number"].ToString()) < 1 && !SystemArguments.Number_Neg && _type == 1)
                 {
                     MessageBox.Show("商品库存数量不足！");
                     return;
@@ -460,7 +460,7 @@ namespace ConsoleApplication1
                     {
                         // Same rule as in DataRow_Add. A return may not push the grid quantity
                         // past stock.
-                        if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgvr.Cells["Column_Number"].Value.ToString()) && !Funchant.Number_Neg && _type == 1)
+                        if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgvr.Cells["Column_Number"].Value.ToString()) && !SystemArguments.Number_Neg && _type == 1)
                         {
                             MessageBox.Show("商品库存数量不足！");
                             return;
@@ -572,7 +572,7 @@ namespace ConsoleApplication1
         /// <param name="e"></param>
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p5_1_2"))
+            if (!Program.HasAuthority("p5_1_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -620,7 +620,7 @@ namespace ConsoleApplication1
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p5_1_1"))
+            if (!Program.HasAuthority("p5_1_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;

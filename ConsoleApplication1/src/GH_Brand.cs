@@ -45,7 +45,7 @@ namespace ConsoleApplication1
         {
             // Adding, renaming and deleting each need their own permission code (p1_2_1, p1_2_2,
             // p1_2_3).
-            if (!ConsoleApplication1.Program.inspectAutc("p1_2_1"))
+            if (!ConsoleApplication1.Program.HasAuthority("p1_2_1"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -77,7 +77,7 @@ namespace ConsoleApplication1
         BrandInfo currbrand = null;
         void button3_Click(object sender, EventArgs e)
         {
-            if (!ConsoleApplication1.Program.inspectAutc("p1_2_2"))
+            if (!ConsoleApplication1.Program.HasAuthority("p1_2_2"))
             {
                 MessageBox.Show("权限不足！");
                 return;
@@ -122,7 +122,7 @@ namespace ConsoleApplication1
         /// </summary>
         void button2_Click(object sender, EventArgs e)
         {
-            if (!ConsoleApplication1.Program.inspectAutc("p1_2_3"))
+            if (!ConsoleApplication1.Program.HasAuthority("p1_2_3"))
             {
                 MessageBox.Show("权限不足！");
                 return;

@@ -17,7 +17,7 @@ namespace ConsoleApplication1
         private void toolStripButton_Add_Click(object sender, EventArgs e)
         {
             // Each action checks its own permission code: p1_2_1 add, p1_2_2 edit, p1_2_3 delete.
-            if (!Program.inspectAutc("p1_2_1"))
+            if (!Program.HasAuthority("p1_2_1"))
             {
 
                 MessageBox.Show("权限不足！");
@@ -51,7 +51,7 @@ namespace ConsoleApplication1
 
         private void button3_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p1_2_2"))
+            if (!Program.HasAuthority("p1_2_2"))
             {
 
                 MessageBox.Show("权限不足！");
@@ -96,7 +96,7 @@ namespace ConsoleApplication1
 
         private void button2_Click(object sender, EventArgs e)
         {
-            if (!Program.inspectAutc("p1_2_3"))
+            if (!Program.HasAuthority("p1_2_3"))
             {
 
                 MessageBox.Show("权限不足！");

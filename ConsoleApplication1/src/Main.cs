@@ -118,9 +118,9 @@ namespace ConsoleApplication1
             // other type the link stays hidden.
             if (Program.Type == "setup")
             {
-                if (Funchant.Company != "")
+                if (SystemArguments.Company != "")
                 {
-                    this.Text = Funchant.Company + "进销存管理系统";
+                    this.Text = SystemArguments.Company + "进销存管理系统";
                 }
                 if(Program.IsReg==false)
                 {
@@ -156,8 +156,8 @@ namespace ConsoleApplication1
         }
         private void load()
         {
-            DataSet ds = new SqlDAL.Arguments().Today_Remind(Funchant.Birthday_Remind,
-                Funchant.Stock_Number, Funchant.Mem_Receivable, Funchant.Supply_Payable, Funchant.Between_Payable);
+            DataSet ds = new SqlDAL.Arguments().Today_Remind(SystemArguments.Birthday_Remind,
+                SystemArguments.Stock_Number, SystemArguments.Mem_Receivable, SystemArguments.Supply_Payable, SystemArguments.Between_Payable);
             if (ds.Tables.Count > 0)//今日提醒
             {
                 FormHandler fh = new FormHandler(this.InvokeShowTodayRemind);
@@ -196,7 +196,7 @@ namespace ConsoleApplication1
             // this way.
             if (power != "")
             {
-                if (Program.inspectAutc(power) == false)
+                if (Program.HasAuthority(power) == false)
                 {
                     MessageBox.Show("对不起，您没有此操作权限！");
                     return;

@@ -68,7 +68,7 @@ namespace ConsoleApplication1
                     // other tables.
                     dataGridView1.Columns["Column_Balcana"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     linkLabel_SMS.Visible = false;
-                    label1.Text = "库存数量不足 " + Funchant.Stock_Number + " 的商品：";
+                    label1.Text = "库存数量不足 " + SystemArguments.Stock_Number + " 的商品：";
                     foreach (DataRow dr in _tab.Tables[tablename].Rows)
                     {
                         dataGridView1.Rows.Add(dr["ID"], dr["Code"], dr["Name"], dr["Number"], "");
@@ -83,7 +83,7 @@ namespace ConsoleApplication1
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     linkLabel_SMS.Visible = true;
 
-                    label1.Text = "应收款大于 " + Funchant.Mem_Receivable.ToString("￥0.00") + " 的会员：";
+                    label1.Text = "应收款大于 " + SystemArguments.Mem_Receivable.ToString("￥0.00") + " 的会员：";
                     foreach (DataRow dr in _tab.Tables[tablename].Rows)
                     {
                         // Balances are stored as display strings with "￥" in front, so they cannot
@@ -99,7 +99,7 @@ namespace ConsoleApplication1
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     linkLabel_SMS.Visible = true;
 
-                    label1.Text = "应付款大于 " + Funchant.Supply_Payable.ToString("￥0.00") + " 的供货商：";
+                    label1.Text = "应付款大于 " + SystemArguments.Supply_Payable.ToString("￥0.00") + " 的供货商：";
                     foreach (DataRow dr in _tab.Tables[tablename].Rows)
                     {
                         dataGridView1.Rows.Add(dr["ID"], "", dr["Name"], "￥" + dr["Balance"], dr["Phone"]);
@@ -112,7 +112,7 @@ namespace ConsoleApplication1
                     dataGridView1.Columns["Column_Balcana"].HeaderText = "应付余额";
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     linkLabel_SMS.Visible = true;
-                    label1.Text = "应付款大于 " + Funchant.Between_Payable.ToString("￥0.00") + " 的往来单位：";
+                    label1.Text = "应付款大于 " + SystemArguments.Between_Payable.ToString("￥0.00") + " 的往来单位：";
                     foreach (DataRow dr in _tab.Tables[tablename].Rows)
                     {
                         dataGridView1.Rows.Add(dr["ID"], "", dr["Name"], "￥" + dr["Balance"], dr["Phone"]);

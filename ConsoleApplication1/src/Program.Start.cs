@@ -20,7 +20,7 @@ namespace ConsoleApplication1
             Environment.CurrentDirectory = Application.StartupPath;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Funchant.Load();
+            SystemArguments.Load();
             Logon logon = new Logon();
             if (logon.ShowDialog() != DialogResult.OK)
             {

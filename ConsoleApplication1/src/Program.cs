@@ -41,7 +41,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 权限判断：admin 拥有全部权限，其余看 Authority 是否含 ",code,"
         /// </summary>
-        public static bool inspectAutc(string code)
+        public static bool HasAuthority(string code)
         {
             if (CurrMaster == null) return false;
             return CurrMaster.Account == "admin" || (CurrMaster.Authority ?? "").IndexOf("," + code + ",") != -1;

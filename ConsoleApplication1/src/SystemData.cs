@@ -56,7 +56,7 @@ namespace ConsoleApplication1
                 return;
             }
             File.Copy(openFileDialog1.FileName, DataFile, true);
-            Funchant.Load();
+            SystemArguments.Load();
             MessageBox.Show("数据恢复成功！");
         }
 

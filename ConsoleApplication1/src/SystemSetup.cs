@@ -64,7 +64,7 @@ namespace ConsoleApplication1
                 checkBox_Data_Bak.Checked, textBox_Data_Path.Text, checkBox_Edition_Update.Checked, checkBox_Birthday_Remind.Checked,
                 textBox_Company.Text, (int)numeric_Stock_Number.Value, numeric_Mem_Receivable.Value,
                 numeric_Supply_Payable.Value, numeric_Between_Payable.Value));
-            Funchant.Load();
+            SystemArguments.Load();
             new SummaryLog().Add(new SummaryLogInfo("修改系统参数", DateTime.Now, Program.CurrMaster, 1));
             MessageBox.Show("保存成功！");
         }

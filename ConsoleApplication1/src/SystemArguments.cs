@@ -5,7 +5,7 @@ namespace ConsoleApplication1
     /// <summary>
     /// 系统参数(Arguments 表)
     /// </summary>
-    public static class Funchant
+    public static class SystemArguments
     {
         public static bool Number_Neg;
         public static bool PurPrice_Mod;
