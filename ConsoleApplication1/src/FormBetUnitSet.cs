@@ -17,7 +17,7 @@ namespace ConsoleApplication1
         /// </summary>
         public event GoodsHandler click;
 
-        private BetUnitInfo _supply = null;
+        private BetUnitInfo _betUnit = null;
         private DataTable listFields;
 
         public FormBetUnitSet()
@@ -25,10 +25,10 @@ namespace ConsoleApplication1
             InitializeComponent();
         }
 
-        public FormBetUnitSet(BetUnitInfo supply)
+        public FormBetUnitSet(BetUnitInfo betUnit)
         {
             InitializeComponent();
-            _supply = supply;
+            _betUnit = betUnit;
         }
 
         private void button7_Click(object sender, EventArgs e)
@@ -50,7 +50,7 @@ namespace ConsoleApplication1
 
             // A null record means the dialog is adding a new partner; otherwise it edits that
             // record.
-            if (_supply == null)
+            if (_betUnit == null)
             {
                 // Duplicate names are checked only when adding, because the name box is read-only
                 // when editing.
@@ -91,7 +91,7 @@ namespace ConsoleApplication1
             {
                 // The id is copied from the edited record so the update targets that row rather
                 // than the new model's default.
-                model.id = _supply.id;
+                model.id = _betUnit.id;
                 if (!new BetUnit().Update(model, GetCustomHash()))
                 {
                     MessageBox.Show("修改失败！");
@@ -121,18 +121,18 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             LoadCustomField();
-            if (_supply != null)
+            if (_betUnit != null)
             {
-                textBox_Tel.Text = _supply.Phone;
-                textBox_Name.Text = _supply.Name;
-                textBox_Link.Text = _supply.Linkmen;
-                textBox_Address.Text = _supply.Address;
-                textBox_Bank.Text = _supply.Bank;
-                textBox_Baccount.Text = _supply.Baccount;
+                textBox_Tel.Text = _betUnit.Phone;
+                textBox_Name.Text = _betUnit.Name;
+                textBox_Link.Text = _betUnit.Linkmen;
+                textBox_Address.Text = _betUnit.Address;
+                textBox_Bank.Text = _betUnit.Bank;
+                textBox_Baccount.Text = _betUnit.Baccount;
                 textBox_Name.ReadOnly = true;
 
                 // Rows[0] requires that the record still exists in the table.
-                System.Data.DataRow row = new BetUnit().GetBetUnitList(" ID=" + _supply.id).Rows[0];
+                System.Data.DataRow row = new BetUnit().GetBetUnitList(" ID=" + _betUnit.id).Rows[0];
                 foreach (DataRow item in this.listFields.Rows)
                 {
                     // Controls are found by the Field value, which LoadCustomField set as each

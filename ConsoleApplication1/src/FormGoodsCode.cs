@@ -100,7 +100,7 @@ namespace ConsoleApplication1
         private void InitializeComponent()
         {
             this.TextBox_NewCode = new System.Windows.Forms.TextBox();
-            this.Label_Name = new System.Windows.Forms.Label();
+            this.Label_NewCode = new System.Windows.Forms.Label();
             this.TextBox_Code = new System.Windows.Forms.TextBox();
             this.Label_Code = new System.Windows.Forms.Label();
             this.button9 = new AlSkin.AlControl.AlButton();
@@ -116,15 +116,15 @@ namespace ConsoleApplication1
             this.TextBox_NewCode.Size = new System.Drawing.Size(146, 21);
             this.TextBox_NewCode.TabIndex = 55;
             // 
-            // Label_Name
+            // Label_NewCode
             // 
-            this.Label_Name.AutoSize = true;
-            this.Label_Name.BackColor = System.Drawing.Color.Transparent;
-            this.Label_Name.Location = new System.Drawing.Point(45, 91);
-            this.Label_Name.Name = "Label_Name";
-            this.Label_Name.Size = new System.Drawing.Size(41, 12);
-            this.Label_Name.TabIndex = 49;
-            this.Label_Name.Text = "新货号";
+            this.Label_NewCode.AutoSize = true;
+            this.Label_NewCode.BackColor = System.Drawing.Color.Transparent;
+            this.Label_NewCode.Location = new System.Drawing.Point(45, 91);
+            this.Label_NewCode.Name = "Label_NewCode";
+            this.Label_NewCode.Size = new System.Drawing.Size(41, 12);
+            this.Label_NewCode.TabIndex = 49;
+            this.Label_NewCode.Text = "新货号";
             // 
             // TextBox_Code
             // 
@@ -185,7 +185,7 @@ namespace ConsoleApplication1
             this.Controls.Add(this.textBox_ConCode);
             this.Controls.Add(this.TextBox_NewCode);
             this.Controls.Add(this.label4);
-            this.Controls.Add(this.Label_Name);
+            this.Controls.Add(this.Label_NewCode);
             this.Controls.Add(this.Label_Code);
             this.Controls.Add(this.TextBox_Code);
             this.MaximizeBox = false;
@@ -196,7 +196,7 @@ namespace ConsoleApplication1
             this.Load += new System.EventHandler(this.FormGoodsCode_Load);
             this.Controls.SetChildIndex(this.TextBox_Code, 0);
             this.Controls.SetChildIndex(this.Label_Code, 0);
-            this.Controls.SetChildIndex(this.Label_Name, 0);
+            this.Controls.SetChildIndex(this.Label_NewCode, 0);
             this.Controls.SetChildIndex(this.label4, 0);
             this.Controls.SetChildIndex(this.TextBox_NewCode, 0);
             this.Controls.SetChildIndex(this.textBox_ConCode, 0);
@@ -207,7 +207,7 @@ namespace ConsoleApplication1
         }
 
         internal System.Windows.Forms.TextBox TextBox_NewCode;
-        internal System.Windows.Forms.Label Label_Name;
+        internal System.Windows.Forms.Label Label_NewCode;
         internal System.Windows.Forms.TextBox TextBox_Code;
         internal System.Windows.Forms.Label Label_Code;
         internal AlSkin.AlControl.AlButton button9;

@@ -28,7 +28,7 @@ namespace ConsoleApplication1
         private AlGroupBox alGroupBox1;
         private RadioButton radioButton_Lunar;
         private RadioButton radioButton_Gregorian;
-        private MemberInfo _supply;
+        private MemberInfo _member;
         private DataTable listFields;
 
         /// <summary>
@@ -46,10 +46,10 @@ namespace ConsoleApplication1
         /// A non-null member puts the dialog in edit mode; the parameterless constructor means add
         /// mode.
         /// </summary>
-        public FormMemberSet(MemberInfo supply)
+        public FormMemberSet(MemberInfo member)
         {
             InitializeComponent();
-            _supply = supply;
+            _member = member;
         }
 
         protected override void Dispose(bool disposing)
@@ -305,7 +305,7 @@ namespace ConsoleApplication1
             Hashtable hash = Program.GetCustomHash(new CustomField().GetCustomFieldList(" Type=4"), alGroupBox1);
             // The fourth value is always zero when the member is built here.
             MemberInfo mem = new MemberInfo(textBox_Code.Text, textBox_Name.Text, textBox_Tel.Text,new Decimal(0),dateTimePicker1.Value,radioButton_Lunar.Checked);
-            if (_supply == null)
+            if (_member == null)
             {
                 // The duplicate-code check runs only when adding; when editing, the code box is
                 // read-only, so the code cannot change.
@@ -327,7 +327,7 @@ namespace ConsoleApplication1
             {
                 // Carries the edited record's id so the listener updates that member instead of
                 // treating it as new.
-                mem.id = _supply.id;
+                mem.id = _member.id;
                 if (click != null)
                     click.Invoke(mem, hash);
                 this.Close();
@@ -344,15 +344,15 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             DataRow row = null;
-            if (_supply != null)
+            if (_member != null)
             {
-                this.textBox_Tel.Text = this._supply.Phone;
-                this.textBox_Code.Text = this._supply.Code;
-                this.textBox_Name.Text = this._supply.Name;
-                this.dateTimePicker1.Value = this._supply.Birthday;
+                this.textBox_Tel.Text = this._member.Phone;
+                this.textBox_Code.Text = this._member.Code;
+                this.textBox_Name.Text = this._member.Name;
+                this.dateTimePicker1.Value = this._member.Birthday;
                 textBox_Code.ReadOnly = true;
                 // True means the birthday is lunar, matching radioButton_Lunar.Checked on save.
-                if (_supply.Birthday_Type)
+                if (_member.Birthday_Type)
                 {
                     radioButton_Lunar.Checked = true;
                 }
@@ -360,7 +360,7 @@ namespace ConsoleApplication1
                 {
                     radioButton_Gregorian.Checked = true;
                 }
-                row = new Member().GetMemberList(" ID=" + _supply.id).Rows[0];
+                row = new Member().GetMemberList(" ID=" + _member.id).Rows[0];
             }
             this.LoadCustomField(row);
         }

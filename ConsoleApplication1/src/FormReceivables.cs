@@ -87,7 +87,7 @@ namespace ConsoleApplication1
             #endregion
             #region 详细单金额分配
             decimal rate = new decimal(1.00);
-            bool iscomplted = true;
+            bool issquare = true;
             // When the amount received equals the amount due, no prompt is shown and the orders
             // are settled. Cancel returns before anything is saved. decimal.Parse throws if the
             // amount box is empty or not a number.
@@ -96,11 +96,11 @@ namespace ConsoleApplication1
                 DialogResult result = MessageBox.Show("应收金额与实收金额不等，是否清算？\n注：清算后的单据将不会出现在此界面，即表示此单据账款已清。", "", MessageBoxButtons.YesNoCancel);
                 if (result == DialogResult.Yes)
                 {
-                    iscomplted = true;//清算
+                    issquare = true;//清算
                 }
                 else if (result == DialogResult.No)
                 {
-                    iscomplted = false;//非清算
+                    issquare = false;//非清算
                 }
                 else
                 {
@@ -124,7 +124,7 @@ namespace ConsoleApplication1
             //实体
             ReceivablesInfo info = new ReceivablesInfo(int.Parse(comboBox_Member.SelectedValue.ToString()), Program.CurrMaster.ID, decimal.Parse(myNumberTextBox_Money.Text), DateTime.Now, RCode);
             
-            bool isT = new Receivables().Add(info, RdetailList, iscomplted, iscomplted ? info.Money : decimal.Parse(myNumberTextBox_Money.Text));
+            bool isT = new Receivables().Add(info, RdetailList, issquare, issquare ? info.Money : decimal.Parse(myNumberTextBox_Money.Text));
             if (isT == true)
             {
                 SummaryLogInfo infoLog = new SummaryLogInfo("收款；客户名称：" + comboBox_Member.Text + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0);

@@ -30,11 +30,11 @@ namespace ConsoleApplication1
         private DataGridViewTextBoxColumn Column_id;
         private DataGridViewTextBoxColumn Column_Code;
         private DataGridViewTextBoxColumn Column_Number;
-        private DataGridViewTextBoxColumn Column1_Money;
-        private DataGridViewTextBoxColumn ColumnSupply;
+        private DataGridViewTextBoxColumn Column_Money;
+        private DataGridViewTextBoxColumn Column_Staff;
         private DataGridViewTextBoxColumn Column_Member;
         private DataGridViewTextBoxColumn Column_DateTime;
-        private DataGridViewTextBoxColumn Column1_Staff;
+        private DataGridViewTextBoxColumn Column_Master;
         private Panel panel1;
         private ToolStripButton toolStripButton_Print;
         private PrintDocument printDocument1;
@@ -65,11 +65,11 @@ namespace ConsoleApplication1
             this.Column_id = new DataGridViewTextBoxColumn();
             this.Column_Code = new DataGridViewTextBoxColumn();
             this.Column_Number = new DataGridViewTextBoxColumn();
-            this.Column1_Money = new DataGridViewTextBoxColumn();
-            this.ColumnSupply = new DataGridViewTextBoxColumn();
+            this.Column_Money = new DataGridViewTextBoxColumn();
+            this.Column_Staff = new DataGridViewTextBoxColumn();
             this.Column_Member = new DataGridViewTextBoxColumn();
             this.Column_DateTime = new DataGridViewTextBoxColumn();
-            this.Column1_Staff = new DataGridViewTextBoxColumn();
+            this.Column_Master = new DataGridViewTextBoxColumn();
             this.label4 = new Label();
             this.comboBox_Staff = new ComboBox();
             this.label_TotalNumber = new Label();
@@ -169,11 +169,11 @@ namespace ConsoleApplication1
             this.Column_id,
             this.Column_Code,
             this.Column_Number,
-            this.Column1_Money,
-            this.ColumnSupply,
+            this.Column_Money,
+            this.Column_Staff,
             this.Column_Member,
             this.Column_DateTime,
-            this.Column1_Staff});
+            this.Column_Master});
             cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             cellStyle.BackColor = System.Drawing.Color.LightBlue;
             cellStyle.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -220,17 +220,17 @@ namespace ConsoleApplication1
             this.Column_Number.Name = "Column_Number";
             this.Column_Number.ReadOnly = true;
             // 
-            // Column1_Money
+            // Column_Money
             // 
-            this.Column1_Money.HeaderText = "合计金额";
-            this.Column1_Money.Name = "Column1_Money";
-            this.Column1_Money.ReadOnly = true;
+            this.Column_Money.HeaderText = "合计金额";
+            this.Column_Money.Name = "Column_Money";
+            this.Column_Money.ReadOnly = true;
             // 
-            // ColumnSupply
+            // Column_Staff
             // 
-            this.ColumnSupply.HeaderText = "员工名称";
-            this.ColumnSupply.Name = "ColumnSupply";
-            this.ColumnSupply.ReadOnly = true;
+            this.Column_Staff.HeaderText = "员工名称";
+            this.Column_Staff.Name = "Column_Staff";
+            this.Column_Staff.ReadOnly = true;
             // 
             // Column_Member
             // 
@@ -244,12 +244,12 @@ namespace ConsoleApplication1
             this.Column_DateTime.Name = "Column_DateTime";
             this.Column_DateTime.ReadOnly = true;
             // 
-            // Column1_Staff
+            // Column_Master
             // 
-            this.Column1_Staff.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.Column1_Staff.HeaderText = "操作员名称";
-            this.Column1_Staff.Name = "Column1_Staff";
-            this.Column1_Staff.ReadOnly = true;
+            this.Column_Master.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            this.Column_Master.HeaderText = "操作员名称";
+            this.Column_Master.Name = "Column_Master";
+            this.Column_Master.ReadOnly = true;
             // 
             // label4
             // 

@@ -26,7 +26,7 @@ namespace ConsoleApplication1
         private TreeView treeView_List;
         private AlGroupBox groupBox1;
         private CheckBox checkBox_Pwd;
-        private ComboBox textBox_Sex;
+        private ComboBox comboBox_Sex;
         private Label label6;
         private TextBox textBox_Telephone;
         private Label label5;
@@ -155,7 +155,7 @@ namespace ConsoleApplication1
             checkBox_Pwd.Checked = false;
             textBox_Account.Text = mi.Account;
             textBox_Name.Text = mi.Name;
-            textBox_Sex.Text = mi.Sex;
+            comboBox_Sex.Text = mi.Sex;
             textBox_Telephone.Text = mi.Tel;
             
             textBox_Account.ReadOnly = true;
@@ -274,14 +274,14 @@ namespace ConsoleApplication1
 
             SqlDAL.Master master = new SqlDAL.Master();
 
-            bool isadd = false;
+            bool exists = false;
             // The duplicate-login check runs only when adding. When editing, the account box is
             // read-only, so the login cannot change.
             if (mi == null)
             {
-                isadd = master.Exists(textBox_Account.Text);
+                exists = master.Exists(textBox_Account.Text);
             }
-            if (isadd)
+            if (exists)
             {
                 MessageBox.Show("此登录账号已经存在，请更换账号。");
                 textBox_Account.Focus();
@@ -294,7 +294,7 @@ namespace ConsoleApplication1
             string str_Pwd = checkBox_Pwd.Visible && checkBox_Pwd.Checked ? null : textBox_Pwd.Text;
 
             MasterInfo masterInfo = new MasterInfo(textBox_Name.Text, str_Pwd, textBox_Account.Text,
-                    sb_Authority.ToString(), textBox_Telephone.Text,textBox_Sex.Text, "");
+                    sb_Authority.ToString(), textBox_Telephone.Text,comboBox_Sex.Text, "");
             if (mi != null)
             {
                 masterInfo.ID = mi.ID;
@@ -383,7 +383,7 @@ namespace ConsoleApplication1
             this.treeView_List = new TreeView();
             this.groupBox1 = new AlGroupBox();
             this.checkBox_Pwd = new CheckBox();
-            this.textBox_Sex = new ComboBox();
+            this.comboBox_Sex = new ComboBox();
             this.label6 = new Label();
             this.textBox_Telephone = new TextBox();
             this.label5 = new Label();
@@ -457,7 +457,7 @@ namespace ConsoleApplication1
             this.groupBox1.BorderColor = Color.FromArgb(190, 208, 153);
             this.groupBox1.BorderStyle = GroupBoxBorderStyle.Rectangle;
             this.groupBox1.Controls.Add(this.checkBox_Pwd);
-            this.groupBox1.Controls.Add(this.textBox_Sex);
+            this.groupBox1.Controls.Add(this.comboBox_Sex);
             this.groupBox1.Controls.Add(this.label6);
             this.groupBox1.Controls.Add(this.textBox_Telephone);
             this.groupBox1.Controls.Add(this.label5);
@@ -488,17 +488,17 @@ namespace ConsoleApplication1
             this.checkBox_Pwd.Visible = false;
             this.checkBox_Pwd.CheckedChanged += new EventHandler(this.checkBox_EmptyPwd_CheckedChanged);
             // 
-            // textBox_Sex
+            // comboBox_Sex
             // 
-            this.textBox_Sex.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.textBox_Sex.FormattingEnabled = true;
-            this.textBox_Sex.Items.AddRange(new object[] {
+            this.comboBox_Sex.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBox_Sex.FormattingEnabled = true;
+            this.comboBox_Sex.Items.AddRange(new object[] {
             "男",
             "女"});
-            this.textBox_Sex.Location = new Point(201, 267);
-            this.textBox_Sex.Name = "textBox_Sex";
-            this.textBox_Sex.Size = new Size(47, 20);
-            this.textBox_Sex.TabIndex = 11;
+            this.comboBox_Sex.Location = new Point(201, 267);
+            this.comboBox_Sex.Name = "comboBox_Sex";
+            this.comboBox_Sex.Size = new Size(47, 20);
+            this.comboBox_Sex.TabIndex = 11;
             // 
             // label6
             // 
