@@ -47,7 +47,7 @@ namespace ConsoleApplication1
             alLuckToolStrip1.BackColor = Program.BackColor;
             System.Collections.Hashtable validation = new System.Collections.Hashtable();
             validation.Add("Column_Number", 1);
-            dataGridView1.CellValidating = validation;
+            dataGridView1.ColumnInputFilters = validation;
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace ConsoleApplication1
             if (StockLimited && int.Parse(row.Cells["Column_Number"].Value.ToString()) > new GoodsStock().StockNumber(int.Parse(row.Cells["id"].Value.ToString())))
             {
                 MessageBox.Show("库存数量不足！", "");
-                row.Cells["Column_Number"].Value = dataGridView1.CellValue;
+                row.Cells["Column_Number"].Value = dataGridView1.OldCellValue;
             }
             Total();
         }

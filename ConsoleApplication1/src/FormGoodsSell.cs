@@ -253,7 +253,7 @@ namespace ConsoleApplication1
             hash.Add("Column_Price", 0);
             hash.Add("Column_Money", 0);
             hash.Add("Column_Number", 1);
-            dataGridView1.CellValidating = hash;
+            dataGridView1.ColumnInputFilters = hash;
             Load_Code();
         }
 
@@ -422,7 +422,7 @@ namespace ConsoleApplication1
                 if (int.Parse(row.Cells["Column_Number"].EditedFormattedValue.ToString()) > count)
                 {
                     MessageBox.Show("库存数量不足！", "");
-                    dgvc.Value = dataGridView1.CellValue;
+                    dgvc.Value = dataGridView1.OldCellValue;
                     return false;
                 }
             }
@@ -524,8 +524,8 @@ namespace ConsoleApplication1
             ExportPrint m_export = new ExportPrint(label_Tetil.Text, s_other);
             int[] c = new int[] { 2, 1, 5, 7, 6, 8 };
             double[] w = new double[] { 0.15, 0.15, 0.10, 0.10, 0.15, 0.15 };
-            string[] toatl = new string[] { label_TotalNum.Text, label_TotalMon.Text };
-            m_export.Print(e, dataGridView1, c, w, toatl);
+            string[] total = new string[] { label_TotalNum.Text, label_TotalMon.Text };
+            m_export.Print(e, dataGridView1, c, w, total);
 
             print.PageCount = ExportPrint._count;
         }

@@ -571,8 +571,8 @@ namespace ConsoleApplication1
             // An empty selection returns before the total labels are touched.
             if (IDs == "")
                 return;
-            string str = "";
-            bool bl = false;
+            string no_add = "";
+            bool found = false;
             // Only rows present before this call are searched for a match. Rows added inside the
             // loop are not compared.
             int count = dataGridView1.Rows.Count;
@@ -585,7 +585,7 @@ namespace ConsoleApplication1
                 decimal price;
                 foreach (DataRow dr in dt.Rows)
                 {
-                    bl = false;
+                    found = false;
                     // With Discount set, PurPrice is applied to Price in tenths, e.g. Price 50,
                     // PurPrice 8 gives 50 * 8 / 10 = 40; otherwise PurPrice is the unit price.
                     price = bool.Parse(dr["Discount"].ToString()) ? decimal.Parse(dr["Price"].ToString()) * decimal.Parse(dr["PurPrice"].ToString()) / 10 : decimal.Parse(dr["PurPrice"].ToString());
@@ -593,7 +593,7 @@ namespace ConsoleApplication1
                     // codes are collected so that one message lists them all.
                     if (int.Parse(dr["Number"].ToString()) < 1 && !SystemArguments.Number_Neg)
                     {
-                        str += str == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
+                        no_add += no_add == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
                     }
                     else
                     {
@@ -607,7 +607,7 @@ namespace ConsoleApplication1
                                 // first to cancel out.
                                 if (int.Parse(dr["Number"].ToString()) <= int.Parse(dgr.Cells["Column_Number"].Value.ToString()) && !SystemArguments.Number_Neg)
                                 {
-                                    str += str == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
+                                    no_add += no_add == "" ? dr["Code"].ToString() : "," + dr["Code"].ToString();
                                     TotalNumber--;
                                     TotalMoney -= price;
                                 }
@@ -619,11 +619,11 @@ namespace ConsoleApplication1
                                     // parse of this column.
                                     dgr.Cells["Column_Money"].Value = (decimal.Parse(dgr.Cells["Column_Money"].Value.ToString().Substring(1)) + price).ToString("￥0.00");
                                 }
-                                bl = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (!bl)
+                        if (!found)
                         {
                             dataGridView1.Rows.Add(dr["ID"], dr["Code"], dr["Name"], dr["BrandName"], dr["ClassName"], "￥" + dr["Price"].ToString(), price.ToString("￥0.00"), 1, price.ToString("￥0.00"));
                         }
@@ -632,9 +632,9 @@ namespace ConsoleApplication1
                     }
                 }                
             }
-            if (str != "")
+            if (no_add != "")
             {
-                MessageBox.Show("产品：" + str + " 的库存不足未能添加。", "");
+                MessageBox.Show("产品：" + no_add + " 的库存不足未能添加。", "");
             }
             label_TotalNum.Text = "合计数量：" + TotalNumber.ToString();
             label_TotalMon.Text = "合计金额：" + TotalMoney.ToString("￥0.00");
@@ -782,7 +782,7 @@ namespace ConsoleApplication1
             ht.Add("Column_PurPrice", 0);
             ht.Add("Column_Money", 0);
             ht.Add("Column_Number", 1);
-            dataGridView1.CellValidating = ht;
+            dataGridView1.ColumnInputFilters = ht;
             label_Tetil.Text = SystemArguments.Company + "采购退货单";
             this.Text = "采购退货";
             // Runs after ComboSupply has filled the list, so that the SelectedValue set for a
@@ -902,7 +902,7 @@ namespace ConsoleApplication1
                         }
                     DataGridViewRow dgr = null;
                     decimal price = bool.Parse(dr["Discount"].ToString()) ? decimal.Parse(dr["Price"].ToString()) * decimal.Parse(dr["PurPrice"].ToString()) / 10 : decimal.Parse(dr["PurPrice"].ToString());
-                    bool bl = false;
+                    bool found = false;
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
                         dgr = dataGridView1.Rows[i];
@@ -921,11 +921,11 @@ namespace ConsoleApplication1
                             }
                             dgr.Cells["Column_Number"].Value = int.Parse(dgr.Cells["Column_Number"].Value.ToString()) + 1;
                             dgr.Cells["Column_Money"].Value = (decimal.Parse(dgr.Cells["Column_Money"].Value.ToString().Substring(1)) + price).ToString("￥0.00");
-                            bl = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!bl)
+                    if (!found)
                         dataGridView1.Rows.Add(dr["ID"], dr["Code"], dr["Name"], dr["BrandName"], dr["ClassName"], "￥" + dr["Price"], price.ToString("￥0.00"), 1, price.ToString("￥0.00"));
                     TotalNumber++;
                     TotalMoney = TotalMoney+ price;
@@ -958,7 +958,7 @@ namespace ConsoleApplication1
             if (!SystemArguments.Number_Neg && dgc.ColumnIndex == dataGridView1.ColumnCount - 2 && int.Parse(dgr.Cells["Column_Number"].Value.ToString()) > int.Parse(dt.Rows[0]["Number"].ToString()))
             {
                 MessageBox.Show("库存数量不足！", "");
-                dgc.Value = dataGridView1.CellValue;
+                dgc.Value = dataGridView1.OldCellValue;
                 return false;
             }
             return true;

@@ -298,7 +298,7 @@ namespace ConsoleApplication1
             validation.Add("Column_PurPrice", 0);
             validation.Add("Column_Money", 0);
             validation.Add("Column_Number", 1);
-            dataGridView1.CellValidating = validation;
+            dataGridView1.ColumnInputFilters = validation;
             label_Tetil.Text = SystemArguments.Company + "商品采购单";
             //新订单
             if (_type == 0)
@@ -397,7 +397,7 @@ namespace ConsoleApplication1
                 if (int.Parse(dgvr.Cells["Column_Number"].EditedFormattedValue.ToString()) > number)
                 {
                     MessageBox.Show("库存数量不足！", "");
-                    cell.Value = dataGridView1.CellValue;
+                    cell.Value = dataGridView1.OldCellValue;
                     return false;
                 }
             }
@@ -544,14 +544,14 @@ namespace ConsoleApplication1
             // code.
             if (_code == "")
             {
-                FormSpin_RK_Extra frmSellExtra = new FormSpin_RK_Extra(listtalon, label_Code.Text);
-                frmSellExtra.listtalon_click += Talon;
-                frmSellExtra.ShowDialog();
+                FormSpin_RK_Extra talon = new FormSpin_RK_Extra(listtalon, label_Code.Text);
+                talon.listtalon_click += Talon;
+                talon.ShowDialog();
             }
             else
             {
-                FormOrder_Extra frmSellExtra = new FormOrder_Extra(_code);
-                frmSellExtra.ShowDialog();
+                FormOrder_Extra talon = new FormOrder_Extra(_code);
+                talon.ShowDialog();
             }
         }
         /// <summary>
@@ -604,13 +604,13 @@ namespace ConsoleApplication1
             string[] strlist ={ "单  号：" + label_Code.Text,
               "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.Text), 
               "发生日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd") };
-            ExportPrint print = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
+            ExportPrint export = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
             // These are grid column indexes. 0 (id) and 5 (sale price) are left out.
             int[] widthlist = { 1, 2, 3, 4, 6, 7, 8 };   // 需要显示的列
             // There is one proportion per listed column, and together they sum to 0.95.
             double[] widthBili = { 0.15, 0.2, 0.1, 0.15, 0.1, 0.10, 0.15 };         // 各列显示比例
             string[] bottomlist ={ label_TotalNum.Text, label_TotalMon.Text };
-            print.Print(e, dataGridView1, widthlist, widthBili, bottomlist);
+            export.Print(e, dataGridView1, widthlist, widthBili, bottomlist);
             // The preview's page count is copied from ExportPrint after every page is drawn.
             this.print.PageCount = ExportPrint._count;
             //---------------打印-------------------------------
@@ -629,9 +629,9 @@ namespace ConsoleApplication1
             string[] strlist ={ "单  号：" + label_Code.Text,
               "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.Text), 
               "发生日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd") };
-            ExportPrint print = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
+            ExportPrint export = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
             int[] widthlist = { 1, 2, 3, 4, 6, 7, 8 };   // 需要显示的列
-            print.Export("商品采购", dataGridView1, widthlist, label_TotalNum.Text + "               " + label_TotalMon.Text);
+            export.Export("商品采购", dataGridView1, widthlist, label_TotalNum.Text + "               " + label_TotalMon.Text);
         }
 
         /// <summary>

@@ -150,11 +150,11 @@ namespace ConsoleApplication1
             // The reminder query runs on a background thread so the window can appear without
             // waiting for the database. IsBackground lets the process end even if the query is
             // still running.
-            Thread t = new Thread(load);
+            Thread t = new Thread(LoadTodayRemind);
             t.IsBackground = true;
             t.Start();
         }
-        private void load()
+        private void LoadTodayRemind()
         {
             DataSet ds = new SqlDAL.Arguments().Today_Remind(SystemArguments.Birthday_Remind,
                 SystemArguments.Stock_Number, SystemArguments.Mem_Receivable, SystemArguments.Supply_Payable, SystemArguments.Between_Payable);
@@ -227,35 +227,35 @@ namespace ConsoleApplication1
             }
 
             form.Height = panel_Main.Height;
-            bool exit = false;
+            bool found = false;
             // Open pages are told apart only by their Text. A second request for a title that is
             // already open does not add a new tab. With close == false, the existing instance is
             // resized and reused, and the new instance is never shown. With close == true, the old
             // instance is closed and the new one takes its place in the list.
-            foreach (BaseNormalForm fom in _listfrmname)
+            foreach (BaseNormalForm openForm in _listfrmname)
             {
-                if (fom.Text == form.Text)
+                if (openForm.Text == form.Text)
                 {
                     if (close == false)
                     {
-                        fom.Size = form.Size;
-                        form = fom;
+                        openForm.Size = form.Size;
+                        form = openForm;
                     }
                     else
                     {
-                        fom.Close();
-                        _listfrmname.Remove(fom);
+                        openForm.Close();
+                        _listfrmname.Remove(openForm);
                         // The list changes here, but the loop breaks right after, so the
                         // enumeration does not continue over the modified list.
                         _listfrmname.Add(form);
                     }
-                    exit = true;
+                    found = true;
                     break;
                 }
             }
             // A tab button pair is created only for a title seen for the first time. A replaced
             // page keeps its existing pair.
-            if (exit == false)
+            if (found == false)
             {
                 ToolStripButton ts = new ToolStripButton(form.Text);
                 ts.Name = form.Name;
@@ -281,7 +281,7 @@ namespace ConsoleApplication1
             }
             label_Mask.Left = alLuckToolStrip1.Left + alLuckToolStrip1.Padding.Left;
 
-            exit = false;
+            found = false;
             // This moves label_Mask under the active tab. Every item before the active title adds
             // its left margin, width and right margin to the offset. Once the title is found, exit
             // stops the offset from growing. Example: if the navigation button is 83 wide with
@@ -302,9 +302,9 @@ namespace ConsoleApplication1
                     {
                         label_Mask.Width += alLuckToolStrip1.Items[i + 1].Width;
                     }
-                    exit = true;
+                    found = true;
                 }
-                if (exit == false)
+                if (found == false)
                 {
                     label_Mask.Left += alLuckToolStrip1.Items[i].Margin.Left + alLuckToolStrip1.Items[i].Width + alLuckToolStrip1.Items[i].Margin.Right;
                 }
@@ -401,12 +401,12 @@ namespace ConsoleApplication1
                             alLuckToolStrip1.Items[i - 3].Select();
                         }
                     }
-                    foreach (BaseNormalForm fom in _listfrmname)
+                    foreach (BaseNormalForm openForm in _listfrmname)
                     {
-                        if (fom.Text == ts.Name)
+                        if (openForm.Text == ts.Name)
                         {
-                            _listfrmname.Remove(fom);
-                            fom.Close();
+                            _listfrmname.Remove(openForm);
+                            openForm.Close();
                             break;
                         }
                     }

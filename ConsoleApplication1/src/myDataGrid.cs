@@ -8,7 +8,7 @@ namespace ConsoleApplication1
 {
     /// <summary>
     /// Grid with fixed styling that numbers its rows in the row header and restricts typing in the
-    /// columns listed in CellValidating.
+    /// columns listed in ColumnInputFilters.
     /// </summary>
     public class myDataGrid : DataGridView
     {
@@ -18,9 +18,9 @@ namespace ConsoleApplication1
         /// gets a "￥" prefix after editing; any other value allows digits only, with no leading
         /// zero.
         /// </summary>
-        public Hashtable CellValidating = new Hashtable();
+        public Hashtable ColumnInputFilters = new Hashtable();
         private System.ComponentModel.IContainer components;
-        private object obj;
+        private object _oldValue;
         #endregion
 
         public myDataGrid()
@@ -32,14 +32,14 @@ namespace ConsoleApplication1
         /// The cell's value from before the current edit began, used to restore it when the edit is
         /// left empty.
         /// </summary>
-        public object CellValue
+        public object OldCellValue
         {
-            get { return obj; }
+            get { return _oldValue; }
         }
 
         protected override void Dispose(bool disposing)
         {
-            if ((disposing && (((object)(this.components)) != null)))
+            if ((disposing && (this.components != null)))
             {
                 this.components.Dispose();
             }
@@ -122,14 +122,10 @@ namespace ConsoleApplication1
             }
             try
             {
-                SolidBrush brush2 = new SolidBrush(RowHeadersDefaultCellStyle.ForeColor);
-                int str = 0;
-                string strR;
+                SolidBrush brush = new SolidBrush(RowHeadersDefaultCellStyle.ForeColor);
                 // Row index is zero-based, so the first row shows 1.
-                str = e.RowIndex + 1;
-                strR = str.ToString();
-                e.Graphics.DrawString(strR, e.InheritedRowStyle.Font ?? DefaultCellStyle.Font, brush2, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
-                brush2.Dispose();
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? DefaultCellStyle.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+                brush.Dispose();
             }
             catch (Exception EE)
             {
@@ -150,8 +146,8 @@ namespace ConsoleApplication1
             DataGridViewCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
             // The old value is saved first so that CellEndEdit puts back this cell's own value if
             // nothing is typed. Only text box cells are blanked; other cell types keep their value.
-            obj = cell.Value;
-            if (Columns[e.ColumnIndex].CellType != new DataGridViewTextBoxCell().GetType()) return;
+            _oldValue = cell.Value;
+            if (Columns[e.ColumnIndex].CellType != typeof(DataGridViewTextBoxCell)) return;
             cell.Value = "";
 
         }
@@ -166,7 +162,7 @@ namespace ConsoleApplication1
                 // column's filter.
                 tb.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
                 tb.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPressint);
-                foreach (DictionaryEntry entity in CellValidating)
+                foreach (DictionaryEntry entity in ColumnInputFilters)
                 {
                     if (Columns[entity.Key.ToString()] != null)
                     {
@@ -195,11 +191,11 @@ namespace ConsoleApplication1
             DataGridViewTextBoxEditingControl tb = sender as DataGridViewTextBoxEditingControl;
             // Digits and backspace always pass; a dot passes only if there is no dot yet and the
             // text is not empty, so ".5" cannot be started.
-            if ((e.KeyChar >= '0' & e.KeyChar <= '9') | e.KeyChar == (char)8 || e.KeyChar == '.' && tb.Text.LastIndexOf('.') == -1 && tb.Text.Length != 0)
+            if ((e.KeyChar >= '0' & e.KeyChar <= '9') | e.KeyChar == (char)Keys.Back || e.KeyChar == '.' && tb.Text.LastIndexOf('.') == -1 && tb.Text.Length != 0)
             {
                 // Once two digits follow the dot, further keys are refused, except backspace.
                 // Example: with "3.14", the dot is at 1, length 4 > 3, so no more input.
-                if (e.KeyChar != (char)8 && tb.Text.Length > tb.Text.LastIndexOf('.') + 2 && tb.Text.LastIndexOf('.') != -1)
+                if (e.KeyChar != (char)Keys.Back && tb.Text.Length > tb.Text.LastIndexOf('.') + 2 && tb.Text.LastIndexOf('.') != -1)
                 {
                     e.Handled = true;
                     return;
@@ -219,7 +215,7 @@ namespace ConsoleApplication1
         private void dataGridViewTextBox_KeyPressint(object sender, KeyPressEventArgs e)
         {
             DataGridViewTextBoxEditingControl tb = sender as DataGridViewTextBoxEditingControl;
-            if ((e.KeyChar >= '0' & e.KeyChar <= '9') | e.KeyChar == (char)8)
+            if ((e.KeyChar >= '0' & e.KeyChar <= '9') | e.KeyChar == (char)Keys.Back)
             {
                 // A zero is refused only as the first character, so "0" and "05" cannot be typed
                 // but "10" can.
@@ -238,7 +234,7 @@ namespace ConsoleApplication1
 
         private void myDataGrid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            foreach (DictionaryEntry entity in CellValidating)
+            foreach (DictionaryEntry entity in ColumnInputFilters)
             {
                 if (Columns[entity.Key.ToString()] != null)
                 {
@@ -249,7 +245,7 @@ namespace ConsoleApplication1
                         {
                             // An empty edit restores the value saved at CellBeginEdit instead of
                             // leaving the cell blank.
-                            CurrentCell.Value = obj;
+                            CurrentCell.Value = _oldValue;
                             break;
                         }
                         if (entity.Value.ToString() == "0")
@@ -262,10 +258,10 @@ namespace ConsoleApplication1
                     }
                 }
             }
-            // Applies the same restore to columns not listed in CellValidating.
+            // Applies the same restore to columns not listed in ColumnInputFilters.
             if (CurrentCell.Value == null || CurrentCell.Value.ToString() == "")
             {
-                CurrentCell.Value = obj;
+                CurrentCell.Value = _oldValue;
             }
         }
 
