@@ -26,7 +26,7 @@ namespace ConsoleApplication1
 
         private void FormDan_CX_Load(object sender, EventArgs e)
         {
-            label_Capiont.Text = SystemArguments.Company + (_type == 0 ? "采购入库单据" : "采购退货单据");
+            label_Caption.Text = SystemArguments.Company + (_type == 0 ? "采购入库单据" : "采购退货单据");
             Column_DateTime.HeaderText = _type == 0 ? "进货时间" : "退货时间";
             this.Icon = Program.LogoIco;
             BackColor = Program.BackColor;
@@ -82,7 +82,7 @@ namespace ConsoleApplication1
 
         private void FormDan_CX_SizeChanged(object sender, EventArgs e)
         {
-            label_Capiont.Left = (this.Width - label_Capiont.Width) / 2;
+            label_Caption.Left = (this.Width - label_Caption.Width) / 2;
         }
 
         //导出
@@ -93,9 +93,9 @@ namespace ConsoleApplication1
                 MessageBox.Show("权限不足！");
                 return;
             }
-            ExportPrint export = new ExportPrint(label_Capiont.Text, Header());
+            ExportPrint export = new ExportPrint(label_Caption.Text, Header());
             int[] j = new int[] { 1, 2, 3, 4, 5, 6, 7 };
-            export.Export(label_Capiont.Text, dataGridView1, j, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney);
+            export.Export(label_Caption.Text, dataGridView1, j, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney);
         }
 
         string[] Header()
@@ -123,7 +123,7 @@ namespace ConsoleApplication1
 
         private void PrintDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            ExportPrint export = new ExportPrint(label_Capiont.Text, Header());
+            ExportPrint export = new ExportPrint(label_Caption.Text, Header());
             int[] i = new int[] { 1, 2, 3, 4, 5, 6, 7 };
             double[] iWidthScale = new double[] { 0.17, 0.08, 0.12, 0.12, 0.14, 0.20, 0.12 };
             export.Print(e, this.dataGridView1, i, iWidthScale, new string[] { label_TotalNumber.Text, label_TotalMoney.Text });
@@ -147,7 +147,7 @@ namespace ConsoleApplication1
         private ToolStripButton toolStripButton_Add;
         private ToolStripButton toolStripButton_Print;
         private ToolStripButton toolStripButton_Excel;
-        private Label label_Capiont;
+        private Label label_Caption;
         private DataGridViewTextBoxColumn Column_id;
         private DataGridViewTextBoxColumn Column_Code;
         private DataGridViewTextBoxColumn Column_Number;
@@ -193,7 +193,7 @@ namespace ConsoleApplication1
             this.toolStripButton_Add = new ToolStripButton();
             this.toolStripButton_Print = new ToolStripButton();
             this.toolStripButton_Excel = new ToolStripButton();
-            this.label_Capiont = new Label();
+            this.label_Caption = new Label();
             this.panel1 = new Panel();
             this.printDocument1 = new PrintDocument();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -331,13 +331,13 @@ namespace ConsoleApplication1
             this.toolStripButton_Excel.Text = "导出单据";
             this.toolStripButton_Excel.Click += new EventHandler(this.alButton2_Click);
             // 
-            // label_Capiont
+            // label_Caption
             // 
-            this.label_Capiont.AutoSize = true;
-            this.label_Capiont.BackColor = Color.Transparent;
-            this.label_Capiont.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-            this.label_Capiont.Location = new Point(327, 83);
-            this.label_Capiont.Name = "label_Capiont";
+            this.label_Caption.AutoSize = true;
+            this.label_Caption.BackColor = Color.Transparent;
+            this.label_Caption.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.label_Caption.Location = new Point(327, 83);
+            this.label_Caption.Name = "label_Caption";
             // 
             // printDocument1
             // 
@@ -349,7 +349,7 @@ namespace ConsoleApplication1
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Teal;
             this.ClientSize = new Size(763, 496);
-            this.Controls.Add(this.label_Capiont);
+            this.Controls.Add(this.label_Caption);
             this.Controls.Add(this.alLuckToolStrip1);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.dateTimePicker1);

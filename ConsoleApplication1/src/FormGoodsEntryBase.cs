@@ -181,7 +181,7 @@ namespace ConsoleApplication1
         #region Windows 窗体设计器生成的代码
 
         private IContainer components = null;
-        protected Label label_Tetil;
+        protected Label label_Title;
         private AlSkin.AlControl.AlLuckToolStrip alLuckToolStrip1;
         private ToolStripButton toolStripButton_Select;
         private ToolStripButton toolStripButton_Del;
@@ -210,7 +210,7 @@ namespace ConsoleApplication1
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormGoodsEntryBase));
-            this.label_Tetil = new Label();
+            this.label_Title = new Label();
             this.alLuckToolStrip1 = new AlSkin.AlControl.AlLuckToolStrip();
             this.toolStripButton_Select = new ToolStripButton();
             this.toolStripButton_Del = new ToolStripButton();
@@ -231,16 +231,16 @@ namespace ConsoleApplication1
             this.panel_Bottom.SuspendLayout();
             this.SuspendLayout();
             // 
-            // label_Tetil
+            // label_Title
             // 
-            this.label_Tetil.Anchor = AnchorStyles.Top;
-            this.label_Tetil.AutoSize = true;
-            this.label_Tetil.BackColor = Color.Transparent;
-            this.label_Tetil.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 134);
-            this.label_Tetil.Location = new Point(380, 74);
-            this.label_Tetil.Name = "label_Tetil";
-            this.label_Tetil.Size = new Size(107, 26);
-            this.label_Tetil.TabIndex = 1011;
+            this.label_Title.Anchor = AnchorStyles.Top;
+            this.label_Title.AutoSize = true;
+            this.label_Title.BackColor = Color.Transparent;
+            this.label_Title.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 134);
+            this.label_Title.Location = new Point(380, 74);
+            this.label_Title.Name = "label_Title";
+            this.label_Title.Size = new Size(107, 26);
+            this.label_Title.TabIndex = 1011;
             // 
             // alLuckToolStrip1
             // 
@@ -390,7 +390,7 @@ namespace ConsoleApplication1
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new Size(862, 506);
-            this.Controls.Add(this.label_Tetil);
+            this.Controls.Add(this.label_Title);
             this.Controls.Add(this.alLuckToolStrip1);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.panel_Bottom);

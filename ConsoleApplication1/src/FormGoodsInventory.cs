@@ -36,12 +36,12 @@ namespace ConsoleApplication1
 
         private void FormGoodsInventory_Shown(object sender, EventArgs e)
         {
-            Bin();
+            Bind();
         }
 
         private void button5_Click(object sender, EventArgs e)
         {
-            Bin();
+            Bind();
         }
 
         private void button7_Click(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace ConsoleApplication1
                 // The log entry is written only after Turn reports success.
                 LogDB.Add(new SummaryLogInfo("盘点转换；", DateTime.Now, Program.CurrMaster, 0));
                 MessageBox.Show("商品盘点单已成功转换为库存！");
-                Bin();
+                Bind();
             }
             else
             {
@@ -76,7 +76,7 @@ namespace ConsoleApplication1
 
             }
         }
-        private void Bin()
+        private void Bind()
         {
             // Rows are cleared first so each search replaces the list instead of appending to it.
             dataGridView1.Rows.Clear();
@@ -115,14 +115,14 @@ namespace ConsoleApplication1
             string stb = "delete from Inventory";
 
             SQLTJ.sql_load(stb, 1);
-            Bin();
+            Bind();
         }
 
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
-                Bin();
+                Bind();
             }
         }
 

@@ -242,7 +242,7 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             new SqlDAL.Staff().ComboStaff(comboBox_Staff, false);
             new SqlDAL.Member().ComboMember(comboBox_Member, false);
-            label_Tetil.Text = SystemArguments.Company + (_type == 0 ? "销售出库单" : "销售退货单");
+            label_Title.Text = SystemArguments.Company + (_type == 0 ? "销售出库单" : "销售退货单");
 
             // The designer sets Column_Price read-only; this overrides it, so price and money are
             // editable only when SystemArguments.Price_Mod is set.
@@ -521,7 +521,7 @@ namespace ConsoleApplication1
                                              "会  员："+(comboBox_Member.SelectedValue==null?"":comboBox_Member.Text), 
                                               "单  号："+label_Code.Text, 
                                              "员  工："+(comboBox_Staff.SelectedValue==null?"":comboBox_Staff.Text) };
-            ExportPrint m_export = new ExportPrint(label_Tetil.Text, s_other);
+            ExportPrint m_export = new ExportPrint(label_Title.Text, s_other);
             int[] c = new int[] { 2, 1, 5, 7, 6, 8 };
             double[] w = new double[] { 0.15, 0.15, 0.10, 0.10, 0.15, 0.15 };
             string[] total = new string[] { label_TotalNum.Text, label_TotalMon.Text };
@@ -566,7 +566,7 @@ namespace ConsoleApplication1
                                              "单  号："+label_Code.Text, 
                                              "员  工："+(comboBox_Staff.SelectedValue==null?"":comboBox_Staff.Text) };
 
-                ExportPrint epg = new ExportPrint(label_Tetil.Text, s_other);
+                ExportPrint epg = new ExportPrint(label_Title.Text, s_other);
                 int[] c = new int[] { 2, 1, 5, 7, 6, 8 };
                 epg.Export(this.Text, dataGridView1, c, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney, sfd.FileName);
             }
@@ -632,7 +632,7 @@ namespace ConsoleApplication1
             this.toolStripButton_Keep = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_Print = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_Excel = new System.Windows.Forms.ToolStripButton();
-            this.label_Tetil = new System.Windows.Forms.Label();
+            this.label_Title = new System.Windows.Forms.Label();
             this.dataGridView1 = new myDataGrid();
             this.id = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_Code = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -748,17 +748,17 @@ namespace ConsoleApplication1
             this.toolStripButton_Excel.Text = "单据导出";
             this.toolStripButton_Excel.Click += new System.EventHandler(this.toolStripButton2_Click);
             // 
-            // label_Tetil
+            // label_Title
             // 
-            this.label_Tetil.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.label_Tetil.AutoSize = true;
-            this.label_Tetil.BackColor = System.Drawing.Color.Transparent;
-            this.label_Tetil.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label_Tetil.Location = new System.Drawing.Point(299, 63);
-            this.label_Tetil.Name = "label_Tetil";
-            this.label_Tetil.Size = new System.Drawing.Size(112, 27);
-            this.label_Tetil.TabIndex = 1017;
-            this.label_Tetil.Text = "销售出库单";
+            this.label_Title.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.label_Title.AutoSize = true;
+            this.label_Title.BackColor = System.Drawing.Color.Transparent;
+            this.label_Title.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label_Title.Location = new System.Drawing.Point(299, 63);
+            this.label_Title.Name = "label_Title";
+            this.label_Title.Size = new System.Drawing.Size(112, 27);
+            this.label_Title.TabIndex = 1017;
+            this.label_Title.Text = "销售出库单";
             // 
             // dataGridView1
             // 
@@ -1104,7 +1104,7 @@ namespace ConsoleApplication1
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.ClientSize = new System.Drawing.Size(791, 497);
             this.Controls.Add(this.alLuckToolStrip1);
-            this.Controls.Add(this.label_Tetil);
+            this.Controls.Add(this.label_Title);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panel_Bottom);
@@ -1145,7 +1145,7 @@ namespace ConsoleApplication1
         private System.Windows.Forms.Label label6;
         private MyNumberTextBox myNumberTextBox_Pay;
         private System.Windows.Forms.Label label_Pay;
-        private System.Windows.Forms.Label label_Tetil;
+        private System.Windows.Forms.Label label_Title;
         private System.Drawing.Printing.PrintDocument printDocument1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel_Bottom;

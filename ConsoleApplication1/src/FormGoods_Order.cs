@@ -36,13 +36,13 @@ namespace ConsoleApplication1
                 where = " Goods.ID in (select GoodsDeposit.GoodsID from GoodsDeposit inner join Deposit on Deposit.Code=GoodsDeposit.Code where Deposit.Type=0 and Deposit.SupplyID=" + supplyid + ")";
             }
             _list = new Goods().GetGoodsOrderList(where);
-            Bin();
+            Bind();
         }
 
         /// <summary>
         /// 按编号或名称筛选列表
         /// </summary>
-        private void Bin()
+        private void Bind()
         {
             dataGridView1.Rows.Clear();
             string key = textBox1.Text.Trim();
@@ -58,14 +58,14 @@ namespace ConsoleApplication1
 
         private void button5_Click(object sender, EventArgs e)
         {
-            Bin();
+            Bind();
         }
 
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
-                Bin();
+                Bind();
             }
         }
 

@@ -25,7 +25,7 @@ namespace ConsoleApplication1
 
         private void FormGoods_PeriodAdd_Load(object sender, EventArgs e)
         {
-            label_Tetil.Text = SystemArguments.Company + this.Text;
+            label_Title.Text = SystemArguments.Company + this.Text;
             label_Code.Text = (_in ? "I" : "O") + DateTime.Now.ToString("yyyyMMddHHmmss");
         }
 
@@ -80,7 +80,7 @@ namespace ConsoleApplication1
             this.panel2.SuspendLayout();
             this.panel_Bottom.SuspendLayout();
             this.SuspendLayout();
-            this.label_Tetil.Text = "其它入库单";
+            this.label_Title.Text = "其它入库单";
             // 
             // panel2
             // 

@@ -17,7 +17,7 @@ namespace ConsoleApplication1
 
         private void FormInventoryAdd_Load(object sender, EventArgs e)
         {
-            label_Tetil.Text = SystemArguments.Company + "商品盘点单";
+            label_Title.Text = SystemArguments.Company + "商品盘点单";
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace ConsoleApplication1
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.label_Tetil.Text = "商品盘点单";
+            this.label_Title.Text = "商品盘点单";
             this.toolStripButton_Keep.Text = "保存盘点";
             this.Column_Number.HeaderText = "盘点数量";
             // 

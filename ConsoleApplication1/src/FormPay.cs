@@ -22,7 +22,7 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             comboBox_Type.SelectedIndex = 0;
-            BinUnit();
+            BindUnit();
             comboBox_Type.SelectedIndexChanged += new EventHandler(comboBox_Type_SelectedIndexChanged);
             comboBox_Supply.SelectedValueChanged += new EventHandler(comboBox_Supply_SelectedValueChanged);
         }
@@ -40,16 +40,16 @@ namespace ConsoleApplication1
             get { return comboBox_Supply.SelectedItem != null && comboBox_Supply.SelectedValue.ToString() != "" && comboBox_Supply.SelectedValue.ToString() != "0"; }
         }
 
-        void BinUnit()
+        void BindUnit()
         {
             if (UnitType == 0)
                 new Supply().ComboSupply(comboBox_Supply, true);
             else
                 new BetUnit().ComboBetUnit(comboBox_Supply, true);
-            Bin();
+            Bind();
         }
 
-        private void Bin()
+        private void Bind()
         {
             decimal total = 0;
             myDataGrid_Deposit.Rows.Clear();
@@ -122,7 +122,7 @@ namespace ConsoleApplication1
                 new SummaryLog().Add(new SummaryLogInfo("付款；" + (UnitType == 0 ? "供货商" : "往来单位") + "名称：" + comboBox_Supply.Text + "  付款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0));
                 MessageBox.Show("结算成功！");
                 myNumberTextBox_Money.Text = "0";
-                Bin();
+                Bind();
             }
             else
             {
@@ -169,12 +169,12 @@ namespace ConsoleApplication1
 
         private void comboBox_Type_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BinUnit();
+            BindUnit();
         }
 
         private void comboBox_Supply_SelectedValueChanged(object sender, EventArgs e)
         {
-            Bin();
+            Bind();
         }
 
         #region 初始化

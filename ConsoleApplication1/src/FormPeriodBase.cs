@@ -47,7 +47,7 @@ namespace ConsoleApplication1
 
         private void FormPeriodBase_Load(object sender, EventArgs e)
         {
-            label_Capiont.Text = SystemArguments.Company + Text;
+            label_Caption.Text = SystemArguments.Company + Text;
             dateTimePicker1.Value = DateTime.Now.AddDays(-30);
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
@@ -90,7 +90,7 @@ namespace ConsoleApplication1
         private IContainer components = null;
         private AlLuckToolStrip alLuckToolStrip1;
         private ToolStripButton toolStripButton_Add;
-        private Label label_Capiont;
+        private Label label_Caption;
         private Label label1;
         private DateTimePicker dateTimePicker1;
         private Label label2;
@@ -114,7 +114,7 @@ namespace ConsoleApplication1
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormPeriodBase));
             this.alLuckToolStrip1 = new AlLuckToolStrip();
             this.toolStripButton_Add = new ToolStripButton();
-            this.label_Capiont = new Label();
+            this.label_Caption = new Label();
             this.label1 = new Label();
             this.dateTimePicker1 = new DateTimePicker();
             this.label2 = new Label();
@@ -157,16 +157,16 @@ namespace ConsoleApplication1
             this.toolStripButton_Add.Text = "查询单据";
             this.toolStripButton_Add.Click += new EventHandler(this.toolStripButton_Add_Click);
             // 
-            // label_Capiont
+            // label_Caption
             // 
-            this.label_Capiont.Anchor = AnchorStyles.Top;
-            this.label_Capiont.AutoSize = true;
-            this.label_Capiont.BackColor = Color.Transparent;
-            this.label_Capiont.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 134);
-            this.label_Capiont.Location = new Point(327, 60);
-            this.label_Capiont.Name = "label_Capiont";
-            this.label_Capiont.Size = new Size(120, 26);
-            this.label_Capiont.TabIndex = 1008;
+            this.label_Caption.Anchor = AnchorStyles.Top;
+            this.label_Caption.AutoSize = true;
+            this.label_Caption.BackColor = Color.Transparent;
+            this.label_Caption.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 134);
+            this.label_Caption.Location = new Point(327, 60);
+            this.label_Caption.Name = "label_Caption";
+            this.label_Caption.Size = new Size(120, 26);
+            this.label_Caption.TabIndex = 1008;
             // 
             // label1
             // 
@@ -249,7 +249,7 @@ namespace ConsoleApplication1
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Teal;
             this.ClientSize = new Size(763, 496);
-            this.Controls.Add(this.label_Capiont);
+            this.Controls.Add(this.label_Caption);
             this.Controls.Add(this.alLuckToolStrip1);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.dataGridView2);

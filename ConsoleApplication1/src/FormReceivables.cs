@@ -23,13 +23,13 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             Member objMember = new Member();
             objMember.ComboMember(comboBox_Member, true);
-            Bin();
+            Bind();
             // Subscribed only after the combo is filled and the first load is done, so filling the
             // list does not reload the grid.
             comboBox_Member.SelectedValueChanged += new EventHandler(comboBox_Member_SelectedValueChanged); 
         }
 
-        private void Bin()
+        private void Bind()
         {
             decimal SellTotalMoney = new decimal(0.00);
             myDataGrid_Sell.Rows.Clear();
@@ -68,7 +68,7 @@ namespace ConsoleApplication1
             decimal PayMoney = new decimal(0.00);
             for (int i = 0; i < myDataGrid_Sell.Rows.Count; i++)
             {
-                // Substring(1) drops the leading "￥" that Bin writes with the "￥0.00" format.
+                // Substring(1) drops the leading "￥" that Bind writes with the "￥0.00" format.
                 // Changing that format breaks this parse, and the same parse is used when ticking
                 // all rows and when ticking one.
                 decimal SMoney = decimal.Parse(myDataGrid_Sell.Rows[i].Cells["Column_Balance"].Value.ToString().Substring(1));
@@ -134,7 +134,7 @@ namespace ConsoleApplication1
                 myNumberTextBox_Money.Text = "0";
                 // Reloads the list so that settled orders drop out. The line-item grid is cleared
                 // because the order it showed may no longer be listed.
-                Bin();
+                Bind();
                 myDataGrid1.Rows.Clear();
             }
             else
@@ -179,7 +179,7 @@ namespace ConsoleApplication1
 
         private void comboBox_Member_SelectedValueChanged(object sender, EventArgs e)
         {
-            Bin();
+            Bind();
         }
 
         private void myDataGrid_Sell_CellContentClick(object sender, DataGridViewCellEventArgs e)

@@ -33,7 +33,7 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             alLuckToolStrip1.BackColor = Program.BackColor;
-            label_Capiont.Text = SystemArguments.Company + Text;
+            label_Caption.Text = SystemArguments.Company + Text;
             dateTimePicker1.Value = DateTime.Now.AddDays(-30);
             DataSeek();
         }
@@ -95,7 +95,7 @@ namespace ConsoleApplication1
         private System.ComponentModel.IContainer components = null;
         private AlLuckToolStrip alLuckToolStrip1;
         private ToolStripButton toolStripButton_Add;
-        private Label label_Capiont;
+        private Label label_Caption;
         private Label label1;
         private Label label2;
         private Label label_TotalNumber;
@@ -129,7 +129,7 @@ namespace ConsoleApplication1
         {
             this.alLuckToolStrip1 = new AlLuckToolStrip();
             this.toolStripButton_Add = new ToolStripButton();
-            this.label_Capiont = new Label();
+            this.label_Caption = new Label();
             this.label1 = new Label();
             this.label2 = new Label();
             this.label_TotalNumber = new Label();
@@ -166,13 +166,13 @@ namespace ConsoleApplication1
             this.toolStripButton_Add.Text = "查询统计";
             this.toolStripButton_Add.Click += new EventHandler(this.toolStripButton_Add_Click);
             // 
-            // label_Capiont
+            // label_Caption
             // 
-            this.label_Capiont.AutoSize = true;
-            this.label_Capiont.BackColor = Color.Transparent;
-            this.label_Capiont.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-            this.label_Capiont.Location = new Point(300, 40);
-            this.label_Capiont.Name = "label_Capiont";
+            this.label_Caption.AutoSize = true;
+            this.label_Caption.BackColor = Color.Transparent;
+            this.label_Caption.Font = new Font("微软雅黑", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.label_Caption.Location = new Point(300, 40);
+            this.label_Caption.Name = "label_Caption";
             // 
             // label1 / dateTimePicker1 / label2 / dateTimePicker2
             // 
@@ -273,7 +273,7 @@ namespace ConsoleApplication1
             this.BackColor = Color.Teal;
             this.ClientSize = new Size(763, 478);
             this.Controls.Add(this.alLuckToolStrip1);
-            this.Controls.Add(this.label_Capiont);
+            this.Controls.Add(this.label_Caption);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.dateTimePicker1);
             this.Controls.Add(this.label2);

@@ -31,12 +31,12 @@ namespace ConsoleApplication1
             alLuckToolStrip1.BackColor = Program.BackColor;
             dateTimePicker1.Value = DateTime.Now.AddDays(-30);
             comboBox_Type.SelectedIndex = 0;
-            BinUnit();
+            BindUnit();
             comboBox_Type.SelectedIndexChanged += new EventHandler(comboBox_Type_SelectedIndexChanged);
             DataSeek();
         }
 
-        protected virtual void BinUnit()
+        protected virtual void BindUnit()
         {
             if (comboBox_Type.SelectedIndex == 0)
                 new Supply().ComboSupply(comboBox_Supply, true);
@@ -98,7 +98,7 @@ namespace ConsoleApplication1
 
         private void comboBox_Type_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BinUnit();
+            BindUnit();
         }
 
         #region 初始化

@@ -37,7 +37,7 @@ namespace ConsoleApplication1
             this.Text = "收款流水查询";
         }
 
-        protected override void BinUnit()
+        protected override void BindUnit()
         {
             new Member().ComboMember(comboBox_Member, true);
         }

@@ -26,7 +26,7 @@ namespace ConsoleApplication1
         private AlLuckToolStrip alLuckToolStrip1;
         private ToolStripButton toolStripButton_Add;
         private ToolStripButton toolStripButton_Excel;
-        private Label label_Capiont;
+        private Label label_Caption;
         private DataGridViewTextBoxColumn Column_id;
         private DataGridViewTextBoxColumn Column_Code;
         private DataGridViewTextBoxColumn Column_Number;
@@ -80,7 +80,7 @@ namespace ConsoleApplication1
             this.toolStripButton_Add = new ToolStripButton();
             this.toolStripButton_Print = new ToolStripButton();
             this.toolStripButton_Excel = new ToolStripButton();
-            this.label_Capiont = new Label();
+            this.label_Caption = new Label();
             this.panel1 = new Panel();
             this.printDocument1 = new PrintDocument();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -366,16 +366,16 @@ namespace ConsoleApplication1
             this.toolStripButton_Excel.Text = "导出单据";
             this.toolStripButton_Excel.Click += new EventHandler(this.alButton2_Click);
             // 
-            // label_Capiont
+            // label_Caption
             // 
-            this.label_Capiont.AutoSize = true;
-            this.label_Capiont.BackColor = System.Drawing.Color.Transparent;
-            this.label_Capiont.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label_Capiont.Location = new System.Drawing.Point(327, 83);
-            this.label_Capiont.Name = "label_Capiont";
-            this.label_Capiont.Size = new System.Drawing.Size(186, 26);
-            this.label_Capiont.TabIndex = 1008;
-            this.label_Capiont.Text = "销  售  出  库  统  计";
+            this.label_Caption.AutoSize = true;
+            this.label_Caption.BackColor = System.Drawing.Color.Transparent;
+            this.label_Caption.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label_Caption.Location = new System.Drawing.Point(327, 83);
+            this.label_Caption.Name = "label_Caption";
+            this.label_Caption.Size = new System.Drawing.Size(186, 26);
+            this.label_Caption.TabIndex = 1008;
+            this.label_Caption.Text = "销  售  出  库  统  计";
             // 
             // panel1
             // 
@@ -398,7 +398,7 @@ namespace ConsoleApplication1
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Teal;
             this.ClientSize = new System.Drawing.Size(763, 496);
-            this.Controls.Add(this.label_Capiont);
+            this.Controls.Add(this.label_Caption);
             this.Controls.Add(this.alLuckToolStrip1);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.dateTimePicker1);
@@ -513,11 +513,11 @@ namespace ConsoleApplication1
         {
             if (_type == 0)
             {
-                label_Capiont.Text = SystemArguments.Company + "商品销售流水";
+                label_Caption.Text = SystemArguments.Company + "商品销售流水";
             }
             else
             {
-                label_Capiont.Text = SystemArguments.Company + "销售退货流水";
+                label_Caption.Text = SystemArguments.Company + "销售退货流水";
             }
        
             new SqlDAL.Member().ComboMember(comboBox_Member, true);
@@ -569,17 +569,17 @@ namespace ConsoleApplication1
                 "起始日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd"),"客  户：" + comboBox_Member.Text
                 ,"结束日期：" + dateTimePicker2.Value.ToString("yyyy-MM-dd"),"员  工：" + comboBox_Staff.Text};
 
-                ExportPrint export = new ExportPrint(label_Capiont.Text, arr);
+                ExportPrint export = new ExportPrint(label_Caption.Text, arr);
                 // Column 0 is the hidden id, so only columns 1 to 7 are exported.
                 int[] j = new int[] { 1, 2, 3, 4, 5, 6, 7 };
                 // The footer uses the fields summed in DataSeek, not the label text.
-                export.Export(label_Capiont.Text, dataGridView1, j, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney, saveDlg.FileName);
+                export.Export(label_Caption.Text, dataGridView1, j, "数量合计：" + TotalNumber + "      金额合计：" + TotalMoney, saveDlg.FileName);
             }
         }
 
         private void FormReportSell_Resize(object sender, EventArgs e)
         {
-            label_Capiont.Left = (this.Width - label_Capiont.Width) / 2;
+            label_Caption.Left = (this.Width - label_Caption.Width) / 2;
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
@@ -613,7 +613,7 @@ namespace ConsoleApplication1
                 "起始日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd"),"客  户：" + comboBox_Member.Text
                 ,"结束日期：" + dateTimePicker2.Value.ToString("yyyy-MM-dd"),"员  工：" + comboBox_Staff.Text};
 
-            ExportPrint export = new ExportPrint(label_Capiont.Text, arr);
+            ExportPrint export = new ExportPrint(label_Caption.Text, arr);
             // Column 0 is the hidden id, so only columns 1 to 7 are printed.
             int[] i = new int[] { 1, 2, 3, 4, 5, 6, 7 };
             // There is one share per printed column, in the order of i. They add up to 0.95 of the

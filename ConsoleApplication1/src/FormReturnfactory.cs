@@ -56,7 +56,7 @@ namespace ConsoleApplication1
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBox_GoodsCode;
         private System.Windows.Forms.ToolStripButton toolStripButton_Extra;
-        public System.Windows.Forms.Label label_Tetil;
+        public System.Windows.Forms.Label label_Title;
         public System.Windows.Forms.Label label3;
         private System.Windows.Forms.Panel panel_Bottom;
         private System.Windows.Forms.ToolStripButton toolStripButton_Print;
@@ -115,7 +115,7 @@ namespace ConsoleApplication1
             this.toolStripButton_Excel = new System.Windows.Forms.ToolStripButton();
             this.alLoadingProgress1 = new AlSkin.AlControl.AlLoadingProgress();
             this.label4 = new System.Windows.Forms.Label();
-            this.label_Tetil = new System.Windows.Forms.Label();
+            this.label_Title = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label_Code = new System.Windows.Forms.Label();
             this.dataGridView1 = new myDataGrid();
@@ -249,16 +249,16 @@ namespace ConsoleApplication1
             this.label4.TabIndex = 12;
             this.label4.Text = "单  号：";
             // 
-            // label_Tetil
+            // label_Title
             // 
-            this.label_Tetil.AutoSize = true;
-            this.label_Tetil.BackColor = System.Drawing.Color.Transparent;
-            this.label_Tetil.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label_Tetil.Location = new System.Drawing.Point(323, 58);
-            this.label_Tetil.Name = "label_Tetil";
-            this.label_Tetil.Size = new System.Drawing.Size(107, 26);
-            this.label_Tetil.TabIndex = 13;
-            this.label_Tetil.Text = "采购退货单";
+            this.label_Title.AutoSize = true;
+            this.label_Title.BackColor = System.Drawing.Color.Transparent;
+            this.label_Title.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label_Title.Location = new System.Drawing.Point(323, 58);
+            this.label_Title.Name = "label_Title";
+            this.label_Title.Size = new System.Drawing.Size(107, 26);
+            this.label_Title.TabIndex = 13;
+            this.label_Title.Text = "采购退货单";
             // 
             // label3
             // 
@@ -522,7 +522,7 @@ namespace ConsoleApplication1
             this.Controls.Add(this.alLoadingProgress1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label4);
-            this.Controls.Add(this.label_Tetil);
+            this.Controls.Add(this.label_Title);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label_Code);
             this.Controls.Add(this.dataGridView1);
@@ -783,7 +783,7 @@ namespace ConsoleApplication1
             ht.Add("Column_Money", 0);
             ht.Add("Column_Number", 1);
             dataGridView1.ColumnInputFilters = ht;
-            label_Tetil.Text = SystemArguments.Company + "采购退货单";
+            label_Title.Text = SystemArguments.Company + "采购退货单";
             this.Text = "采购退货";
             // Runs after ComboSupply has filled the list, so that the SelectedValue set for a
             // saved return matches an existing item.
@@ -853,7 +853,7 @@ namespace ConsoleApplication1
         private void FormReturnfactory_SizeChanged(object sender, EventArgs e)
         {
             // Keeps the title centred horizontally.
-            label_Tetil.Left = (this.Width - label_Tetil.Width) / 2;
+            label_Title.Left = (this.Width - label_Title.Width) / 2;
             // The last column fills the spare width only when the grid is at least 800 wide.
             // Otherwise it is fixed at 100.
             if (dataGridView1.Width >= 800)
@@ -1061,7 +1061,7 @@ namespace ConsoleApplication1
         {
             string[] Str = new string[] { ("单  号：" + label_Code.Text), ("供货商：" + comboBox_Supply.Text),
                 "发生日期：" +dateTimePicker1.Value.ToString("yyyy-MM-dd")};
-            ExportPrint export = new ExportPrint(label_Tetil.Text, Str);
+            ExportPrint export = new ExportPrint(label_Title.Text, Str);
             // Columns 1–4 and 6–8 are printed, leaving out the hidden id (0) and the sale price
             // (5). doubleWidth must have one width fraction per entry, here summing to 0.95.
             int[] Intcells = new int[] { 1, 2, 3, 4, 6, 7, 8 };
@@ -1083,7 +1083,7 @@ namespace ConsoleApplication1
             }
             string[] Str = new string[] {"单  号：" + label_Code.Text,
                 "供货商：" + comboBox_Supply.Text, "发生日期："+dateTimePicker1.Value.ToString("yyyy-MM-dd")};
-            ExportPrint export = new ExportPrint(label_Tetil.Text, Str);
+            ExportPrint export = new ExportPrint(label_Title.Text, Str);
             int[] Intcells = new int[] { 1, 2, 3, 4, 6, 7, 8 }; /*单元格的顺序*/
 
             export.Export("采购退货", dataGridView1, Intcells, label_TotalNum.Text + "               " + label_TotalMon.Text);

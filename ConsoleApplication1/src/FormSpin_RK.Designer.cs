@@ -31,7 +31,7 @@ namespace ConsoleApplication1
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             this.printDocument1 = new System.Drawing.Printing.PrintDocument();
             this.alLoadingProgress1 = new AlSkin.AlControl.AlLoadingProgress();
-            this.label_Tetil = new System.Windows.Forms.Label();
+            this.label_Title = new System.Windows.Forms.Label();
             this.alLuckToolStrip1 = new AlSkin.AlControl.AlLuckToolStrip();
             this.toolStripButton_Select = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_Del = new System.Windows.Forms.ToolStripButton();
@@ -87,17 +87,17 @@ namespace ConsoleApplication1
             this.alLoadingProgress1.Text = "alLoadingProgress1";
             this.alLoadingProgress1.Visible = false;
             // 
-            // label_Tetil
+            // label_Title
             // 
-            this.label_Tetil.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.label_Tetil.AutoSize = true;
-            this.label_Tetil.BackColor = System.Drawing.Color.Transparent;
-            this.label_Tetil.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label_Tetil.Location = new System.Drawing.Point(380, 74);
-            this.label_Tetil.Name = "label_Tetil";
-            this.label_Tetil.Size = new System.Drawing.Size(107, 26);
-            this.label_Tetil.TabIndex = 1011;
-            this.label_Tetil.Text = "商品采购单";
+            this.label_Title.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.label_Title.AutoSize = true;
+            this.label_Title.BackColor = System.Drawing.Color.Transparent;
+            this.label_Title.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label_Title.Location = new System.Drawing.Point(380, 74);
+            this.label_Title.Name = "label_Title";
+            this.label_Title.Size = new System.Drawing.Size(107, 26);
+            this.label_Title.TabIndex = 1011;
+            this.label_Title.Text = "商品采购单";
             // 
             // alLuckToolStrip1
             // 
@@ -493,7 +493,7 @@ namespace ConsoleApplication1
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(862, 506);
             this.Controls.Add(this.alLoadingProgress1);
-            this.Controls.Add(this.label_Tetil);
+            this.Controls.Add(this.label_Title);
             this.Controls.Add(this.alLuckToolStrip1);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.panel_Bottom);
@@ -546,7 +546,7 @@ namespace ConsoleApplication1
         private MyNumberTextBox myNumberTextBox_Pay;
         private System.Windows.Forms.Label label_Pay;
         private System.Windows.Forms.ToolStripButton toolStripButton_Extra;
-        private System.Windows.Forms.Label label_Tetil;
+        private System.Windows.Forms.Label label_Title;
         private System.Windows.Forms.Panel panel_Bottom;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.ToolStripButton toolStripButton_Print;

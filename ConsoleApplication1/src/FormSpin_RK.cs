@@ -299,7 +299,7 @@ namespace ConsoleApplication1
             validation.Add("Column_Money", 0);
             validation.Add("Column_Number", 1);
             dataGridView1.ColumnInputFilters = validation;
-            label_Tetil.Text = SystemArguments.Company + "商品采购单";
+            label_Title.Text = SystemArguments.Company + "商品采购单";
             //新订单
             if (_type == 0)
             {
@@ -604,7 +604,7 @@ namespace ConsoleApplication1
             string[] strlist ={ "单  号：" + label_Code.Text,
               "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.Text), 
               "发生日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd") };
-            ExportPrint export = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
+            ExportPrint export = new ExportPrint(label_Title.Text, strlist);  //调用打印模块类
             // These are grid column indexes. 0 (id) and 5 (sale price) are left out.
             int[] widthlist = { 1, 2, 3, 4, 6, 7, 8 };   // 需要显示的列
             // There is one proportion per listed column, and together they sum to 0.95.
@@ -629,7 +629,7 @@ namespace ConsoleApplication1
             string[] strlist ={ "单  号：" + label_Code.Text,
               "供货商：" + (comboBox_Supply.SelectedValue == null ? "" : comboBox_Supply.Text), 
               "发生日期：" + dateTimePicker1.Value.ToString("yyyy-MM-dd") };
-            ExportPrint export = new ExportPrint(label_Tetil.Text, strlist);  //调用打印模块类
+            ExportPrint export = new ExportPrint(label_Title.Text, strlist);  //调用打印模块类
             int[] widthlist = { 1, 2, 3, 4, 6, 7, 8 };   // 需要显示的列
             export.Export("商品采购", dataGridView1, widthlist, label_TotalNum.Text + "               " + label_TotalMon.Text);
         }

@@ -28,10 +28,10 @@ namespace ConsoleApplication1
             this.Icon = Program.LogoIco;
             this.BackColor = Program.BackColor;
             new BetUnit().ComboBetUnit(comboBox_BetUnit, false);
-            Bin();
+            Bind();
         }
 
-        void Bin()
+        void Bind()
         {
             dataGridView1.Rows.Clear();
             foreach (TalonInfo t in _list)
@@ -56,7 +56,7 @@ namespace ConsoleApplication1
             textBox_Name.Text = "";
             myNumberTextBox_Money.Text = "0";
             myNumberTextBox_Pay.Text = "0";
-            Bin();
+            Bind();
         }
 
         //删除选中
@@ -65,7 +65,7 @@ namespace ConsoleApplication1
             if (dataGridView1.CurrentRow == null)
                 return;
             _list.RemoveAt(dataGridView1.CurrentRow.Index);
-            Bin();
+            Bind();
         }
 
         //确定

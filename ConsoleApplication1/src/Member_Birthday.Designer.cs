@@ -45,7 +45,7 @@ namespace ConsoleApplication1
             this.Column_id = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_Code = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_Name = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Column_Balcana = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column_Balance = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_Phone = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.alButton2 = new AlSkin.AlControl.AlButton();
             this.linkLabel_SMS = new System.Windows.Forms.LinkLabel();
@@ -82,7 +82,7 @@ namespace ConsoleApplication1
             this.Column_id,
             this.Column_Code,
             this.Column_Name,
-            this.Column_Balcana,
+            this.Column_Balance,
             this.Column_Phone});
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.Color.LightBlue ;
@@ -130,11 +130,11 @@ namespace ConsoleApplication1
             this.Column_Name.Name = "Column_Name";
             this.Column_Name.ReadOnly = true;
             // 
-            // Column_Balcana
+            // Column_Balance
             // 
-            this.Column_Balcana.HeaderText = "金  额";
-            this.Column_Balcana.Name = "Column_Balcana";
-            this.Column_Balcana.ReadOnly = true;
+            this.Column_Balance.HeaderText = "金  额";
+            this.Column_Balance.Name = "Column_Balance";
+            this.Column_Balance.ReadOnly = true;
             // 
             // Column_Phone
             // 
@@ -251,7 +251,7 @@ namespace ConsoleApplication1
         private DataGridViewTextBoxColumn Column_id;
         private DataGridViewTextBoxColumn Column_Code;
         private DataGridViewTextBoxColumn Column_Name;
-        private DataGridViewTextBoxColumn Column_Balcana;
+        private DataGridViewTextBoxColumn Column_Balance;
         private DataGridViewTextBoxColumn Column_Phone;
         private AlSkin.AlControl.AlButton alButton2;
         private LinkLabel linkLabel_SMS;

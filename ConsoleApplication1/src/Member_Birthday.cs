@@ -11,7 +11,7 @@ namespace ConsoleApplication1
     public partial class Member_Birthday : AlSkin.AlForm.AlBaseForm
     {
         /// <summary>
-        /// tab holds one table per reminder type; each table name selects a layout in Bin, and the
+        /// tab holds one table per reminder type; each table name selects a layout in Bind, and the
         /// tables are paged through in order.
         /// </summary>
         public Member_Birthday(System.Data.DataSet tab)
@@ -25,10 +25,10 @@ namespace ConsoleApplication1
             // An empty DataSet shows nothing; the Next link is disabled in Load for fewer than two
             // tables.
             if (_tab == null || _tab.Tables.Count == 0) return;
-            Bin(_tab.Tables[0].TableName);
+            Bind(_tab.Tables[0].TableName);
         }
 
-        private void Bin(string tablename)
+        private void Bind(string tablename)
         {
             // Rows are cleared before the column layout changes, since every table reuses the same
             // five columns.
@@ -41,7 +41,7 @@ namespace ConsoleApplication1
             switch (tablename)
             {
                 case "Member_Birthday":
-                    dataGridView1.Columns["Column_Balcana"].Visible = false;
+                    dataGridView1.Columns["Column_Balance"].Visible = false;
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     dataGridView1.Columns["Column_Code"].HeaderText = "会员编号";
                     dataGridView1.Columns["Column_Name"].HeaderText = "会员名称";
@@ -60,13 +60,13 @@ namespace ConsoleApplication1
                 case "GoodsStock"://库存数量不足提示
                     dataGridView1.Columns["Column_Code"].HeaderText = "商品编号";
                     dataGridView1.Columns["Column_Name"].HeaderText = "商品名称";
-                    dataGridView1.Columns["Column_Balcana"].Visible = true;
-                    dataGridView1.Columns["Column_Balcana"].HeaderText = "库存数量";
+                    dataGridView1.Columns["Column_Balance"].Visible = true;
+                    dataGridView1.Columns["Column_Balance"].HeaderText = "库存数量";
                     dataGridView1.Columns["Column_Phone"].Visible = false;
                     dataGridView1.Columns["Column_Code"].Visible = true;
                     // This Fill mode is set only here and never reset, so it stays after paging to
                     // other tables.
-                    dataGridView1.Columns["Column_Balcana"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    dataGridView1.Columns["Column_Balance"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     linkLabel_SMS.Visible = false;
                     label1.Text = "库存数量不足 " + SystemArguments.Stock_Number + " 的商品：";
                     foreach (DataRow dr in _tab.Tables[tablename].Rows)
@@ -77,9 +77,9 @@ namespace ConsoleApplication1
                 case "Member_Balance":
                     dataGridView1.Columns["Column_Code"].HeaderText = "会员编号";
                     dataGridView1.Columns["Column_Name"].HeaderText = "会员名称";
-                    dataGridView1.Columns["Column_Balcana"].Visible = true;
+                    dataGridView1.Columns["Column_Balance"].Visible = true;
                     dataGridView1.Columns["Column_Code"].Visible = true;
-                    dataGridView1.Columns["Column_Balcana"].HeaderText = "应收余额";
+                    dataGridView1.Columns["Column_Balance"].HeaderText = "应收余额";
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     linkLabel_SMS.Visible = true;
 
@@ -94,8 +94,8 @@ namespace ConsoleApplication1
                 case "Supply_Balance":
                     dataGridView1.Columns["Column_Code"].Visible = false;
                     dataGridView1.Columns["Column_Name"].HeaderText = "供货商名称";
-                    dataGridView1.Columns["Column_Balcana"].Visible = true;
-                    dataGridView1.Columns["Column_Balcana"].HeaderText = "应付余额";
+                    dataGridView1.Columns["Column_Balance"].Visible = true;
+                    dataGridView1.Columns["Column_Balance"].HeaderText = "应付余额";
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     linkLabel_SMS.Visible = true;
 
@@ -108,8 +108,8 @@ namespace ConsoleApplication1
                 case "BetUnit_Balance":
                     dataGridView1.Columns["Column_Code"].Visible = false;
                     dataGridView1.Columns["Column_Name"].HeaderText = "往来单位名称";
-                    dataGridView1.Columns["Column_Balcana"].Visible = true;
-                    dataGridView1.Columns["Column_Balcana"].HeaderText = "应付余额";
+                    dataGridView1.Columns["Column_Balance"].Visible = true;
+                    dataGridView1.Columns["Column_Balance"].HeaderText = "应付余额";
                     dataGridView1.Columns["Column_Phone"].Visible = true;
                     linkLabel_SMS.Visible = true;
                     label1.Text = "应付款大于 " + SystemArguments.Between_Payable.ToString("￥0.00") + " 的往来单位：";
@@ -153,11 +153,11 @@ namespace ConsoleApplication1
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // Index moves before Bin, so Bin shows the new table; this link is enabled only when
+            // Index moves before Bind, so Bind shows the new table; this link is enabled only when
             // the index is above 0.
             this._tableindex--;
             this.linkLabel_Next.Enabled = true;
-            this.Bin(_tab.Tables[_tableindex].TableName);
+            this.Bind(_tab.Tables[_tableindex].TableName);
             if (this._tableindex == 0)
             {
                 this.linkLabel2.Enabled = false;
@@ -168,7 +168,7 @@ namespace ConsoleApplication1
         {
             this._tableindex++;
             this.linkLabel2.Enabled = true;
-            this.Bin(_tab.Tables[_tableindex].TableName);
+            this.Bind(_tab.Tables[_tableindex].TableName);
             // Next is disabled on the last table, which keeps the index inside Tables.
             if ((_tab.Tables.Count - 1) == _tableindex)
             {

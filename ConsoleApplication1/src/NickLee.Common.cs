@@ -10,7 +10,7 @@ namespace  ConsoleApplication1
    internal class ExportPrint
     {
         string[] others;
-        string Tetil;
+        string Title;
         public static int _rows;
         public static int _count;
         private Font _haedfont;
@@ -20,15 +20,15 @@ namespace  ConsoleApplication1
             get { return _haedfont; }
             set { _haedfont = value; }
         }
-        public ExportPrint( string tetil,  string[] other)
+        public ExportPrint( string title,  string[] other)
         {
-            Tetil = tetil;
+            Title = title;
             others = other;
         }
         public void Print( PrintPageEventArgs e, DataGridView dv,int[] colindex,double[] colwidth,string[] footstring)
         {
             Font p = new Font("微软雅黑", 16, FontStyle.Bold);
-			string str=Tetil;//获取表头内容
+			string str=Title;//获取表头内容
 			int tewidth=TextRenderer.MeasureText(str, p).Width;
 			int x=40;
 			int y=50;
@@ -37,8 +37,7 @@ namespace  ConsoleApplication1
             double _1col=0;
                foreach(double col in colwidth)
                 {
-                    double col1 = col;
-                    _1col += col1;
+                    _1col += col;
                     colcount[charindex]=_1col;
                     charindex++;
                 }
@@ -48,7 +47,7 @@ namespace  ConsoleApplication1
 				if(_rows==0)
 				{
                     x = (e.PageBounds.Width - tewidth) / 2;//获取页面中间位置的x坐标
-					stri(Tetil,p,x,y,e);//输出表头
+					DrawText(Title,p,x,y,e);//输出表头
 					y=y+TextRenderer.MeasureText(str, p).Height+20;
 				    x=40;
 					p.Dispose();
@@ -61,11 +60,11 @@ namespace  ConsoleApplication1
                         {
                             if (charindex % 2 == 0)
                             {
-                                stri(ss, p, x + 5, y, e);
+                                DrawText(ss, p, x + 5, y, e);
                             }
                             else
                             {
-                                stri(ss, p, 500, y, e);
+                                DrawText(ss, p, 500, y, e);
                                 y = y + TextRenderer.MeasureText(str, p).Height + 10;
                             }
                             charindex++;
@@ -80,12 +79,12 @@ namespace  ConsoleApplication1
                         {
                             if (charindex % 2 == 0)
                             {
-                                stri(ss, p, x + 5, y, e);
+                                DrawText(ss, p, x + 5, y, e);
                             }
                             else
                             {
                                 y = y + TextRenderer.MeasureText(str, p).Height + 10;
-                                stri(ss, p, 650, y, e);
+                                DrawText(ss, p, 650, y, e);
                             }
                             charindex++;
                         }
@@ -105,7 +104,7 @@ namespace  ConsoleApplication1
                         Size size = TextRenderer.MeasureText(dv.Columns[colindex[charindex]].HeaderText, p);
 						int colwidthnow=size.Width;
 						stry=Convert.ToInt32(Math.Floor((width*col-colwidthnow)/2+x+width*_1col));	
-                        stri(dv.Columns[colindex[charindex]].HeaderText,p,stry,y,e);
+                        DrawText(dv.Columns[colindex[charindex]].HeaderText,p,stry,y,e);
 						_1col+=col;
 						charindex++;
                     }
@@ -120,7 +119,7 @@ namespace  ConsoleApplication1
                 {
                     e.Graphics.DrawLine(Pens.Black, x, y, e.PageBounds.Width - x, y);
 					stry=x+5;
-                    stri(Convert.ToString(dv.Rows[i].Cells[colindex[0]].Value), p, stry, y + 5, e);
+                    DrawText(Convert.ToString(dv.Rows[i].Cells[colindex[0]].Value), p, stry, y + 5, e);
                     for (int j = 0; j < colcount.Length - 1; j++)
                     {
                         stry=Convert.ToInt32(Math.Floor(width * colcount[j] + x + 5));
@@ -148,7 +147,7 @@ namespace  ConsoleApplication1
 						{
 							_laststr=Convert.ToString(dv.Rows[i].Cells[colindex[j + 1]].Value);
 						}
-                        stri(_laststr, p, stry, y + 5, e);
+                        DrawText(_laststr, p, stry, y + 5, e);
                     }
                     _rows++;//输出自身行
                     y = y + TextRenderer.MeasureText(Convert.ToString(dv.Rows[i].Cells[0].Value), p).Height + 10;
@@ -176,11 +175,11 @@ namespace  ConsoleApplication1
                         {
                             if (charindex % 2 == 0)
                             {
-                                stri(ss, p, x + 5, y, e);
+                                DrawText(ss, p, x + 5, y, e);
                             }
                             else
                             {
-                                stri(ss, p, 550, y, e);
+                                DrawText(ss, p, 550, y, e);
                                 y = y + TextRenderer.MeasureText(str, p).Height + 10;
                             }
                             charindex++;
@@ -188,15 +187,12 @@ namespace  ConsoleApplication1
                     }
                 p.Dispose();
         }
-        public void stri(string str, Font font, int x, int y, PrintPageEventArgs e)
+        public void DrawText(string str, Font font, int x, int y, PrintPageEventArgs e)
         {
-            Size size = TextRenderer.MeasureText(str, font);
-            int width = size.Width;
-            int height = TextRenderer.MeasureText(str, font).Height;
             using (StringFormat sf = new StringFormat()) e.Graphics.DrawString(str, font, Brushes.Black, x, y, sf);
         }
         #region Excel格式输出
-        public void Export( string filename, DataGridView dv, int[] colindex, string bottomtetil, string path = null)
+        public void Export( string sheetName, DataGridView dv, int[] colindex, string footer, string path = null)
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.DefaultExt = "xls";
@@ -208,7 +204,7 @@ namespace  ConsoleApplication1
                 XlsDocument xls = new XlsDocument();
                 xls.FileName = path ?? sfd.FileName;
                 
-                Worksheet sheet = xls.Workbook.Worksheets.Add(filename);
+                Worksheet sheet = xls.Workbook.Worksheets.Add(sheetName);
                 ColumnInfo colInfo = new ColumnInfo(xls, sheet);
                 
                 colInfo.ColumnIndexStart = 0;        // 表格起始列
@@ -224,7 +220,7 @@ namespace  ConsoleApplication1
                 xfBold.Font.FontName = "宋体";  // 字体
                 xfBold.Font.Height = 0xA0 * 2;  // 设置此XF字体大小，0xA0为默认大小，1个单位为1/20点
                 xfBold.Font.Bold = true;        // 设置为粗体
-                cells.Add(1, 1, Tetil, xfBold);
+                cells.Add(1, 1, Title, xfBold);
                 int row_index = 3;
                 #region 注解信息写入
                 MergeArea _mergeArea;
@@ -326,7 +322,7 @@ namespace  ConsoleApplication1
 				_mergeArea = new MergeArea(row_index, row_index, 1,colindex.Length);
                 sheet.AddMergeArea(_mergeArea);
 				XF endf = xls.NewXF();
-				cells.Add(row_index, 1, bottomtetil, endf);
+				cells.Add(row_index, 1, footer, endf);
                 #endregion
                 if (File.Exists(xls.FileName))
                 {
