@@ -38,14 +38,14 @@ namespace ConsoleApplication1
         /// </summary>
         public void LoadCustomField()
         {
-            List<Control> listEnabled = new List<Control>();
+            List<Control> controls = new List<Control>();
             foreach (DataRow row in listFields.Rows)
             {
                 Label label = new Label();
                 label.Text = row["FieldName"] + "：";
                 label.Width = 70;
                 label.TextAlign = ContentAlignment.MiddleRight;
-                listEnabled.Add(label);
+                controls.Add(label);
                 switch (row["FieldType"].ToString())
                 {
                     case "varchar":
@@ -56,7 +56,7 @@ namespace ConsoleApplication1
                         // since the host is cleared only afterwards.
                         text.MaxLength = int.Parse(row["Length"].ToString());
                         text.Width = 160;
-                        listEnabled.Add(text);
+                        controls.Add(text);
                         break;
 
                     case "date":
@@ -64,7 +64,7 @@ namespace ConsoleApplication1
                         picker.Width = 160;
                         picker.Name = row["Field"].ToString();
 
-                        listEnabled.Add(picker);
+                        controls.Add(picker);
                         break;
 
                     case "select":
@@ -79,7 +79,7 @@ namespace ConsoleApplication1
                         {
                             combobox.Items.Add(str);
                         }
-                        listEnabled.Add(combobox);
+                        controls.Add(combobox);
                         break;
                 }
             }
@@ -87,7 +87,7 @@ namespace ConsoleApplication1
             // building fails.
             _control.Controls.Clear();
             int i = 0;
-            foreach (Control c in listEnabled)
+            foreach (Control c in controls)
             {
                 // Labels share the row of the input that follows them; only inputs advance the
                 // row. Row 2 puts its label at y=63 and its input at y=60, the 3-pixel offset
@@ -113,11 +113,11 @@ namespace ConsoleApplication1
         {
             foreach (DataRow r in listFields.Rows)
             {
-                Control[] control = _control.Controls.Find(r["Field"].ToString(), false);
+                Control[] found = _control.Controls.Find(r["Field"].ToString(), false);
                 // Only a single exact match is filled; duplicate field names are skipped.
-                if (control.Length == 1 && control[0] != null)
+                if (found.Length == 1 && found[0] != null)
                 {
-                    Control c = control[0];
+                    Control c = found[0];
                     switch (r["FieldType"].ToString())
                     {
                         case "varchar":

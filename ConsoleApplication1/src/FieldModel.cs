@@ -5,12 +5,12 @@ namespace ConsoleApplication1
 {
     public class FieldModel
     {
-        public string FiledName;
+        public string FieldName;
         public string Field;
         public string FieldType;
-        public FieldModel(string fileName, string field, string fieldType)
+        public FieldModel(string fieldName, string field, string fieldType)
         {
-            FiledName = fileName;
+            FieldName = fieldName;
             Field = field;
             FieldType = fieldType;
         }

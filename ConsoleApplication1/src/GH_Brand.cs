@@ -52,11 +52,11 @@ namespace ConsoleApplication1
             }
             InputBox ibox = new InputBox();
             ibox.Text = "请输入品牌名称";
-            ibox.click += new InputBoxHandler(but_Add);
+            ibox.click += new InputBoxHandler(Brand_Add);
             ibox.ShowDialog();
             ibox.Dispose();
         }
-        void but_Add(string str, bool boo)
+        void Brand_Add(string str, bool boo)
         {
             if (boo)
             {
@@ -71,7 +71,7 @@ namespace ConsoleApplication1
                 SummaryLog sl = new SummaryLog();
                 sl.Add(new SummaryLogInfo("添加品牌；品牌名称：" + str, DateTime.Now, Program.CurrMaster, ((int)SummaryLogInfo.CZ_Categorys.Add)));
                 // Reload the list sorted by name so the new brand appears in place.
-                this.shown("select id,[Name] from brand order by [Name]", "Name", "id");
+                this.BindList("select id,[Name] from brand order by [Name]", "Name", "id");
             }
         }
         BrandInfo currbrand = null;
@@ -87,15 +87,15 @@ namespace ConsoleApplication1
             DataRowView drv = this.listBox1.SelectedItem as DataRowView;
             InputBox ibox = new InputBox(drv["Name"].ToString());
             ibox.Text = "请输入品牌名称";
-            // Keep the id and old name here because but_Edit gets only the typed text and the
+            // Keep the id and old name here because Brand_Edit gets only the typed text and the
             // flag.
             currbrand = new BrandInfo(drv["Name"].ToString());
             currbrand.ID = long.Parse(drv["id"].ToString());
-            ibox.click += new InputBoxHandler(but_Edit);
+            ibox.click += new InputBoxHandler(Brand_Edit);
             ibox.ShowDialog();
             ibox.Dispose();
         }
-        void but_Edit(string str, bool boo)
+        void Brand_Edit(string str, bool boo)
         {
             if (boo)
             {
@@ -113,7 +113,7 @@ namespace ConsoleApplication1
                 //操作日志
                 SummaryLog sl = new SummaryLog();
                 sl.Add(new SummaryLogInfo(("修改品牌；新品牌名称：" + (str+(",旧品牌名称：" + drv["Name"].ToString()))), DateTime.Now, Program.CurrMaster, ((int)SummaryLogInfo.CZ_Categorys.Edit)));
-                this.shown("select id,[Name] from brand order by [Name]", "Name", "id");
+                this.BindList("select id,[Name] from brand order by [Name]", "Name", "id");
             }
         }
 
@@ -152,7 +152,7 @@ namespace ConsoleApplication1
             SummaryLog sl = new SummaryLog();
             sl.Add(new SummaryLogInfo("删除品牌；品牌名称：" + drv["Name"].ToString(), DateTime.Now, Program.CurrMaster, ((int)SummaryLogInfo.CZ_Categorys.Delete)));
             //刷新
-            this.shown("select id,[Name] from Brand order by [Name]", "Name", "id");
+            this.BindList("select id,[Name] from Brand order by [Name]", "Name", "id");
             MessageBox.Show("删除成功", "");
         }
 
@@ -165,7 +165,7 @@ namespace ConsoleApplication1
             this.toolStripButton_Add.Click += new EventHandler(toolStripButton_Add_Click);
 
             // The first load shows rows in database order; every later reload sorts them by name.
-            this.shown("select * from Brand", "Name", "id");
+            this.BindList("select * from Brand", "Name", "id");
         }
     }
 }

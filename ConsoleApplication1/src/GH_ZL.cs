@@ -23,7 +23,7 @@ namespace ConsoleApplication1
         /// <summary>
         /// 按 sql 查询并绑定列表
         /// </summary>
-        protected void shown(string sql, string display, string value)
+        protected void BindList(string sql, string display, string value)
         {
             listBox1.DataSource = SQLTJ.SqlSelect(sql);
             listBox1.DisplayMember = display;

@@ -25,11 +25,11 @@ namespace ConsoleApplication1
             }
             InputBox inputBox = new InputBox();
             inputBox.Text = "请输入品牌名称";
-            inputBox.click += new InputBoxHandler(but_Add);
+            inputBox.click += new InputBoxHandler(Brand_Add);
             inputBox.ShowDialog();
         }
 
-        void but_Add(string str, bool boo)
+        void Brand_Add(string str, bool boo)
         {
           
 
@@ -63,19 +63,19 @@ namespace ConsoleApplication1
             }
             DataRowView drv = listBox1.SelectedItem as DataRowView;
             
-            InputBox inputBox2 = new InputBox(drv["Name"].ToString());
-            inputBox2.Text = "请输入品牌名称";
+            InputBox inputBox = new InputBox(drv["Name"].ToString());
+            inputBox.Text = "请输入品牌名称";
 
-            // Holds the id and current name of the brand being edited, so but_Edit can update the
+            // Holds the id and current name of the brand being edited, so Brand_Edit can update the
             // right row when the input box reports back.
             currbrand = new BrandInfo(drv["Name"].ToString());
             currbrand.ID = long.Parse(drv["id"].ToString());
-            inputBox2.click += new InputBoxHandler(but_Edit);
-            inputBox2.ShowDialog();
+            inputBox.click += new InputBoxHandler(Brand_Edit);
+            inputBox.ShowDialog();
         }
         BrandInfo currbrand = null;
 
-        void but_Edit(string str, bool boo)
+        void Brand_Edit(string str, bool boo)
         {
             if (boo)
             {

@@ -43,7 +43,7 @@ namespace ConsoleApplication1.control
             this.textBox_Supply.Name = "textBox_Supply";
             this.textBox_Supply.Size = new System.Drawing.Size(100, 14);
             this.textBox_Supply.TabIndex = 1025;
-            this.textBox_Supply.Leave += new System.EventHandler(this.textBox_Member_Leave);
+            this.textBox_Supply.Leave += new System.EventHandler(this.textBox_Supply_Leave);
             // 
             // button_Supply
             // 
@@ -57,7 +57,7 @@ namespace ConsoleApplication1.control
             this.button_Supply.Size = new System.Drawing.Size(23, 20);
             this.button_Supply.TabIndex = 1024;
             this.button_Supply.UseVisualStyleBackColor = false;
-            this.button_Supply.Click += new System.EventHandler(this.button_Member_Click);
+            this.button_Supply.Click += new System.EventHandler(this.button_Supply_Click);
             // 
             // label8
             // 
@@ -89,16 +89,16 @@ namespace ConsoleApplication1.control
             InitializeComponent();
         }
 
-        private void button_Member_Click(object sender, System.EventArgs e)
+        private void button_Supply_Click(object sender, System.EventArgs e)
         {
-            FormListSupply member = new FormListSupply();
+            FormListSupply list = new FormListSupply();
             // Subscribed before ShowDialog, which blocks until the supplier list closes.
-            member.celldbclick += new control.ComboboxHandler(Member_Choice);
-            member.ShowDialog();
-            member.Dispose();
+            list.celldbclick += new control.ComboboxHandler(Supply_Choice);
+            list.ShowDialog();
+            list.Dispose();
         }
 
-        public void Member_Choice(string name,long id)
+        public void Supply_Choice(string name,long id)
         {
             _supply = new SqlDAL.SupplyInfo();
             _supply.Name = name;
@@ -106,7 +106,7 @@ namespace ConsoleApplication1.control
             textBox_Supply.Text = name;
         }
 
-        private void textBox_Member_Leave(object sender, System.EventArgs e)
+        private void textBox_Supply_Leave(object sender, System.EventArgs e)
         {
             // Only exactly empty text clears the selection; whitespace-only text still goes to the
             // supplier lookup.
