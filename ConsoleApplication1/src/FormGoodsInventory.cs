@@ -60,13 +60,10 @@ namespace ConsoleApplication1
                 MessageBox.Show("权限不足！");
                 return;
             }
-            Inventory inventory = new Inventory();
-            if (inventory.Turn())
+            if (new Inventory().Turn())
             {
-                SummaryLog LogDB = new SummaryLog();
-
                 // The log entry is written only after Turn reports success.
-                LogDB.Add(new SummaryLogInfo("盘点转换；", DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("盘点转换；", DateTime.Now, Program.CurrMaster, 0));
                 MessageBox.Show("商品盘点单已成功转换为库存！");
                 Bind();
             }
@@ -112,9 +109,7 @@ namespace ConsoleApplication1
 
             // With no WHERE clause this clears every count, not just the rows the current search
             // shows.
-            string stb = "delete from Inventory";
-
-            SQLTJ.sql_load(stb, 1);
+            SQLTJ.sql_load("delete from Inventory", 1);
             Bind();
         }
 

@@ -167,9 +167,8 @@ namespace ConsoleApplication1
                     GoodsDes.Add(new GoodsSellInfo(selllog.Code,  long.Parse(dr.Cells["id"].Value.ToString()), money / Number, Number, money, false));
                 }
             }
-            GoodsSell dal = new GoodsSell();
             // The summary log entry and the reset of the form happen only when the save succeeds.
-            if (dal.Adds(selllog, GoodsDes))
+            if (new GoodsSell().Adds(selllog, GoodsDes))
             {
                 new SqlDAL.SummaryLog().Add(new SqlDAL.SummaryLogInfo(this.Text + "；订单号码：" + selllog.Code, DateTime.Now, Program.CurrMaster, 0));
                 MessageBox.Show("保存成功！");

@@ -21,8 +21,7 @@ namespace ConsoleApplication1
         private void FormReceivables_Load(object sender, EventArgs e)
         {
             this.Icon = Program.LogoIco;
-            Member objMember = new Member();
-            objMember.ComboMember(comboBox_Member, true);
+            new Member().ComboMember(comboBox_Member, true);
             Bind();
             // Subscribed only after the combo is filled and the first load is done, so filling the
             // list does not reload the grid.
@@ -124,11 +123,9 @@ namespace ConsoleApplication1
             //实体
             ReceivablesInfo info = new ReceivablesInfo(int.Parse(comboBox_Member.SelectedValue.ToString()), Program.CurrMaster.ID, decimal.Parse(myNumberTextBox_Money.Text), DateTime.Now, RCode);
             
-            bool isT = new Receivables().Add(info, RdetailList, issquare, issquare ? info.Money : decimal.Parse(myNumberTextBox_Money.Text));
-            if (isT == true)
+            if (new Receivables().Add(info, RdetailList, issquare, issquare ? info.Money : decimal.Parse(myNumberTextBox_Money.Text)))
             {
-                SummaryLogInfo infoLog = new SummaryLogInfo("收款；客户名称：" + comboBox_Member.Text + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0);
-                new SummaryLog().Add(infoLog);
+                new SummaryLog().Add(new SummaryLogInfo("收款；客户名称：" + comboBox_Member.Text + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0));
 
                 MessageBox.Show("结算成功！");
                 myNumberTextBox_Money.Text = "0";

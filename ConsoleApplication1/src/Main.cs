@@ -86,10 +86,9 @@ namespace ConsoleApplication1
         {
             if(Program.DVImage!=null)
             {
-                string sdv = Program.DVImage[0];
                 // Each entry is split on commas. The second field is taken as the address to open,
                 // so the first entry must contain at least one comma.
-                string sdvurl = sdv.Split(new char[] { ',' })[1];
+                string sdvurl = Program.DVImage[0].Split(new char[] { ',' })[1];
                 Process.Start("IExplore.exe", sdvurl);
             }
         }
@@ -160,16 +159,14 @@ namespace ConsoleApplication1
                 SystemArguments.Stock_Number, SystemArguments.Mem_Receivable, SystemArguments.Supply_Payable, SystemArguments.Between_Payable);
             if (ds.Tables.Count > 0)//今日提醒
             {
-                FormHandler fh = new FormHandler(this.InvokeShowTodayRemind);
                 // The reminder dialog must be created on the UI thread, so it is posted back with
                 // BeginInvoke. It is shown only when the query returned at least one table.
-                this.BeginInvoke(fh, ds);
+                this.BeginInvoke(new FormHandler(this.InvokeShowTodayRemind), ds);
             }
         }
         private void InvokeShowTodayRemind(DataSet ds)
         {
-            Member_Birthday frm = new Member_Birthday(ds);
-            frm.ShowDialog();
+            new Member_Birthday(ds).ShowDialog();
         }
         /// <summary>
         /// 实时时间
@@ -648,8 +645,7 @@ namespace ConsoleApplication1
             // the window is restored.
             if (Program.IsLock == true)
             {
-                FormLock frm = new FormLock();
-                frm.ShowDialog();
+                new FormLock().ShowDialog();
             }
             this.WindowState = FormWindowState.Maximized;
             this.Show();
@@ -798,14 +794,12 @@ namespace ConsoleApplication1
             // the tray icon while locked asks for the lock again.
             Program.IsLock = true;
             this.ShowInTaskbar = false;
-            FormLock frm = new FormLock();
-            frm.ShowDialog();
+            new FormLock().ShowDialog();
         }
 
         private void toolStripButton4_Click(object sender, EventArgs e)
         {
-            FormPassword frm = new FormPassword();
-            frm.ShowDialog();
+            new FormPassword().ShowDialog();
         }
 
         /// <summary>

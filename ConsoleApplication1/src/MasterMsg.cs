@@ -57,13 +57,11 @@ namespace ConsoleApplication1
         private void BindTree()
         {
             XmlDocument doc = new XmlDocument();
-            string str_Authority;
             // Any failure to read or parse the resource is reported as one XML-format error, and
             // the original exception is dropped.
             try
             {
-                str_Authority = ConsoleApplication1.Properties.Resources.Str_Authority;
-                doc.LoadXml(str_Authority);
+                doc.LoadXml(ConsoleApplication1.Properties.Resources.Str_Authority);
             }
             catch
             {

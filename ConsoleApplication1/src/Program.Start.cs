@@ -21,8 +21,7 @@ namespace ConsoleApplication1
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             SystemArguments.Load();
-            Logon logon = new Logon();
-            if (logon.ShowDialog() != DialogResult.OK)
+            if (new Logon().ShowDialog() != DialogResult.OK)
             {
                 return;
             }
