@@ -107,7 +107,7 @@ namespace ConsoleApplication1
                 return;
             }
             // 如 "删除客户；客户名称：王五"(员工的名称列是"员工姓名")
-            new SummaryLog().Add(new SummaryLogInfo("删除" + noun + "；" + Column_Name.HeaderText + "：" + name, DateTime.Now, Program.CurrMaster, 2));
+            new SummaryLog().Add(new SummaryLogInfo("删除" + noun + "；" + Column_Name.HeaderText + "：" + name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Delete));
             Bind();
             MessageBox.Show("删除成功", "");
         }

@@ -70,7 +70,7 @@ namespace ConsoleApplication1
                     {
                         // The log entry is written only after a successful save; the last argument
                         // is 0 here and 1 for an edit.
-                        new SummaryLog().Add(new SummaryLogInfo("添加往来单位；往来单位名称：" + model.Name, System.DateTime.Now, Program.CurrMaster, 0));
+                        new SummaryLog().Add(new SummaryLogInfo("添加往来单位；往来单位名称：" + model.Name, System.DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                         MessageBox.Show("添加成功！");
                         // The dialog stays open after an add, so the fixed fields are cleared for
                         // the next entry; custom-field controls keep their values.
@@ -99,7 +99,7 @@ namespace ConsoleApplication1
                 }
                 else
                 {
-                    new SummaryLog().Add(new SummaryLogInfo("修改往来单位；新往来单位名称：" + model.Name, System.DateTime.Now, Program.CurrMaster, 1));
+                    new SummaryLog().Add(new SummaryLogInfo("修改往来单位；新往来单位名称：" + model.Name, System.DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
                     MessageBox.Show("修改成功！");
                     if (click != null)
                     {

@@ -142,7 +142,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("添加失败！");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("添加商品类别；类别名称：" + str, DateTime.Now, Program.CurrMaster, 0));
+            new SummaryLog().Add(new SummaryLogInfo("添加商品类别；类别名称：" + str, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
             BindTree((int)parent.Tag);
         }
 
@@ -173,7 +173,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("此类别已存在");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("修改商品类别；新类别名称：" + str + ",旧类别名称：" + node.Text, DateTime.Now, Program.CurrMaster, 1));
+            new SummaryLog().Add(new SummaryLogInfo("修改商品类别；新类别名称：" + str + ",旧类别名称：" + node.Text, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
             BindTree(model.ID);
         }
 
@@ -201,7 +201,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("删除失败！");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("删除商品类别；类别名称：" + node.Text, DateTime.Now, Program.CurrMaster, 2));
+            new SummaryLog().Add(new SummaryLogInfo("删除商品类别；类别名称：" + node.Text, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Delete));
             BindTree((int)node.Parent.Tag);
             MessageBox.Show("删除成功", "");
         }
@@ -277,7 +277,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("删除失败！");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("删除商品；商品编号：" + code, DateTime.Now, Program.CurrMaster, 2));
+            new SummaryLog().Add(new SummaryLogInfo("删除商品；商品编号：" + code, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Delete));
             Bind();
             MessageBox.Show("删除成功", "");
         }

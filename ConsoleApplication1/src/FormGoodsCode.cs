@@ -53,7 +53,7 @@ namespace ConsoleApplication1
                     "修改商品编号；旧商品编号：" + _goodscode + ",新商品编号：" + TextBox_NewCode.Text,
                     DateTime.Now,
                     Program.CurrMaster,
-                    1));
+                    (int)SqlDAL.SummaryLogInfo.CZ_Categorys.Edit));
                 MessageBox.Show("更改成功！", "");
                 Close();
             }

@@ -170,7 +170,7 @@ namespace ConsoleApplication1
             // The summary log entry and the reset of the form happen only when the save succeeds.
             if (new GoodsSell().Adds(selllog, GoodsDes))
             {
-                new SqlDAL.SummaryLog().Add(new SqlDAL.SummaryLogInfo(this.Text + "；订单号码：" + selllog.Code, DateTime.Now, Program.CurrMaster, 0));
+                new SqlDAL.SummaryLog().Add(new SqlDAL.SummaryLogInfo(this.Text + "；订单号码：" + selllog.Code, DateTime.Now, Program.CurrMaster, (int)SqlDAL.SummaryLogInfo.CZ_Categorys.Add));
                 MessageBox.Show("保存成功！");
                 GoodsDes = new List<GoodsSellInfo>();
                 //清空数据

@@ -89,7 +89,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("添加失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("添加商品；商品编号：" + model.Code + ",商品名称：" + model.Name, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("添加商品；商品编号：" + model.Code + ",商品名称：" + model.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 MessageBox.Show("添加成功！");
                 // 窗口保持打开以便继续添加，清空货号和名称
                 textBox_Code.Text = "";
@@ -107,7 +107,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("修改失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("修改商品；商品编号：" + model.Code + ",商品名称：" + model.Name, DateTime.Now, Program.CurrMaster, 1));
+                new SummaryLog().Add(new SummaryLogInfo("修改商品；商品编号：" + model.Code + ",商品名称：" + model.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
                 MessageBox.Show("修改成功！");
                 if (click != null)
                 {

@@ -48,7 +48,7 @@ namespace ConsoleApplication1
             PeriodInfo period = new PeriodInfo(label_Code.Text, Program.CurrMaster.ID, Program.CurrMaster.Name, dateTimePicker1.Value, TotalNumber, _in ? 0 : 1, textBox_Remark.Text);
             if (!new GoodsPeriod().Adds(period, lines))
                 return false;
-            new SummaryLog().Add(new SummaryLogInfo(this.Text + "；单据号码：" + period.Code, DateTime.Now, Program.CurrMaster, 0));
+            new SummaryLog().Add(new SummaryLogInfo(this.Text + "；单据号码：" + period.Code, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
             return true;
         }
 

@@ -31,7 +31,7 @@ namespace ConsoleApplication1
                     Program.CurrMaster.ID, Program.CurrMaster.Name, int.Parse(row.Cells["Column_Number"].Value.ToString())));
             if (!new Inventory().Adds(list))
                 return false;
-            new SummaryLog().Add(new SummaryLogInfo("盘点录入；合计数量：" + TotalNumber, DateTime.Now, Program.CurrMaster, 0));
+            new SummaryLog().Add(new SummaryLogInfo("盘点录入；合计数量：" + TotalNumber, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
             return true;
         }
 

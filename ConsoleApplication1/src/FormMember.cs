@@ -44,7 +44,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("添加失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("添加客户；客户名称：" + member.Name, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("添加客户；客户名称：" + member.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 MessageBox.Show("添加成功！");
             }
             else
@@ -54,7 +54,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("修改失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("修改客户；客户名称：" + member.Name, DateTime.Now, Program.CurrMaster, 1));
+                new SummaryLog().Add(new SummaryLogInfo("修改客户；客户名称：" + member.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
                 MessageBox.Show("修改成功！");
             }
         }

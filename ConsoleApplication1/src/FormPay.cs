@@ -119,7 +119,7 @@ namespace ConsoleApplication1
             PayInfo info = new PayInfo(long.Parse(comboBox_Supply.SelectedValue.ToString()), Program.CurrMaster.ID, money, DateTime.Now, UnitType, PCode);
             if (new Pay().Add(info, details, issquare, money))
             {
-                new SummaryLog().Add(new SummaryLogInfo("付款；" + (UnitType == 0 ? "供货商" : "往来单位") + "名称：" + comboBox_Supply.Text + "  付款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("付款；" + (UnitType == 0 ? "供货商" : "往来单位") + "名称：" + comboBox_Supply.Text + "  付款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 MessageBox.Show("结算成功！");
                 myNumberTextBox_Money.Text = "0";
                 Bind();

@@ -125,7 +125,7 @@ namespace ConsoleApplication1
             
             if (new Receivables().Add(info, RdetailList, issquare, issquare ? info.Money : decimal.Parse(myNumberTextBox_Money.Text)))
             {
-                new SummaryLog().Add(new SummaryLogInfo("收款；客户名称：" + comboBox_Member.Text + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("收款；客户名称：" + comboBox_Member.Text + "  收款金额：" + myNumberTextBox_Money.Text, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
 
                 MessageBox.Show("结算成功！");
                 myNumberTextBox_Money.Text = "0";

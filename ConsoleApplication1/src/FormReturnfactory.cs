@@ -697,7 +697,7 @@ namespace ConsoleApplication1
             if (new GoodsDeposit().Adds(depositlog, GoodsDes, _listtalon))
             {
                 Bak = true;
-                new SummaryLog().Add(new SummaryLogInfo("采购退货；订单号码：" + depositlog.Code, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("采购退货；订单号码：" + depositlog.Code, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 alLoadingProgress1.Visible = false;
                 alLoadingProgress1.Stop();
                 MessageBox.Show("保存成功");

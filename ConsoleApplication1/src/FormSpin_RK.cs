@@ -219,11 +219,11 @@ namespace ConsoleApplication1
             Bak = true;
             if (_type == 0)
             {
-                new SummaryLog().Add(new SummaryLogInfo("商品进货；订单号码：" + depositlog.Code, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("商品进货；订单号码：" + depositlog.Code, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
             }
             else if (_type == 1)
             {
-                new SummaryLog().Add(new SummaryLogInfo("采购退货；订单号码：" + depositlog.Code, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("采购退货；订单号码：" + depositlog.Code, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
             }
 
             alLoadingProgress1.Visible = false;

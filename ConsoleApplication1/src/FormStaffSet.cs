@@ -66,7 +66,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("添加失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("添加员工；员工姓名：" + model.Name, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("添加员工；员工姓名：" + model.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 MessageBox.Show("添加成功！");
                 textBox_Name.Text = "";
                 textBox_Tel.Text = "";
@@ -88,7 +88,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("修改失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("修改员工；员工姓名：" + model.Name, DateTime.Now, Program.CurrMaster, 1));
+                new SummaryLog().Add(new SummaryLogInfo("修改员工；员工姓名：" + model.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
                 MessageBox.Show("修改成功！");
                 if (click != null)
                     click();

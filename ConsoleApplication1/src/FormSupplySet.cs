@@ -55,7 +55,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("添加失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("添加供货商；供货商名称：" + model.Name, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("添加供货商；供货商名称：" + model.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 MessageBox.Show("添加成功！");
                 textBox_Address.Text = "";
                 textBox_Baccount.Text = "";
@@ -74,7 +74,7 @@ namespace ConsoleApplication1
                     MessageBox.Show("修改失败！");
                     return;
                 }
-                new SummaryLog().Add(new SummaryLogInfo("修改供货商；新供货商名称：" + model.Name, DateTime.Now, Program.CurrMaster, 1));
+                new SummaryLog().Add(new SummaryLogInfo("修改供货商；新供货商名称：" + model.Name, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
                 MessageBox.Show("修改成功！");
                 if (click != null)
                     click();

@@ -42,7 +42,7 @@ namespace ConsoleApplication1
                 }
                 new Brand().Add(new BrandInfo(str));
                 // Add, edit and delete log entries pass 0, 1 and 2 respectively.
-                new SummaryLog().Add(new SummaryLogInfo("添加品牌；品牌名称：" + str, DateTime.Now, Program.CurrMaster, 0));
+                new SummaryLog().Add(new SummaryLogInfo("添加品牌；品牌名称：" + str, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
                 new Brand().BindList(listBox1,"");
             }
         }
@@ -89,7 +89,7 @@ namespace ConsoleApplication1
                 // the list items, so the log records the name as it was before the change.
                 DataRowView drv = listBox1.SelectedItem as DataRowView;
                 new Brand().Update(currbrand);
-                new SummaryLog().Add(new SummaryLogInfo("修改品牌；新品牌名称："+str+",旧品牌名称："+drv["Name"].ToString(), DateTime.Now, Program.CurrMaster, 1));
+                new SummaryLog().Add(new SummaryLogInfo("修改品牌；新品牌名称："+str+",旧品牌名称："+drv["Name"].ToString(), DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
                 new Brand().BindList(listBox1,"");
             }
         }
@@ -128,7 +128,7 @@ namespace ConsoleApplication1
             }
             // Logged only after Del reports success. The name comes from the row captured before
             // the list is rebound.
-            new SummaryLog().Add(new SummaryLogInfo("删除品牌；品牌名称："+drv["Name"].ToString(), DateTime.Now, Program.CurrMaster, 2));
+            new SummaryLog().Add(new SummaryLogInfo("删除品牌；品牌名称："+drv["Name"].ToString(), DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Delete));
             new Brand().BindList(listBox1,"");
             MessageBox.Show("删除成功", "");
         }

@@ -90,7 +90,7 @@ namespace ConsoleApplication1
                 return;
             }
             new SqlDAL.Master().Delete(id);
-            new SummaryLog().Add(new SummaryLogInfo("删除操作员：" + account, DateTime.Now, Program.CurrMaster, 2));
+            new SummaryLog().Add(new SummaryLogInfo("删除操作员：" + account, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Delete));
             Bind();
         }
 

@@ -85,7 +85,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("添加失败！");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("添加自定义属性；" + comboBox_Type.Text + "属性名称：" + model.FieldName, DateTime.Now, Program.CurrMaster, 0));
+            new SummaryLog().Add(new SummaryLogInfo("添加自定义属性；" + comboBox_Type.Text + "属性名称：" + model.FieldName, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Add));
             Clear();
             Bind();
             MessageBox.Show("添加成功！");
@@ -110,7 +110,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("修改失败！");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("修改自定义属性；" + comboBox_Type.Text + "属性名称：" + model.FieldName, DateTime.Now, Program.CurrMaster, 1));
+            new SummaryLog().Add(new SummaryLogInfo("修改自定义属性；" + comboBox_Type.Text + "属性名称：" + model.FieldName, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
             Clear();
             Bind();
             MessageBox.Show("修改成功！");
@@ -130,7 +130,7 @@ namespace ConsoleApplication1
                 MessageBox.Show("删除失败！");
                 return;
             }
-            new SummaryLog().Add(new SummaryLogInfo("删除自定义属性；" + comboBox_Type.Text + "属性名称：" + model.FieldName, DateTime.Now, Program.CurrMaster, 2));
+            new SummaryLog().Add(new SummaryLogInfo("删除自定义属性；" + comboBox_Type.Text + "属性名称：" + model.FieldName, DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Delete));
             Clear();
             Bind();
             MessageBox.Show("删除成功", "");

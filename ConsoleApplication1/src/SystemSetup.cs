@@ -65,7 +65,7 @@ namespace ConsoleApplication1
                 textBox_Company.Text, (int)numeric_Stock_Number.Value, numeric_Mem_Receivable.Value,
                 numeric_Supply_Payable.Value, numeric_Between_Payable.Value));
             SystemArguments.Load();
-            new SummaryLog().Add(new SummaryLogInfo("修改系统参数", DateTime.Now, Program.CurrMaster, 1));
+            new SummaryLog().Add(new SummaryLogInfo("修改系统参数", DateTime.Now, Program.CurrMaster, (int)SummaryLogInfo.CZ_Categorys.Edit));
             MessageBox.Show("保存成功！");
         }
 
