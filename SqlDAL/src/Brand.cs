@@ -6,14 +6,10 @@ namespace SqlDAL
 {
     public class Brand
     {
-        private static string Quote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         public Boolean Exists(string Name)
         {
             string sql;
-            sql = "select * from brand where Name='" + Quote(Name) + "'";
+            sql = "select * from brand where Name='" + SQLTJ.Esc(Name) + "'";
             DataTable dt1 = SQLTJ.SqlSelect(sql);
             if (dt1.Rows.Count > 0)
                 return true;
@@ -37,7 +33,7 @@ namespace SqlDAL
         {
             string sql;
             sql = "update brand set Name='{0}' where id=" + master.ID;
-            sql = string.Format(sql, Quote(master.Name));
+            sql = string.Format(sql, SQLTJ.Esc(master.Name));
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>
@@ -49,7 +45,7 @@ namespace SqlDAL
         {
             string sql;
             sql = "insert into brand (Name) values ('{0}')";
-            sql = string.Format(sql, Quote(master.Name));
+            sql = string.Format(sql, SQLTJ.Esc(master.Name));
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>

@@ -10,11 +10,6 @@ namespace SqlDAL
         public CustomField()
         { }
 
-        private static string Quote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 查询数据列表
         /// </summary>
@@ -81,7 +76,7 @@ namespace SqlDAL
 
             string sql;
             sql = "insert into CustomField (Field,FieldName,FieldType,Info,Length,Type) values('{0}','{1}','{2}','{3}',{4},{5}) ";
-            sql = string.Format(sql, Quote(order.Field), Quote(order.FieldName), Quote(order.FieldType), Quote(order.Info), order.Length, order.Type);
+            sql = string.Format(sql, SQLTJ.Esc(order.Field), SQLTJ.Esc(order.FieldName), SQLTJ.Esc(order.FieldType), SQLTJ.Esc(order.Info), order.Length, order.Type);
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>
@@ -94,7 +89,7 @@ namespace SqlDAL
             string sql;
             sql = "update CustomField set Field='{0}',FieldName='{1}',FieldType='{2}',Info='{3}',Length={4} where ID={5}";
             
-            sql = string.Format(sql, Quote(order.Field), Quote(order.FieldName), Quote(order.FieldType), Quote(order.Info), order.Length, order.ID);
+            sql = string.Format(sql, SQLTJ.Esc(order.Field), SQLTJ.Esc(order.FieldName), SQLTJ.Esc(order.FieldType), SQLTJ.Esc(order.Info), order.Length, order.ID);
             return SQLTJ.sql_load(sql, 1);
         }
 

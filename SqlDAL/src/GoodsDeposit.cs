@@ -41,7 +41,7 @@ namespace SqlDAL
         public DataTable GetDepositItem(string code)
         {
             string sql = "Select Deposit.*,Supply.[Name] as SupplyName from Deposit left join Supply on Deposit.SupplyID=Supply.ID ";
-            sql += " where Deposit.Code='" + SqlText.Escape(code) + "'";
+            sql += " where Deposit.Code='" + SQLTJ.Esc(code) + "'";
             return SQLTJ.SqlSelect(sql);
         }
         #endregion
@@ -53,7 +53,7 @@ namespace SqlDAL
             System.Collections.Generic.List<string> listsql = new System.Collections.Generic.List<string>();
 
             string sql = "insert into Deposit (Code,SupplyID,MasterID,MasterName,CreateTime,TotalNumber,TotalMoney,Type,Remark,PayMoney,IsSquare) values('{0}',{1},{2},'{3}','{4}',{5},{6},{7},'{8}',{9},{10}) ";
-            sql = string.Format(sql, SqlText.Escape(order.Code), order.SupplyID, order.MasterID, SqlText.Escape(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, SqlText.Escape(order.Remark),order.Type == 1 ? order.TotalMoney : order.PayMoney,order.IsSquare);
+            sql = string.Format(sql, SQLTJ.Esc(order.Code), order.SupplyID, order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, SQLTJ.Esc(order.Remark),order.Type == 1 ? order.TotalMoney : order.PayMoney,order.IsSquare);
             listsql.Add(sql);
             int i = 0, j = 0;
             if (order.Type == 0)
@@ -70,11 +70,11 @@ namespace SqlDAL
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";
-                sql = string.Format(sql,SqlText.Escape(model.Code), model.GoodsID, model.Number * i,DateTime.Now,j,order.MasterID,SqlText.Escape(order.MasterName));
+                sql = string.Format(sql,SQLTJ.Esc(model.Code), model.GoodsID, model.Number * i,DateTime.Now,j,order.MasterID,SQLTJ.Esc(order.MasterName));
                 listsql.Add(sql);
 
                 sql = "insert into GoodsDeposit (Code,GoodsID,PurPrice,[Number],[Money]) values('{0}',{1},{2},{3},{4})";
-                sql = string.Format(sql, SqlText.Escape(model.Code), model.GoodsID, model.PurPrice, model.Number*i, model.Money);
+                sql = string.Format(sql, SQLTJ.Esc(model.Code), model.GoodsID, model.PurPrice, model.Number*i, model.Money);
                 listsql.Add(sql);
                 //修改库存
                 if ((new GoodsStock()).Exists(model.GoodsID) || inserted.Contains(model.GoodsID))
@@ -92,7 +92,7 @@ namespace SqlDAL
             foreach (TalonInfo model in listtalon)
             {
                 sql = "insert into Talon (BetUnitID,[Money],[Code],[Pay],[Name]) values ({0},{1},'{2}',{3},'{4}')";
-                sql = string.Format(sql, model.BetUnitID, model.Money, SqlText.Escape(order.Code), model.Pay, SqlText.Escape(model.Name));
+                sql = string.Format(sql, model.BetUnitID, model.Money, SQLTJ.Esc(order.Code), model.Pay, SQLTJ.Esc(model.Name));
                 listsql.Add(sql);
             }
 
@@ -104,7 +104,7 @@ namespace SqlDAL
                 listsql.Add(sql);
 
                 sql = "insert into PayDetail(OrderCode,[Money],PayCode) values ('{0}',{1},'{2}')";
-                sql = string.Format(sql, SqlText.Escape(order.Code), order.PayMoney, paycode);
+                sql = string.Format(sql, SQLTJ.Esc(order.Code), order.PayMoney, paycode);
                 listsql.Add(sql);
             }
 

@@ -25,7 +25,7 @@ namespace SqlDAL
         public DataTable GetPeriodItem(string code)
         {
             string sql = "Select * from Period";
-            sql = sql + " where Code='" + SqlText.Escape(code) + "'";
+            sql = sql + " where Code='" + SQLTJ.Esc(code) + "'";
             return SQLTJ.SqlSelect(sql);
         }
 
@@ -63,7 +63,7 @@ namespace SqlDAL
         {
             string sql = "Select GoodsPeriod.*,Goods.[Code] as GoodsCode,Goods.[Name] as GoodsName,Goods.Unit,Goods.Capacity,Goods.[Price],GoodsClass.ClassName,Brand.[Name] as BrandName ";
             sql += " from ((GoodsPeriod left join Goods on Goods.ID=GoodsPeriod.GoodsID) left join Brand on Brand.ID=Goods.BrandID) left join GoodsClass on GoodsClass.ID=Goods.ClassID";
-            sql = sql + " where GoodsPeriod.Code='" + SqlText.Escape(code) + "'";
+            sql = sql + " where GoodsPeriod.Code='" + SQLTJ.Esc(code) + "'";
             return SQLTJ.SqlSelect(sql);
         }
 
@@ -102,18 +102,18 @@ namespace SqlDAL
         {
             List<string> listsql = new List<string>();
             string sql = "insert into Period ([Code],MasterID,MasterName,CreateTime,TotalNumber,[Type],Remark) values('{0}',{1},'{2}',#{3}#,{4},{5},'{6}') ";
-            sql = string.Format(sql, SqlText.Escape(order.Code), order.MasterID, SqlText.Escape(order.MasterName), order.CreateTime, order.TotalNumber, order.Type, SqlText.Escape(order.Remark));
+            sql = string.Format(sql, SQLTJ.Esc(order.Code), order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.Type, SQLTJ.Esc(order.Remark));
             listsql.Add(sql);
             int i = order.Type==0?1:-1, j = order.Type==0?3:4;
             foreach (GoodsPeriodInfo model in demols)
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";
-                sql = string.Format(sql,SqlText.Escape(model.Code), model.GoodsID, model.Number * i,DateTime.Now,j,order.MasterID,SqlText.Escape(order.MasterName));
+                sql = string.Format(sql,SQLTJ.Esc(model.Code), model.GoodsID, model.Number * i,DateTime.Now,j,order.MasterID,SQLTJ.Esc(order.MasterName));
                 listsql.Add(sql);
 
                 sql = "insert into GoodsPeriod ([Code],GoodsID,[Number]) values('{0}',{1},{2})";
-                sql = string.Format(sql, SqlText.Escape(model.Code), model.GoodsID, model.Number);
+                sql = string.Format(sql, SQLTJ.Esc(model.Code), model.GoodsID, model.Number);
                 listsql.Add(sql);
                 //修改库存
                 if ((new GoodsStock()).Exists(model.GoodsID))

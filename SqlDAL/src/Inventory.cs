@@ -10,10 +10,6 @@ namespace SqlDAL
     {
         public Inventory()
         { }
-        private static string Quote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         public DataTable GetInventoryList(string strWhere)
         {
             string sql;
@@ -68,7 +64,7 @@ namespace SqlDAL
                 else
                 {
                     sql = "insert into Inventory (GoodsID,GoodsCode,GoodsName,MasterID,MasterName,Number) values({0},'{1}','{2}',{3},'{4}',{5}) ";
-                    sql = string.Format(sql, item.GoodsID, Quote(item.GoodsCode), Quote(item.GoodsName), item.MasterID, Quote(item.MasterName), item.Number);
+                    sql = string.Format(sql, item.GoodsID, SQLTJ.Esc(item.GoodsCode), SQLTJ.Esc(item.GoodsName), item.MasterID, SQLTJ.Esc(item.MasterName), item.Number);
                 }
                 sqllist.Add(sql);
             }

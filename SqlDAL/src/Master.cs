@@ -9,10 +9,6 @@ namespace SqlDAL
     {
         public Master()
         {}
-        private static string Quote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 是否存在
         /// </summary>
@@ -21,7 +17,7 @@ namespace SqlDAL
         public Boolean Exists(string Account)
         {
             string sql;
-            sql = "select * from Master where Account='" + Quote(Account) + "'";
+            sql = "select * from Master where Account='" + SQLTJ.Esc(Account) + "'";
             DataTable dt1 = SQLTJ.SqlSelect(sql);
             if (dt1.Rows.Count > 0)
                 return true;
@@ -50,7 +46,7 @@ namespace SqlDAL
         }
         public MasterInfo GetModel(string account)
         {
-            string sql = "select * from Master where Account='" + Quote(account) + "'";
+            string sql = "select * from Master where Account='" + SQLTJ.Esc(account) + "'";
             DataTable dt = SQLTJ.SqlSelect(sql);
             if (dt.Rows.Count == 0)
             {
@@ -109,13 +105,13 @@ namespace SqlDAL
         {
             string sql;
             sql = "update Master set [Name]='{0}'," + (master.Password == null ? "" : "[Password]='{1}',") + "[Account]='{2}',[Authority]='{3}',[Tel]='{4}',[Sex]='{5}',[Stater]='{6}' where id=" + master.ID;            
-            sql = string.Format(sql, Quote(master.Name), Quote(master.Password), Quote(master.Account), Quote(master.Authority), Quote(master.Tel), Quote(master.Sex), Quote(master.Stater));
+            sql = string.Format(sql, SQLTJ.Esc(master.Name), SQLTJ.Esc(master.Password), SQLTJ.Esc(master.Account), SQLTJ.Esc(master.Authority), SQLTJ.Esc(master.Tel), SQLTJ.Esc(master.Sex), SQLTJ.Esc(master.Stater));
             return SQLTJ.sql_load(sql, 1);
         }
         public Boolean UpdatePassWord(int id, string password)
         {
             string sql;
-            sql = "update Master set [Password]='" + Quote(password) +"' where ID="+id;
+            sql = "update Master set [Password]='" + SQLTJ.Esc(password) +"' where ID="+id;
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>
@@ -127,7 +123,7 @@ namespace SqlDAL
         {
             string sql;
             sql = "insert into Master ([Name],[Password],[Account],[Authority],[Tel],[Sex],[Stater]) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}')";            
-            sql = string.Format(sql, Quote(master.Name), Quote(master.Password), Quote(master.Account), Quote(master.Authority), Quote(master.Tel), Quote(master.Sex), Quote(master.Stater));
+            sql = string.Format(sql, SQLTJ.Esc(master.Name), SQLTJ.Esc(master.Password), SQLTJ.Esc(master.Account), SQLTJ.Esc(master.Authority), SQLTJ.Esc(master.Tel), SQLTJ.Esc(master.Sex), SQLTJ.Esc(master.Stater));
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>

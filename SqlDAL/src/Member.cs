@@ -13,7 +13,7 @@ namespace SqlDAL
         //判断客户代号是否存在
         public bool Exists(string code)
         {
-            string sqlStr = "select * from Member where [Code] = '" + SqlString.Quote(code) + "'";
+            string sqlStr = "select * from Member where [Code] = '" + SQLTJ.Esc(code) + "'";
             DataTable dt = SQLTJ.SqlSelect(sqlStr);
             if (dt.Rows.Count <= 0)
                 return false;
@@ -24,7 +24,7 @@ namespace SqlDAL
         //客户代号是否存在用id
         public bool Exists(string code, long id)
         {
-            string sqlStr = "select * from Member where [Code] = '" + SqlString.Quote(code) + "' and ID<>" + id + "";
+            string sqlStr = "select * from Member where [Code] = '" + SQLTJ.Esc(code) + "' and ID<>" + id + "";
             DataTable dt = SQLTJ.SqlSelect(sqlStr);
             if (dt.Rows.Count <= 0)
                 return false;
@@ -75,7 +75,7 @@ namespace SqlDAL
         //得到对象实体从用name查询
         public MemberInfo GetMemberItem(string name)
         {
-            DataTable dt = GetMemberList(" [Code]='" + SqlString.Quote(name) + "'");
+            DataTable dt = GetMemberList(" [Code]='" + SQLTJ.Esc(name) + "'");
             if (dt.Rows.Count <= 0)
                 return null;
 
@@ -96,7 +96,7 @@ namespace SqlDAL
         {
             string sql = "insert into Member (Name,Code,Phone,Balance,Birthday,Birthday_Type";
             string sqlValues = " values ('{0}','{1}','{2}',{3},#{4}#,{5}";
-            sqlValues = string.Format(sqlValues, SqlString.Quote(supply.Name), SqlString.Quote(supply.Code), SqlString.Quote(supply.Phone), supply.Balance, supply.Birthday, supply.Birthday_Type);
+            sqlValues = string.Format(sqlValues, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Code), SQLTJ.Esc(supply.Phone), supply.Balance, supply.Birthday, supply.Birthday_Type);
 
             CustomField custom = new CustomField();
             DataTable dt = custom.GetCustomFieldList(" Type=4");
@@ -105,7 +105,7 @@ namespace SqlDAL
                 foreach (DataRow row in dt.Rows)
                 {
                     sql += string.Format(",{0}", row["Field"].ToString());
-                    sqlValues += string.Format(",'{0}'", SqlString.Quote(customHash[row["Field"].ToString()].ToString()));
+                    sqlValues += string.Format(",'{0}'", SQLTJ.Esc(customHash[row["Field"].ToString()].ToString()));
                 }
             }
             sql += ")";
@@ -117,7 +117,7 @@ namespace SqlDAL
         public bool Update(MemberInfo supply, Hashtable customHash)
         {
             string sql = "update Member set Name='{0}',Code='{1}',Phone='{2}',Birthday=#{3}#,Birthday_Type={4}";
-            sql = string.Format(sql, SqlString.Quote(supply.Name), SqlString.Quote(supply.Code), SqlString.Quote(supply.Phone), supply.Birthday, supply.Birthday_Type);
+            sql = string.Format(sql, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Code), SQLTJ.Esc(supply.Phone), supply.Birthday, supply.Birthday_Type);
 
             CustomField custom = new CustomField();
             DataTable dt = custom.GetCustomFieldList(" Type=4");
@@ -125,7 +125,7 @@ namespace SqlDAL
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                    sql += string.Format(",{0}='{1}'", row["Field"].ToString(), SqlString.Quote(customHash[row["Field"].ToString()].ToString()));
+                    sql += string.Format(",{0}='{1}'", row["Field"].ToString(), SQLTJ.Esc(customHash[row["Field"].ToString()].ToString()));
                 }
             }
             sql += " where id=" + supply.id + "";

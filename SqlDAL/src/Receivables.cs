@@ -40,7 +40,7 @@ namespace SqlDAL
             //插入支付记录
             string sqlInsertInfoStr = "insert into Receivables (MemberID,MasterID,[Money],CreateTime,Code) " +
                 "values ({0},{1},{2},#{3}#,'{4}')";
-            sqlInsertInfoStr = string.Format(sqlInsertInfoStr, pay.MemberID, pay.MasterID, pay.Money, pay.CreateTime, SqlString.Quote(pay.Code));
+            sqlInsertInfoStr = string.Format(sqlInsertInfoStr, pay.MemberID, pay.MasterID, pay.Money, pay.CreateTime, SQLTJ.Esc(pay.Code));
             list.Add(sqlInsertInfoStr);
             sqlInsertInfoStr = "update Member set Balance=Balance-" + paymoney + " where id=" + pay.MemberID + "";
             list.Add(sqlInsertInfoStr);
@@ -49,10 +49,10 @@ namespace SqlDAL
             {
                 sqlInsertInfoStr = "insert into ReceivablesDetail (OrderCode,ReceivablesCode,[Money]) " +
                     "values ('{0}','{1}',{2})";
-                sqlInsertInfoStr = string.Format(sqlInsertInfoStr, SqlString.Quote(info.OrderCode), SqlString.Quote(pay.Code), info.Money);
+                sqlInsertInfoStr = string.Format(sqlInsertInfoStr, SQLTJ.Esc(info.OrderCode), SQLTJ.Esc(pay.Code), info.Money);
                 list.Add(sqlInsertInfoStr);
                 //更新单据的金额
-                sqlInsertInfoStr = "update SellLog set PayMoney=PayMoney +" + info.Money + ",IsSquare =" + issquare + " where Code='" + SqlString.Quote(info.OrderCode) + "'";
+                sqlInsertInfoStr = "update SellLog set PayMoney=PayMoney +" + info.Money + ",IsSquare =" + issquare + " where Code='" + SQLTJ.Esc(info.OrderCode) + "'";
                 list.Add(sqlInsertInfoStr);
             }
             ///插入数据

@@ -12,7 +12,7 @@ namespace SqlDAL
 
         public bool ExistsClass(string Name)
         {
-            string sql = "select * from SizeClass where Name='" + SqlText.Escape(Name) + "'";
+            string sql = "select * from SizeClass where Name='" + SQLTJ.Esc(Name) + "'";
             DataTable result = SQLTJ.SqlSelect(sql);
             if (result.Rows.Count <= 0)
             {
@@ -27,7 +27,7 @@ namespace SqlDAL
         /// </summary>
         public bool Exists(string Name,long GoodsID)
         {
-            string sql = "select * from Size where Name='" + SqlText.Escape(Name) + "'" + " and ClassID=" + GoodsID;
+            string sql = "select * from Size where Name='" + SQLTJ.Esc(Name) + "'" + " and ClassID=" + GoodsID;
             DataTable result = SQLTJ.SqlSelect(sql);
             if (result.Rows.Count > 0)
             {
@@ -41,7 +41,7 @@ namespace SqlDAL
         /// </summary>
         public bool Exists(string Code)
         {
-            string sql = "select * from Size where Code='" + SqlText.Escape(Code) + "'";
+            string sql = "select * from Size where Code='" + SQLTJ.Esc(Code) + "'";
             DataTable result = SQLTJ.SqlSelect(sql);
             if (result.Rows.Count > 0)
             {
@@ -118,7 +118,7 @@ namespace SqlDAL
         public bool UpdateClass(SizeClassInfo master)
         {
             string sql = "update SizeClass set Name='{0}' where id=" + master.ID;
-            sql = string.Format(sql, SqlText.Escape(master.Name));
+            sql = string.Format(sql, SQLTJ.Esc(master.Name));
             return SQLTJ.sql_load(sql, 1);
         }
 
@@ -128,7 +128,7 @@ namespace SqlDAL
         public bool AddClass(SizeClassInfo master)
         {
             string sql = "insert into SizeClass (Name) values ('{0}')";
-            sql=string.Format(sql,SqlText.Escape(master.Name));
+            sql=string.Format(sql,SQLTJ.Esc(master.Name));
             return SQLTJ.sql_load(sql, 1);
         }
 
@@ -151,7 +151,7 @@ namespace SqlDAL
         public bool UpdateSize(SizeInfo master)
         {
             string sql = "update Size set Name='{0}',Code='{1}',ClassID={2} where id=" + master.ID;
-            sql = string.Format(sql,SqlText.Escape(master.Name),SqlText.Escape(master.Code),master.ClassID);
+            sql = string.Format(sql,SQLTJ.Esc(master.Name),SQLTJ.Esc(master.Code),master.ClassID);
             return SQLTJ.sql_load(sql, 1);
         }
 
@@ -161,7 +161,7 @@ namespace SqlDAL
         public bool AddSize(SizeInfo master)
         {
             string sql = "insert into Size (Name,Code,ClassID) values ('{0}','{1}',{2})";
-            sql = string.Format(sql, SqlText.Escape(master.Name),SqlText.Escape(master.Code),master.ClassID);
+            sql = string.Format(sql, SQLTJ.Esc(master.Name),SQLTJ.Esc(master.Code),master.ClassID);
             return SQLTJ.sql_load(sql, 1);
         }
 

@@ -13,7 +13,7 @@ namespace SqlDAL
         /// </summary>
         public bool Exists(string Name)
         {
-            string sql = "select * from Staff where [Name] = '" + SqlText.Escape(Name) + "'";
+            string sql = "select * from Staff where [Name] = '" + SQLTJ.Esc(Name) + "'";
             DataTable result = SQLTJ.SqlSelect(sql);
             if (result.Rows.Count <= 0)
             {
@@ -24,7 +24,7 @@ namespace SqlDAL
 
         public bool Exists(string Name,long id)
         {
-            string sql = "select * from Staff where [Name] = '" + SqlText.Escape(Name) + "' and ID<>" + id;
+            string sql = "select * from Staff where [Name] = '" + SQLTJ.Esc(Name) + "' and ID<>" + id;
             DataTable result = SQLTJ.SqlSelect(sql);
             if (result.Rows.Count <= 0)
             {
@@ -57,7 +57,7 @@ namespace SqlDAL
         }
         public StaffInfo GetStaffItem(string name)
         {
-            DataTable ds = GetStaffList(" [Name]='" + SqlText.Escape(name) + "'");
+            DataTable ds = GetStaffList(" [Name]='" + SQLTJ.Esc(name) + "'");
             if (ds.Rows.Count <= 0) return null;
             StaffInfo model = new StaffInfo(ds.Rows[0]["Address"].ToString(), ds.Rows[0]["Name"].ToString(), ds.Rows[0]["TelePhone"].ToString(), int.Parse(ds.Rows[0]["sex"].ToString()), ds.Rows[0]["Remark"].ToString());
             model.ID = int.Parse(ds.Rows[0]["id"].ToString());
@@ -71,14 +71,14 @@ namespace SqlDAL
         public bool Add(StaffInfo staff)
         {
             string sql = "insert into Staff (Name,Sex,Address,TelePhone,Remark) values ('{0}',{1},'{2}','{3}','{4}')";
-            sql = string.Format(sql, SqlText.Escape(staff.Name), staff.Sex, SqlText.Escape(staff.Address), SqlText.Escape(staff.Telephone), SqlText.Escape(staff.Remark));
+            sql = string.Format(sql, SQLTJ.Esc(staff.Name), staff.Sex, SQLTJ.Esc(staff.Address), SQLTJ.Esc(staff.Telephone), SQLTJ.Esc(staff.Remark));
             return SQLTJ.sql_load(sql, 1);
         }
 
         public bool Update(StaffInfo staff)
         {
             string sql = "update Staff set Name='{0}',Sex={1},Address='{2}',TelePhone='{3}',Remark='{4}' where id={5}";
-            sql = string.Format(sql, SqlText.Escape(staff.Name), staff.Sex, SqlText.Escape(staff.Address), SqlText.Escape(staff.Telephone), SqlText.Escape(staff.Remark),staff.ID);
+            sql = string.Format(sql, SQLTJ.Esc(staff.Name), staff.Sex, SQLTJ.Esc(staff.Address), SQLTJ.Esc(staff.Telephone), SQLTJ.Esc(staff.Remark),staff.ID);
             return SQLTJ.sql_load(sql, 1);
         }
 

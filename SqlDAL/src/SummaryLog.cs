@@ -15,7 +15,7 @@ namespace SqlDAL
         public Boolean Add(SummaryLogInfo demol)
         {
             string sql = "insert into SummaryLog (Content,CreateTime,MasterID,MasterName,Type,MasterAccount) values ('{0}','{1}',{2},'{3}',{4},'{5}')";
-            sql = string.Format(sql, SqlString.Quote(demol.Content), demol.CreateTime, demol.MasterID, SqlString.Quote(demol.MasterName), demol.Type, SqlString.Quote(demol.MasterAccount));
+            sql = string.Format(sql, SQLTJ.Esc(demol.Content), demol.CreateTime, demol.MasterID, SQLTJ.Esc(demol.MasterName), demol.Type, SQLTJ.Esc(demol.MasterAccount));
             return SQLTJ.sql_load(sql, 1);
         }
 

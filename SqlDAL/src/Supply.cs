@@ -15,20 +15,13 @@ namespace SqlDAL
 		{
 		}
         /// <summary>
-        /// 转义SQL文本中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-        /// <summary>
         /// 供应商存在验证
         /// </summary>
         /// <param name="Name">名称</param>
         /// <returns>True</returns>
         public Boolean Exists(string Name)
         {
-            string Strsql = "select * from Supply where [Name] = '" + SqlText(Name) + "'";
+            string Strsql = "select * from Supply where [Name] = '" + SQLTJ.Esc(Name) + "'";
             DataTable Dt_Supply = SQLTJ.SqlSelect(Strsql);
             if (Dt_Supply.Rows.Count > 0) { return true; } else { return false; }
         }
@@ -39,7 +32,7 @@ namespace SqlDAL
         /// <returns>True</returns>
         public Boolean Exists(string Name, long id)
         {
-            string Strsql = "select * from Supply where [Name] = '" + SqlText(Name) + "' and ID<>" + id;
+            string Strsql = "select * from Supply where [Name] = '" + SQLTJ.Esc(Name) + "' and ID<>" + id;
             DataTable Dt_Supply = SQLTJ.SqlSelect(Strsql);
             if (Dt_Supply.Rows.Count > 0) { return true; } else { return false; }
         }
@@ -93,7 +86,7 @@ namespace SqlDAL
         public SupplyInfo GetSupplyItem(string name)
         {
           
-            DataTable Dt_Supply = GetSupplyList(" [Name]='" + SqlText(name) + "'");
+            DataTable Dt_Supply = GetSupplyList(" [Name]='" + SQLTJ.Esc(name) + "'");
             if (Dt_Supply.Rows.Count > 0)
             {
                 SupplyInfo SupplyItem = new SupplyInfo(Dt_Supply.Rows[0]["Name"].ToString(), Dt_Supply.Rows[0]["Linkmen"].ToString(),
@@ -112,7 +105,7 @@ namespace SqlDAL
         {
             string fieldStr = "insert into Supply (Name,Linkmen,Address,Phone,Bank,Baccount,Balance ";
             string valueStr = " values ('{0}','{1}','{2}','{3}','{4}','{5}',0 ";
-            valueStr = string.Format(valueStr, SqlText(supply.Name), SqlText(supply.Linkmen), SqlText(supply.Address), SqlText(supply.Phone), SqlText(supply.Bank), SqlText(supply.Baccount));
+            valueStr = string.Format(valueStr, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone), SQLTJ.Esc(supply.Bank), SQLTJ.Esc(supply.Baccount));
            
             CustomField customField = new CustomField();
             DataTable dtcustomField = customField.GetCustomFieldList(" Type=2");
@@ -122,7 +115,7 @@ namespace SqlDAL
                 {
                     fieldStr = fieldStr + string.Format(",{0}", row["Field"].ToString());
 
-                    valueStr = valueStr + string.Format(",'{0}'", SqlText(customHash[row["Field"].ToString()].ToString()));
+                    valueStr = valueStr + string.Format(",'{0}'", SQLTJ.Esc(customHash[row["Field"].ToString()].ToString()));
                 }
             }
             fieldStr += ")";
@@ -137,7 +130,7 @@ namespace SqlDAL
         public bool Update(SupplyInfo supply, Hashtable customHash)
         {
             string fieldStr = "update Supply set Name='{0}',Linkmen='{1}',Address='{2}',Phone='{3}',Bank='{4}',Baccount='{5}' ";
-            fieldStr = string.Format(fieldStr, SqlText(supply.Name), SqlText(supply.Linkmen), SqlText(supply.Address), SqlText(supply.Phone), SqlText(supply.Bank), SqlText(supply.Baccount));
+            fieldStr = string.Format(fieldStr, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone), SQLTJ.Esc(supply.Bank), SQLTJ.Esc(supply.Baccount));
 
             CustomField customField = new CustomField();
             DataTable dtcustomField = customField.GetCustomFieldList(" Type=2");
@@ -145,7 +138,7 @@ namespace SqlDAL
             {
                 foreach (DataRow row in dtcustomField.Rows)
                 {
-                    fieldStr = fieldStr + string.Format(",{0}='{1}'", row["Field"].ToString(), SqlText(customHash[row["Field"].ToString()].ToString()));
+                    fieldStr = fieldStr + string.Format(",{0}='{1}'", row["Field"].ToString(), SQLTJ.Esc(customHash[row["Field"].ToString()].ToString()));
                 }
             }
             fieldStr = fieldStr + " where id=" + supply.id;

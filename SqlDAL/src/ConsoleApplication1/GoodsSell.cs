@@ -12,11 +12,6 @@ namespace ConsoleApplication1
         public GoodsSell()
         { }
 
-        private static string Quote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 得到一个数据列表
         /// </summary>
@@ -41,7 +36,7 @@ namespace ConsoleApplication1
         {
             string sql;
             sql = "Select SellLog.*,Member.[Name] as MemberName,Staff.[Name] as StaffName from (SellLog left join Member on Member.ID=SellLog.MemberID) left join Staff on Staff.ID=SellLog.StaffID ";
-            sql = sql + " where SellLog.Code='" + Quote(code) + "'";
+            sql = sql + " where SellLog.Code='" + SQLTJ.Esc(code) + "'";
             return SQLTJ.SqlSelect(sql);
         }
         public DataTable GetGroupList(string strWhere)
@@ -92,7 +87,7 @@ namespace ConsoleApplication1
             string sql;
             sql = "Select GoodsSell.*,Goods.[Code] as GoodsCode,Goods.[Name] as GoodsName,Goods.Unit,Goods.Capacity,Goods.[Price] as GoodsPrice,GoodsClass.ClassName,Brand.[Name] as BrandName ";
             sql += " from((GoodsSell left join Goods on Goods.ID=GoodsSell.GoodsID) left join GoodsClass on Goods.ClassID=GoodsClass.ID) left join Brand on Brand.ID=Goods.BrandID ";
-            sql = sql + " where GoodsSell.Code='" + Quote(code) + "'";
+            sql = sql + " where GoodsSell.Code='" + SQLTJ.Esc(code) + "'";
             return SQLTJ.SqlSelect(sql);
         }
         /// <summary>
@@ -107,7 +102,7 @@ namespace ConsoleApplication1
             List<string> sqllist = new List<string>();
             string sql;
             sql = "insert into SellLog (Code,StaffID,StaffName,MasterID,MasterName,CreateTime,TotalNumber,TotalMoney,Type,MemberID,Remark,PayMoney,IsSquare) values('{0}',{1},'{2}',{3},'{4}',#{5}#,{6},{7},{8},{9},'{10}',{11},{12}) ";
-            sql = string.Format(sql, Quote(order.Code), order.StaffID, Quote(order.StaffName), order.MasterID, Quote(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, order.MemberID, Quote(order.Remark),order.PayMoney,order.IsSquare);
+            sql = string.Format(sql, SQLTJ.Esc(order.Code), order.StaffID, SQLTJ.Esc(order.StaffName), order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, order.MemberID, SQLTJ.Esc(order.Remark),order.PayMoney,order.IsSquare);
             sqllist.Add(sql);
             //1表示零售单，-1表示退货单
             int s = order.Type == 0 ? 1:-1;
@@ -130,11 +125,11 @@ namespace ConsoleApplication1
                 //添加出库记录
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";
-                sql = string.Format(sql, Quote(item.Code), item.GoodsID, item.Number * s, DateTime.Now, 5, order.MasterID, Quote(order.MasterName));
+                sql = string.Format(sql, SQLTJ.Esc(item.Code), item.GoodsID, item.Number * s, DateTime.Now, 5, order.MasterID, SQLTJ.Esc(order.MasterName));
                 sqllist.Add(sql);
                 //添加货品信息
                 sql = "insert into GoodsSell (Code,GoodsID,Price,[Number],[Money],Type,PurPrice) values('{0}',{1},{2},{3},{4},{5},{6})";
-                sql = string.Format(sql, Quote(item.Code), item.GoodsID, item.Price, item.Number * s, item.Money,item.Type,item.PurPrice);
+                sql = string.Format(sql, SQLTJ.Esc(item.Code), item.GoodsID, item.Price, item.Number * s, item.Money,item.Type,item.PurPrice);
                 sqllist.Add(sql);
             }
             //添加往来款记录,现只有会员销售记录往来款
@@ -147,7 +142,7 @@ namespace ConsoleApplication1
                     sql = string.Format(sql, order.MemberID, order.PayMoney, DateTime.Now, order.MasterID, RecCode);
                     sqllist.Add(sql);
                     sql = "insert into ReceivablesDetail(OrderCode,[Money],ReceivablesCode) values ('{0}',{1},'{2}')";
-                    sql = string.Format(sql, Quote(order.Code), order.PayMoney, RecCode);
+                    sql = string.Format(sql, SQLTJ.Esc(order.Code), order.PayMoney, RecCode);
                     sqllist.Add(sql);
                 }
                 //应付款
