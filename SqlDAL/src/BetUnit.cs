@@ -66,14 +66,13 @@ namespace SqlDAL
             DataTable ds = GetBetUnitList(" id=" + id);
             if (ds.Rows.Count > 0)
             {
-                BetUnitInfo supply = new BetUnitInfo(ds.Rows[0]["Name"].ToString(),
+                return new BetUnitInfo(ds.Rows[0]["Name"].ToString(),
                     ds.Rows[0]["Linkmen"].ToString(), ds.Rows[0]["Address"].ToString(),
                     ds.Rows[0]["Phone"].ToString(), ds.Rows[0]["Bank"].ToString(), ds.Rows[0]["Baccount"].ToString(),
                     decimal.Parse(ds.Rows[0]["Balance"].ToString() == "" ? "0" : ds.Rows[0]["Balance"].ToString()))
                 {
                     id = long.Parse(ds.Rows[0]["id"].ToString())
                 };
-                return supply;
             }
             else
                 return null;
@@ -84,14 +83,13 @@ namespace SqlDAL
             DataTable ds = GetBetUnitList(" [Name]='" + SQLTJ.Esc(name) + "'");
             if (ds.Rows.Count > 0)
             {
-                BetUnitInfo supply = new BetUnitInfo(ds.Rows[0]["Name"].ToString(),
+                return new BetUnitInfo(ds.Rows[0]["Name"].ToString(),
                     ds.Rows[0]["Linkmen"].ToString(), ds.Rows[0]["Address"].ToString(),
                     ds.Rows[0]["Phone"].ToString(), ds.Rows[0]["Bank"].ToString(), ds.Rows[0]["Baccount"].ToString(),
                     decimal.Parse(ds.Rows[0]["Balance"].ToString() == "" ? "0" : ds.Rows[0]["Balance"].ToString()))
                 {
                     id = long.Parse(ds.Rows[0]["id"].ToString())
                 };
-                return supply;
             }
             else
                 return null;
@@ -103,11 +101,11 @@ namespace SqlDAL
         /// <summary>
         /// 添加经手人
         /// </summary>
-        public bool Add(BetUnitInfo supply, Hashtable customHash)
+        public bool Add(BetUnitInfo betUnit, Hashtable customHash)
         {
             string sqlstr1 = "insert into BetUnit (Name,Linkmen,Address,Phone,Bank,Baccount";
             string sqlstr2 = " values('{0}','{1}','{2}','{3}','{4}','{5}'";
-            sqlstr2 = string.Format(sqlstr2, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone), SQLTJ.Esc(supply.Bank), SQLTJ.Esc(supply.Baccount));
+            sqlstr2 = string.Format(sqlstr2, SQLTJ.Esc(betUnit.Name), SQLTJ.Esc(betUnit.Linkmen), SQLTJ.Esc(betUnit.Address), SQLTJ.Esc(betUnit.Phone), SQLTJ.Esc(betUnit.Bank), SQLTJ.Esc(betUnit.Baccount));
             CustomField custom = new CustomField();
 
             DataTable dt = custom.GetCustomFieldList(" Type=3");
@@ -128,10 +126,10 @@ namespace SqlDAL
         /// <summary>
         /// 修改经手人
         /// </summary>
-        public bool Update(BetUnitInfo supply, Hashtable customHash)
+        public bool Update(BetUnitInfo betUnit, Hashtable customHash)
         {
             string sqlstr = "update BetUnit set Name='{0}',Linkmen='{1}',Address='{2}',Phone='{3}',Bank='{4}',Baccount='{5}' ";
-            sqlstr = string.Format(sqlstr, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Linkmen), SQLTJ.Esc(supply.Address), SQLTJ.Esc(supply.Phone), SQLTJ.Esc(supply.Bank), SQLTJ.Esc(supply.Baccount));
+            sqlstr = string.Format(sqlstr, SQLTJ.Esc(betUnit.Name), SQLTJ.Esc(betUnit.Linkmen), SQLTJ.Esc(betUnit.Address), SQLTJ.Esc(betUnit.Phone), SQLTJ.Esc(betUnit.Bank), SQLTJ.Esc(betUnit.Baccount));
             CustomField custom = new CustomField();
 
             DataTable dt = custom.GetCustomFieldList(" Type=3");
@@ -144,7 +142,7 @@ namespace SqlDAL
                 }
             }
 
-            sqlstr += " where id=" + supply.id;
+            sqlstr += " where id=" + betUnit.id;
 
             return SQLTJ.sql_load(sqlstr);
         }

@@ -27,25 +27,25 @@ namespace SqlDAL
         /// <summary>
         /// 修改品牌
         /// </summary>
-        /// <param name="master"></param>
+        /// <param name="brand"></param>
         /// <returns></returns>
-        public Boolean Update(BrandInfo master)
+        public Boolean Update(BrandInfo brand)
         {
             string sql;
-            sql = "update brand set Name='{0}' where id=" + master.ID;
-            sql = string.Format(sql, SQLTJ.Esc(master.Name));
+            sql = "update brand set Name='{0}' where id=" + brand.ID;
+            sql = string.Format(sql, SQLTJ.Esc(brand.Name));
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>
         /// 添加品牌
         /// </summary>
-        /// <param name="master"></param>
+        /// <param name="brand"></param>
         /// <returns></returns>
-        public bool Add(BrandInfo master)
+        public bool Add(BrandInfo brand)
         {
             string sql;
             sql = "insert into brand (Name) values ('{0}')";
-            sql = string.Format(sql, SQLTJ.Esc(master.Name));
+            sql = string.Format(sql, SQLTJ.Esc(brand.Name));
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>
@@ -94,8 +94,7 @@ namespace SqlDAL
         }
         public void BindList(ListBox list, String strWhere)
         {
-            DataTable Brand = GetList(strWhere);
-            list.DataSource = Brand;
+            list.DataSource = GetList(strWhere);
             list.DisplayMember = "Name";
             list.ValueMember = "id";
         }

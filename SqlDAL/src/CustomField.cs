@@ -28,13 +28,13 @@ namespace SqlDAL
         /// <summary>
         /// 添加自定义字段
         /// </summary>
-        /// <param name="order"></param>
+        /// <param name="model"></param>
         /// <returns></returns>
-        public bool Add(CustomFieldInfo order)
+        public bool Add(CustomFieldInfo model)
         {
             string connstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=./D/default.luck;Jet OLEDB:System Database=./D/s.luck;User ID=app_user;Password=YOUR_PASSWORD;";
             string tbname="";            
-            switch (order.Type)
+            switch (model.Type)
             {
                 case 1:
                     tbname = "Goods";
@@ -58,10 +58,10 @@ namespace SqlDAL
             try
             {
                 Column newColumn = new Column();
-                newColumn.Name = order.Field;
+                newColumn.Name = model.Field;
                 newColumn.ParentCatalog = cat;
                 newColumn.Properties["jet oledb:allow zero length"].Value = true;
-                table.Columns.Append(newColumn, ADOX.DataTypeEnum.adVarWChar, order.Length);
+                table.Columns.Append(newColumn, ADOX.DataTypeEnum.adVarWChar, model.Length);
             }
             catch
             {
@@ -76,54 +76,53 @@ namespace SqlDAL
 
             string sql;
             sql = "insert into CustomField (Field,FieldName,FieldType,Info,Length,Type) values('{0}','{1}','{2}','{3}',{4},{5}) ";
-            sql = string.Format(sql, SQLTJ.Esc(order.Field), SQLTJ.Esc(order.FieldName), SQLTJ.Esc(order.FieldType), SQLTJ.Esc(order.Info), order.Length, order.Type);
+            sql = string.Format(sql, SQLTJ.Esc(model.Field), SQLTJ.Esc(model.FieldName), SQLTJ.Esc(model.FieldType), SQLTJ.Esc(model.Info), model.Length, model.Type);
             return SQLTJ.sql_load(sql, 1);
         }
         /// <summary>
         /// 修改自定义字段
         /// </summary>
-        /// <param name="order"></param>
+        /// <param name="model"></param>
         /// <returns></returns>
-        public bool Update(CustomFieldInfo order)
+        public bool Update(CustomFieldInfo model)
         {
             string sql;
             sql = "update CustomField set Field='{0}',FieldName='{1}',FieldType='{2}',Info='{3}',Length={4} where ID={5}";
             
-            sql = string.Format(sql, SQLTJ.Esc(order.Field), SQLTJ.Esc(order.FieldName), SQLTJ.Esc(order.FieldType), SQLTJ.Esc(order.Info), order.Length, order.ID);
+            sql = string.Format(sql, SQLTJ.Esc(model.Field), SQLTJ.Esc(model.FieldName), SQLTJ.Esc(model.FieldType), SQLTJ.Esc(model.Info), model.Length, model.ID);
             return SQLTJ.sql_load(sql, 1);
         }
 
         public bool Delete(CustomFieldInfo model)
         {
-            string cname = model.Field;
             string connstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=./D/default.luck;Jet OLEDB:System Database=./D/s.luck;User ID=app_user;Password=YOUR_PASSWORD;";
             Catalog cat = new Catalog();
             Connection con = new Connection();
             con.Open(connstring, null, null, -1);
             cat.ActiveConnection = con;
-            string sqltype="";
+            string tbname="";
 
             switch (model.Type)
             {
                 case 1:
-                    sqltype = "Goods";
+                    tbname = "Goods";
                     break;
                 case 2:
-                    sqltype = "Supply";
+                    tbname = "Supply";
                     break;
                 case 3:
-                    sqltype = "BetUnit";
+                    tbname = "BetUnit";
                     break;
                 case 4:
-                    sqltype = "Member";
+                    tbname = "Member";
                     break;
             }
 
             Table table;
             try
             {
-                table = cat.Tables[sqltype];
-                table.Columns.Delete(cname);
+                table = cat.Tables[tbname];
+                table.Columns.Delete(model.Field);
             }
             catch
             {

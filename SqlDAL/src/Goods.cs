@@ -23,7 +23,7 @@ namespace SqlDAL
             DataTable Data = SQLTJ.SqlSelect(sqlstr);
             if (Data.Rows.Count > 0)
             {
-                GoodsInfo model = new GoodsInfo(Data.Rows[0]["Code"].ToString(),
+                return new GoodsInfo(Data.Rows[0]["Code"].ToString(),
                     decimal.Parse(Data.Rows[0]["Price"].ToString()), Data.Rows[0]["Unit"].ToString(),
                     Data.Rows[0]["Name"].ToString(), Data.Rows[0]["Remark"].ToString(),
                     long.Parse(Data.Rows[0]["ClassID"].ToString()), long.Parse(Data.Rows[0]["BrandID"].ToString()),
@@ -33,7 +33,6 @@ namespace SqlDAL
                     {
                         id = long.Parse(Data.Rows[0]["id"].ToString()),
                     };
-                return model;
             }
             else
             {
@@ -50,9 +49,9 @@ namespace SqlDAL
         /// <summary>
         /// 判断是否存在
         /// </summary>
-        public bool Exists(string Name)
+        public bool Exists(string code)
         {
-            string sqlstr = "select Goods.*,GoodsClass.ClassName,Brand.[Name] as BrandName from (Goods left join GoodsClass on GoodsClass.ID=Goods.ClassID) LEFT JOIN Brand ON Brand.ID=Goods.BrandID where Code='" + SQLTJ.Esc(Name) + "'";
+            string sqlstr = "select Goods.*,GoodsClass.ClassName,Brand.[Name] as BrandName from (Goods left join GoodsClass on GoodsClass.ID=Goods.ClassID) LEFT JOIN Brand ON Brand.ID=Goods.BrandID where Code='" + SQLTJ.Esc(code) + "'";
             DataTable Data = SQLTJ.SqlSelect(sqlstr);
             if (Data.Rows.Count > 0)
             {
@@ -175,8 +174,7 @@ namespace SqlDAL
             {
                 sqlstr = sqlstr + " where " + strWhere;
             }
-            DataTable Data = SQLTJ.SqlSelect(sqlstr);
-            return Data;
+            return SQLTJ.SqlSelect(sqlstr);
         }
 
         /// <summary>
@@ -194,8 +192,7 @@ namespace SqlDAL
                 sqlstr = sqlstr + " where " + strWhere;
             }
             sqlstr += @" group by  Goods.ID, Goods.Code, Goods.Price, Goods.Name, Goods.Remark, Goods.ClassID, Goods.BrandID, Goods.Unit, Goods.Capacity, Goods.PurPrice, Goods.Discount, Brand.Name, GoodsClass.ClassName,GoodsStock.[Number]";
-            DataTable Data = SQLTJ.SqlSelect(sqlstr);
-            return Data;
+            return SQLTJ.SqlSelect(sqlstr);
         }
         #endregion
 
@@ -207,8 +204,7 @@ namespace SqlDAL
             {
                 sqlstr = sqlstr + " where " + strWhere;
             }
-            DataTable Data = SQLTJ.SqlSelect(sqlstr);
-            return Data;
+            return SQLTJ.SqlSelect(sqlstr);
         }
         #endregion
     }

@@ -108,9 +108,7 @@ namespace SqlDAL
             {
                 strsql = strsql + " where " + strWhere;
             }
-            DataTable myData = SQLTJ.SqlSelect(strsql);
-
-            return myData;
+            return SQLTJ.SqlSelect(strsql);
         }
         #endregion
     }

@@ -48,7 +48,7 @@ namespace SqlDAL
 
         #region 业务
 
-        public bool Adds(DepositInfo order, System.Collections.Generic.List<GoodsDepositInfo> demols, System.Collections.Generic.List<TalonInfo> listtalon)
+        public bool Adds(DepositInfo order, System.Collections.Generic.List<GoodsDepositInfo> models, System.Collections.Generic.List<TalonInfo> listtalon)
         {
             System.Collections.Generic.List<string> listsql = new System.Collections.Generic.List<string>();
 
@@ -66,7 +66,7 @@ namespace SqlDAL
             }
             // goods whose stock row is inserted by this batch; a second line of them updates it
             System.Collections.Generic.List<long> inserted = new System.Collections.Generic.List<long>();
-            foreach (GoodsDepositInfo model in demols)
+            foreach (GoodsDepositInfo model in models)
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";

@@ -67,7 +67,7 @@ namespace SqlDAL
             return SQLTJ.SqlSelect(sql);
         }
 
-        public GoodsPeriodInfo GetGoodsDepItem(string strWhere)
+        public GoodsPeriodInfo GetGoodsPeriodModel(string strWhere)
         {
             string sql = "Select * from GoodsPeriod";
             if (strWhere != "")
@@ -98,14 +98,14 @@ namespace SqlDAL
         /// <summary>
         /// 生成一个订单
         /// </summary>
-        public bool Adds(PeriodInfo order, List<GoodsPeriodInfo> demols)
+        public bool Adds(PeriodInfo order, List<GoodsPeriodInfo> models)
         {
             List<string> listsql = new List<string>();
             string sql = "insert into Period ([Code],MasterID,MasterName,CreateTime,TotalNumber,[Type],Remark) values('{0}',{1},'{2}',#{3}#,{4},{5},'{6}') ";
             sql = string.Format(sql, SQLTJ.Esc(order.Code), order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.Type, SQLTJ.Esc(order.Remark));
             listsql.Add(sql);
             int i = order.Type==0?1:-1, j = order.Type==0?3:4;
-            foreach (GoodsPeriodInfo model in demols)
+            foreach (GoodsPeriodInfo model in models)
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";

@@ -50,11 +50,11 @@ namespace SqlDAL
             }
             return SQLTJ.SqlSelect(sql);
         }
-        public Boolean Adds(List<InventoryInfo> demols)
+        public Boolean Adds(List<InventoryInfo> models)
         {
             List<string> sqllist = new List<string>();
             string sql = "";
-            foreach (InventoryInfo item in demols)
+            foreach (InventoryInfo item in models)
             {
                 if (Exists(item.GoodsID))
                 {

@@ -73,8 +73,7 @@ namespace SqlDAL
             {
                 sql = sql + " where " + strWhere;
             }
-            DataTable dt = SQLTJ.SqlSelect(sql);
-            return dt;
+            return SQLTJ.SqlSelect(sql);
         }
         /// <summary>
         /// 绑定列表

@@ -92,11 +92,11 @@ namespace SqlDAL
         }
 
         //加客户
-        public bool Add(MemberInfo supply, Hashtable customHash)
+        public bool Add(MemberInfo member, Hashtable customHash)
         {
             string sql = "insert into Member (Name,Code,Phone,Balance,Birthday,Birthday_Type";
             string sqlValues = " values ('{0}','{1}','{2}',{3},#{4}#,{5}";
-            sqlValues = string.Format(sqlValues, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Code), SQLTJ.Esc(supply.Phone), supply.Balance, supply.Birthday, supply.Birthday_Type);
+            sqlValues = string.Format(sqlValues, SQLTJ.Esc(member.Name), SQLTJ.Esc(member.Code), SQLTJ.Esc(member.Phone), member.Balance, member.Birthday, member.Birthday_Type);
 
             CustomField custom = new CustomField();
             DataTable dt = custom.GetCustomFieldList(" Type=4");
@@ -114,10 +114,10 @@ namespace SqlDAL
         }
 
         //改客户
-        public bool Update(MemberInfo supply, Hashtable customHash)
+        public bool Update(MemberInfo member, Hashtable customHash)
         {
             string sql = "update Member set Name='{0}',Code='{1}',Phone='{2}',Birthday=#{3}#,Birthday_Type={4}";
-            sql = string.Format(sql, SQLTJ.Esc(supply.Name), SQLTJ.Esc(supply.Code), SQLTJ.Esc(supply.Phone), supply.Birthday, supply.Birthday_Type);
+            sql = string.Format(sql, SQLTJ.Esc(member.Name), SQLTJ.Esc(member.Code), SQLTJ.Esc(member.Phone), member.Birthday, member.Birthday_Type);
 
             CustomField custom = new CustomField();
             DataTable dt = custom.GetCustomFieldList(" Type=4");
@@ -128,7 +128,7 @@ namespace SqlDAL
                     sql += string.Format(",{0}='{1}'", row["Field"].ToString(), SQLTJ.Esc(customHash[row["Field"].ToString()].ToString()));
                 }
             }
-            sql += " where id=" + supply.id + "";
+            sql += " where id=" + member.id + "";
             return SQLTJ.sql_load(sql, 1);
         }
 

@@ -8,14 +8,14 @@ namespace SqlDAL
     public class MemberInfo
     {
         public MemberInfo() { }
-        public MemberInfo(string code, string name, string phone, Decimal balance, DateTime birthday, bool brithday_type)
+        public MemberInfo(string code, string name, string phone, Decimal balance, DateTime birthday, bool birthday_type)
         {
             this._name = name;
             this._code = code;
             this._phone = phone;
             this._balance = balance;
             this._birthday = birthday;
-            this._birthday_type = brithday_type;
+            this._birthday_type = birthday_type;
         }
         #region Model
         private int _id;

@@ -34,22 +34,22 @@ namespace SqlDAL
         #region	ADD
 
         //付款
-        public bool Add(ReceivablesInfo pay, List<ReceivablesDetailInfo> listreceivables, bool issquare, decimal paymoney)
+        public bool Add(ReceivablesInfo receivables, List<ReceivablesDetailInfo> listreceivables, bool issquare, decimal paymoney)
         {
             List<string> list = new List<string>();
             //插入支付记录
             string sqlInsertInfoStr = "insert into Receivables (MemberID,MasterID,[Money],CreateTime,Code) " +
                 "values ({0},{1},{2},#{3}#,'{4}')";
-            sqlInsertInfoStr = string.Format(sqlInsertInfoStr, pay.MemberID, pay.MasterID, pay.Money, pay.CreateTime, SQLTJ.Esc(pay.Code));
+            sqlInsertInfoStr = string.Format(sqlInsertInfoStr, receivables.MemberID, receivables.MasterID, receivables.Money, receivables.CreateTime, SQLTJ.Esc(receivables.Code));
             list.Add(sqlInsertInfoStr);
-            sqlInsertInfoStr = "update Member set Balance=Balance-" + paymoney + " where id=" + pay.MemberID + "";
+            sqlInsertInfoStr = "update Member set Balance=Balance-" + paymoney + " where id=" + receivables.MemberID + "";
             list.Add(sqlInsertInfoStr);
             //附加单据的数据
             foreach (ReceivablesDetailInfo info in listreceivables)
             {
                 sqlInsertInfoStr = "insert into ReceivablesDetail (OrderCode,ReceivablesCode,[Money]) " +
                     "values ('{0}','{1}',{2})";
-                sqlInsertInfoStr = string.Format(sqlInsertInfoStr, SQLTJ.Esc(info.OrderCode), SQLTJ.Esc(pay.Code), info.Money);
+                sqlInsertInfoStr = string.Format(sqlInsertInfoStr, SQLTJ.Esc(info.OrderCode), SQLTJ.Esc(receivables.Code), info.Money);
                 list.Add(sqlInsertInfoStr);
                 //更新单据的金额
                 sqlInsertInfoStr = "update SellLog set PayMoney=PayMoney +" + info.Money + ",IsSquare =" + issquare + " where Code='" + SQLTJ.Esc(info.OrderCode) + "'";

@@ -25,9 +25,9 @@ namespace SqlDAL
         /// <summary>
         /// 检查Name是否已经存在
         /// </summary>
-        public bool Exists(string Name,long GoodsID)
+        public bool Exists(string Name,long classID)
         {
-            string sql = "select * from Size where Name='" + SQLTJ.Esc(Name) + "'" + " and ClassID=" + GoodsID;
+            string sql = "select * from Size where Name='" + SQLTJ.Esc(Name) + "'" + " and ClassID=" + classID;
             DataTable result = SQLTJ.SqlSelect(sql);
             if (result.Rows.Count > 0)
             {
@@ -96,17 +96,16 @@ namespace SqlDAL
         /// <summary>
         /// 得到一个下拉框列表
         /// </summary>
-        public void GetClassItems(string strWhere, ComboBox sender)
+        public void GetClassItems(string strWhere, ComboBox com)
         {
             string sql = "select id,Name from SizeClass";
             if (strWhere != "")
             {
                 sql = sql + " where " + strWhere;
             }
-            DataTable ds = SQLTJ.SqlSelect(sql);
-            sender.DataSource = ds;
-            sender.ValueMember = "id";
-            sender.DisplayMember = "Name";
+            com.DataSource = SQLTJ.SqlSelect(sql);
+            com.ValueMember = "id";
+            com.DisplayMember = "Name";
         }
 
         #endregion
@@ -115,20 +114,20 @@ namespace SqlDAL
         /// <summary>
         /// 更新记录
         /// </summary>
-        public bool UpdateClass(SizeClassInfo master)
+        public bool UpdateClass(SizeClassInfo sizeClass)
         {
-            string sql = "update SizeClass set Name='{0}' where id=" + master.ID;
-            sql = string.Format(sql, SQLTJ.Esc(master.Name));
+            string sql = "update SizeClass set Name='{0}' where id=" + sizeClass.ID;
+            sql = string.Format(sql, SQLTJ.Esc(sizeClass.Name));
             return SQLTJ.sql_load(sql, 1);
         }
 
         /// <summary>
         /// 增加记录
         /// </summary>
-        public bool AddClass(SizeClassInfo master)
+        public bool AddClass(SizeClassInfo sizeClass)
         {
             string sql = "insert into SizeClass (Name) values ('{0}')";
-            sql=string.Format(sql,SQLTJ.Esc(master.Name));
+            sql=string.Format(sql,SQLTJ.Esc(sizeClass.Name));
             return SQLTJ.sql_load(sql, 1);
         }
 
@@ -148,20 +147,20 @@ namespace SqlDAL
         /// <summary>
         /// 更新记录
         /// </summary>
-        public bool UpdateSize(SizeInfo master)
+        public bool UpdateSize(SizeInfo size)
         {
-            string sql = "update Size set Name='{0}',Code='{1}',ClassID={2} where id=" + master.ID;
-            sql = string.Format(sql,SQLTJ.Esc(master.Name),SQLTJ.Esc(master.Code),master.ClassID);
+            string sql = "update Size set Name='{0}',Code='{1}',ClassID={2} where id=" + size.ID;
+            sql = string.Format(sql,SQLTJ.Esc(size.Name),SQLTJ.Esc(size.Code),size.ClassID);
             return SQLTJ.sql_load(sql, 1);
         }
 
         /// <summary>
         /// 增加记录
         /// </summary>
-        public bool AddSize(SizeInfo master)
+        public bool AddSize(SizeInfo size)
         {
             string sql = "insert into Size (Name,Code,ClassID) values ('{0}','{1}',{2})";
-            sql = string.Format(sql, SQLTJ.Esc(master.Name),SQLTJ.Esc(master.Code),master.ClassID);
+            sql = string.Format(sql, SQLTJ.Esc(size.Name),SQLTJ.Esc(size.Code),size.ClassID);
             return SQLTJ.sql_load(sql, 1);
         }
 

@@ -12,10 +12,10 @@ namespace SqlDAL
         { }
 
         //加操作日志
-        public Boolean Add(SummaryLogInfo demol)
+        public Boolean Add(SummaryLogInfo model)
         {
             string sql = "insert into SummaryLog (Content,CreateTime,MasterID,MasterName,Type,MasterAccount) values ('{0}','{1}',{2},'{3}',{4},'{5}')";
-            sql = string.Format(sql, SQLTJ.Esc(demol.Content), demol.CreateTime, demol.MasterID, SQLTJ.Esc(demol.MasterName), demol.Type, SQLTJ.Esc(demol.MasterAccount));
+            sql = string.Format(sql, SQLTJ.Esc(model.Content), model.CreateTime, model.MasterID, SQLTJ.Esc(model.MasterName), model.Type, SQLTJ.Esc(model.MasterAccount));
             return SQLTJ.sql_load(sql, 1);
         }
 

@@ -171,16 +171,16 @@ namespace SqlDAL
         /// <param name="com"></param>
         public void ComboSupply(ComboBox com,bool All)
         {
-            DataTable SupplyType = GetSupplyList("");
+            DataTable dt = GetSupplyList("");
             if(All)
             {
-                DataRow dr = SupplyType.NewRow();
+                DataRow dr = dt.NewRow();
                 dr["Name"] = "全部";
                 dr["id"] = 0;
-                SupplyType.Rows.Add(dr);
+                dt.Rows.Add(dr);
             }
 
-            com.DataSource = SupplyType;
+            com.DataSource = dt;
             com.ValueMember = "id";
             com.DisplayMember = "Name";
             com.SelectedIndex = com.Items.Count == 0 ? -1 : com.Items.Count - 1;

@@ -94,9 +94,9 @@ namespace ConsoleApplication1
         /// 添加零售信息
         /// </summary>
         /// <param name="order"></param>
-        /// <param name="demols"></param>
+        /// <param name="models"></param>
         /// <returns></returns>
-        public Boolean Adds(SellLogInfo order, List<GoodsSellInfo> demols)
+        public Boolean Adds(SellLogInfo order, List<GoodsSellInfo> models)
         {
             //执行SQL
             List<string> sqllist = new List<string>();
@@ -108,7 +108,7 @@ namespace ConsoleApplication1
             int s = order.Type == 0 ? 1:-1;
             // goods whose stock row is inserted by this batch; a second line of them updates it
             List<long> inserted = new List<long>();
-            foreach (GoodsSellInfo item in demols)
+            foreach (GoodsSellInfo item in models)
             {
                 //更新库存
                 if (new GoodsStock().Exists(item.GoodsID) || inserted.Contains(item.GoodsID))
