@@ -55,14 +55,14 @@ namespace SqlDAL
             string sql = "insert into Deposit (Code,SupplyID,MasterID,MasterName,CreateTime,TotalNumber,TotalMoney,Type,Remark,PayMoney,IsSquare) values('{0}',{1},{2},'{3}','{4}',{5},{6},{7},'{8}',{9},{10}) ";
             sql = string.Format(sql, SQLTJ.Esc(order.Code), order.SupplyID, order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, SQLTJ.Esc(order.Remark),order.Type == 1 ? order.TotalMoney : order.PayMoney,order.IsSquare);
             listsql.Add(sql);
-            int i = 0, j = 0;
+            int sign = 0, changeType = 0;
             if (order.Type == 0)
             {
-                i = 1; j = 1;
+                sign = 1; changeType = 1;
             }
             else if (order.Type == 1)
             {
-                i = -1; j = 2; order.PayMoney = order.TotalMoney;
+                sign = -1; changeType = 2; order.PayMoney = order.TotalMoney;
             }
             // goods whose stock row is inserted by this batch; a second line of them updates it
             System.Collections.Generic.List<long> inserted = new System.Collections.Generic.List<long>();
@@ -70,21 +70,21 @@ namespace SqlDAL
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";
-                sql = string.Format(sql,SQLTJ.Esc(model.Code), model.GoodsID, model.Number * i,DateTime.Now,j,order.MasterID,SQLTJ.Esc(order.MasterName));
+                sql = string.Format(sql,SQLTJ.Esc(model.Code), model.GoodsID, model.Number * sign,DateTime.Now,changeType,order.MasterID,SQLTJ.Esc(order.MasterName));
                 listsql.Add(sql);
 
                 sql = "insert into GoodsDeposit (Code,GoodsID,PurPrice,[Number],[Money]) values('{0}',{1},{2},{3},{4})";
-                sql = string.Format(sql, SQLTJ.Esc(model.Code), model.GoodsID, model.PurPrice, model.Number*i, model.Money);
+                sql = string.Format(sql, SQLTJ.Esc(model.Code), model.GoodsID, model.PurPrice, model.Number*sign, model.Money);
                 listsql.Add(sql);
                 //修改库存
                 if ((new GoodsStock()).Exists(model.GoodsID) || inserted.Contains(model.GoodsID))
                 {
-                    sql = "update GoodsStock set [Number]=[Number]+" + model.Number*i + " where GoodsID=" + model.GoodsID;
+                    sql = "update GoodsStock set [Number]=[Number]+" + model.Number*sign + " where GoodsID=" + model.GoodsID;
                 }
                 else
                 {
                     sql = "insert into GoodsStock( [Number], GoodsID,PurDate,Price,TotalPrice) values ({0},{1},#{2}#,{3},{4})";
-                    sql = string.Format(sql,model.Number * i, model.GoodsID, DateTime.Now, model.PurPrice,model.PurPrice*model.Number*i);
+                    sql = string.Format(sql,model.Number * sign, model.GoodsID, DateTime.Now, model.PurPrice,model.PurPrice*model.Number*sign);
                     inserted.Add(model.GoodsID);
                 }
                 listsql.Add(sql);
@@ -108,7 +108,7 @@ namespace SqlDAL
                 listsql.Add(sql);
             }
 
-            if (i == -1)
+            if (sign == -1)
             {
                 sql = "update Supply set [Balance]=[Balance]-" + order.PayMoney + " where ID=" + order.SupplyID;
                 listsql.Add(sql);

@@ -104,12 +104,12 @@ namespace SqlDAL
             string sql = "insert into Period ([Code],MasterID,MasterName,CreateTime,TotalNumber,[Type],Remark) values('{0}',{1},'{2}',#{3}#,{4},{5},'{6}') ";
             sql = string.Format(sql, SQLTJ.Esc(order.Code), order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.Type, SQLTJ.Esc(order.Remark));
             listsql.Add(sql);
-            int i = order.Type==0?1:-1, j = order.Type==0?3:4;
+            int sign = order.Type==0?1:-1, changeType = order.Type==0?3:4;
             foreach (GoodsPeriodInfo model in models)
             {
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";
-                sql = string.Format(sql,SQLTJ.Esc(model.Code), model.GoodsID, model.Number * i,DateTime.Now,j,order.MasterID,SQLTJ.Esc(order.MasterName));
+                sql = string.Format(sql,SQLTJ.Esc(model.Code), model.GoodsID, model.Number * sign,DateTime.Now,changeType,order.MasterID,SQLTJ.Esc(order.MasterName));
                 listsql.Add(sql);
 
                 sql = "insert into GoodsPeriod ([Code],GoodsID,[Number]) values('{0}',{1},{2})";
@@ -118,11 +118,11 @@ namespace SqlDAL
                 //修改库存
                 if ((new GoodsStock()).Exists(model.GoodsID))
                 {
-                    sql = "update GoodsStock set [Number]=[Number]+" + model.Number * i + " where GoodsID=" + model.GoodsID;
+                    sql = "update GoodsStock set [Number]=[Number]+" + model.Number * sign + " where GoodsID=" + model.GoodsID;
                 }
                 else {
                     sql = "insert into GoodsStock( [Number], GoodsID,PurDate,Price,TotalPrice) values ({0},{1},#{2}#,{3},{4})";
-                    sql = string.Format(sql, model.Number * i, model.GoodsID, DateTime.Now,0,0);
+                    sql = string.Format(sql, model.Number * sign, model.GoodsID, DateTime.Now,0,0);
                 }
                 listsql.Add(sql);
             }

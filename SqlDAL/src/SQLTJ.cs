@@ -12,7 +12,7 @@ namespace SqlDAL
         { }
 
         private static OleDbConnection conn = new OleDbConnection();
-        private static OleDbDataAdapter Rb = new OleDbDataAdapter();
+        private static OleDbDataAdapter adapter = new OleDbDataAdapter();
         private static OleDbCommand cmd = new OleDbCommand();
         public static DataTable dt = new DataTable();
         public static OleDbTransaction tran;
@@ -89,9 +89,9 @@ namespace SqlDAL
             {
                 if (sql.Substring(0, 6).Trim().ToLower() == "select")
                 {
-                    Rb = new OleDbDataAdapter(sql, conn);
-                    Rb.SelectCommand = cmd;
-                    Rb.Fill(dt);
+                    adapter = new OleDbDataAdapter(sql, conn);
+                    adapter.SelectCommand = cmd;
+                    adapter.Fill(dt);
                 }
                 else
                 {
@@ -161,10 +161,10 @@ namespace SqlDAL
                 foreach (string s in sql)
                 {
                     cmd.CommandText = s;
-                    Rb = new OleDbDataAdapter(s, conn);
-                    Rb.SelectCommand = cmd;
+                    adapter = new OleDbDataAdapter(s, conn);
+                    adapter.SelectCommand = cmd;
                     dt = new DataTable();
-                    Rb.Fill(dt);
+                    adapter.Fill(dt);
                     ds.Tables.Add(dt);
                 }
             }

@@ -51,11 +51,11 @@ namespace ConsoleApplication1
             return SQLTJ.SqlSelect(sql);
         }
         /// <summary>
-        /// 判断表是否存在
+        /// 查询某商品的销售记录
         /// </summary>
         /// <param name="GoodsID"></param>
         /// <returns></returns>
-        public DataTable ExistTable(long GoodsID)
+        public DataTable GetGoodsSellByGoods(long GoodsID)
         {
             string sql;
             sql = "Select * from GoodsSell where GoodsID=" + GoodsID;
@@ -105,7 +105,7 @@ namespace ConsoleApplication1
             sql = string.Format(sql, SQLTJ.Esc(order.Code), order.StaffID, SQLTJ.Esc(order.StaffName), order.MasterID, SQLTJ.Esc(order.MasterName), order.CreateTime, order.TotalNumber, order.TotalMoney, order.Type, order.MemberID, SQLTJ.Esc(order.Remark),order.PayMoney,order.IsSquare);
             sqllist.Add(sql);
             //1表示零售单，-1表示退货单
-            int s = order.Type == 0 ? 1:-1;
+            int sign = order.Type == 0 ? 1:-1;
             // goods whose stock row is inserted by this batch; a second line of them updates it
             List<long> inserted = new List<long>();
             foreach (GoodsSellInfo item in models)
@@ -113,23 +113,23 @@ namespace ConsoleApplication1
                 //更新库存
                 if (new GoodsStock().Exists(item.GoodsID) || inserted.Contains(item.GoodsID))
                 {
-                    sql = "update GoodsStock set [Number]=[Number]-" + item.Number*s + " where GoodsID=" + item.GoodsID;
+                    sql = "update GoodsStock set [Number]=[Number]-" + item.Number*sign + " where GoodsID=" + item.GoodsID;
                 }
                 else
                 {
                     sql = "insert into GoodsStock (GoodsID,[Number],Price,TotalPrice,PurDate) values({0},{1},{2},{3},#{4}#)";
-                    sql = string.Format(sql,item.GoodsID, -(item.Number * s), item.Price, (0 - item.Price * item.Number * s), DateTime.Now);
+                    sql = string.Format(sql,item.GoodsID, -(item.Number * sign), item.Price, (0 - item.Price * item.Number * sign), DateTime.Now);
                     inserted.Add(item.GoodsID);
                 }
                 sqllist.Add(sql);
                 //添加出库记录
                 sql = "insert into StockChange (OrderCode,GoodsID,[Number],[CreateTime],Type,MasterID,MasterName)";
                 sql += "values('{0}',{1},{2},#{3}#,{4},{5},'{6}')";
-                sql = string.Format(sql, SQLTJ.Esc(item.Code), item.GoodsID, item.Number * s, DateTime.Now, 5, order.MasterID, SQLTJ.Esc(order.MasterName));
+                sql = string.Format(sql, SQLTJ.Esc(item.Code), item.GoodsID, item.Number * sign, DateTime.Now, 5, order.MasterID, SQLTJ.Esc(order.MasterName));
                 sqllist.Add(sql);
                 //添加货品信息
                 sql = "insert into GoodsSell (Code,GoodsID,Price,[Number],[Money],Type,PurPrice) values('{0}',{1},{2},{3},{4},{5},{6})";
-                sql = string.Format(sql, SQLTJ.Esc(item.Code), item.GoodsID, item.Price, item.Number * s, item.Money,item.Type,item.PurPrice);
+                sql = string.Format(sql, SQLTJ.Esc(item.Code), item.GoodsID, item.Price, item.Number * sign, item.Money,item.Type,item.PurPrice);
                 sqllist.Add(sql);
             }
             //添加往来款记录,现只有会员销售记录往来款
@@ -146,7 +146,7 @@ namespace ConsoleApplication1
                     sqllist.Add(sql);
                 }
                 //应付款
-                if (s == -1)
+                if (sign == -1)
                 {
                     sql = "update Member set [Balance]=[Balance]-" + order.PayMoney + " where ID=" + order.MemberID;
                     sqllist.Add(sql);
