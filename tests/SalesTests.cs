@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -46,9 +47,9 @@ namespace Tests
 
         internal static int Goods(string code, string name, decimal price, int stock)
         {
-            SQLTJ.sql_load("insert into Goods (Code,Name,Unit,Price,PurPrice) values (?,?,'条',?,1)", 1, code, name, price);
+            SQLTJ.sql_load("insert into Goods (Code,Name,Unit,Price,PurPrice) values (?,?,'条',?,1)", CommandType.Text, code, name, price);
             int id = (int)Db.V("select ID from Goods where Code=?", code);
-            SQLTJ.sql_load("insert into GoodsStock (GoodsID,[Number]) values (?,?)", 1, id, stock);
+            SQLTJ.sql_load("insert into GoodsStock (GoodsID,[Number]) values (?,?)", CommandType.Text, id, stock);
             return id;
         }
 

@@ -109,7 +109,7 @@ namespace ConsoleApplication1
 
             // With no WHERE clause this clears every count, not just the rows the current search
             // shows.
-            SQLTJ.sql_load("delete from Inventory", 1);
+            SQLTJ.sql_load("delete from Inventory");
             Bind();
         }
 

@@ -24,7 +24,7 @@ namespace SqlDAL
         public bool Update(ArgumentsInfo model)
         {
             return SQLTJ.sql_load("update Arguments set Number_Neg=?,Pur_Mod=?,Price_Mod=?,Data_Bak=?,Data_Path=?,Edition_Update=?," +
-                "Birthday_Remind=?,Company=?,Stock_Number=?,Mem_Receivable=?,Supply_Payable=?,Between_Payable=?", 1,
+                "Birthday_Remind=?,Company=?,Stock_Number=?,Mem_Receivable=?,Supply_Payable=?,Between_Payable=?", CommandType.Text,
                 model.Number_Neg, model.Pur_Mod, model.Price_Mod, model.Data_Bak, model.Data_Path, model.Edition_Update,
                 model.Birthday_Remind, model.Company, model.Stock_Number, model.Mem_Receivable, model.Supply_Payable, model.Between_Payable);
         }

@@ -34,7 +34,7 @@ namespace SqlDAL
             string sql;
             sql = "update brand set Name='{0}' where id=" + brand.ID;
             sql = string.Format(sql, SQLTJ.Esc(brand.Name));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         /// <summary>
         /// 添加品牌
@@ -46,7 +46,7 @@ namespace SqlDAL
             string sql;
             sql = "insert into brand (Name) values ('{0}')";
             sql = string.Format(sql, SQLTJ.Esc(brand.Name));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         /// <summary>
         /// 删除品牌
@@ -57,7 +57,7 @@ namespace SqlDAL
         {
             string sql;
             sql = "Delete from Brand where id=" + id;
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         /// <summary>
         /// 绑定下拉框

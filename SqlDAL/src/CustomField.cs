@@ -77,7 +77,7 @@ namespace SqlDAL
             string sql;
             sql = "insert into CustomField (Field,FieldName,FieldType,Info,Length,Type) values('{0}','{1}','{2}','{3}',{4},{5}) ";
             sql = string.Format(sql, SQLTJ.Esc(model.Field), SQLTJ.Esc(model.FieldName), SQLTJ.Esc(model.FieldType), SQLTJ.Esc(model.Info), model.Length, model.Type);
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         /// <summary>
         /// 修改自定义字段
@@ -90,7 +90,7 @@ namespace SqlDAL
             sql = "update CustomField set Field='{0}',FieldName='{1}',FieldType='{2}',Info='{3}',Length={4} where ID={5}";
             
             sql = string.Format(sql, SQLTJ.Esc(model.Field), SQLTJ.Esc(model.FieldName), SQLTJ.Esc(model.FieldType), SQLTJ.Esc(model.Info), model.Length, model.ID);
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         public bool Delete(CustomFieldInfo model)
@@ -137,7 +137,7 @@ namespace SqlDAL
 
             string sql;
             sql = "delete from CustomField  where ID=" + model.ID;
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
 
         }
     }

@@ -118,7 +118,7 @@ namespace SqlDAL
                 sql = "update Supply set [Balance]=[Balance]+" + (order.TotalMoney-order.PayMoney) + " where ID=" + order.SupplyID;
                 listsql.Add(sql);
             }
-            return SQLTJ.sql_load(listsql, 1);
+            return SQLTJ.sql_load(listsql);
         }
 
         #endregion

@@ -126,7 +126,7 @@ namespace SqlDAL
                 }
                 listsql.Add(sql);
             }
-            return SQLTJ.sql_load(listsql, 1);
+            return SQLTJ.sql_load(listsql);
         }
 
     }

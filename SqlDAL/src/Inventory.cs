@@ -68,7 +68,7 @@ namespace SqlDAL
                 }
                 sqllist.Add(sql);
             }
-            return SQLTJ.sql_load(sqllist, 1);
+            return SQLTJ.sql_load(sqllist);
         }
         /// <summary>
         /// 将仓库库存跟新为当前盘点的库存
@@ -83,7 +83,7 @@ namespace SqlDAL
             sql = "insert into GoodsStock (GoodsID,[Number]) select Inventory.GoodsID,Inventory.[Number] from Inventory";
             sqllist.Add(sql);
  
-            return SQLTJ.sql_load(sqllist, 1);
+            return SQLTJ.sql_load(sqllist);
         }
     }
 }

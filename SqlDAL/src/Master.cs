@@ -105,13 +105,13 @@ namespace SqlDAL
             string sql;
             sql = "update Master set [Name]='{0}'," + (master.Password == null ? "" : "[Password]='{1}',") + "[Account]='{2}',[Authority]='{3}',[Tel]='{4}',[Sex]='{5}',[Stater]='{6}' where id=" + master.ID;            
             sql = string.Format(sql, SQLTJ.Esc(master.Name), SQLTJ.Esc(master.Password), SQLTJ.Esc(master.Account), SQLTJ.Esc(master.Authority), SQLTJ.Esc(master.Tel), SQLTJ.Esc(master.Sex), SQLTJ.Esc(master.Stater));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         public Boolean UpdatePassWord(int id, string password)
         {
             string sql;
             sql = "update Master set [Password]='" + SQLTJ.Esc(password) +"' where ID="+id;
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         /// <summary>
         /// 添加员工
@@ -123,7 +123,7 @@ namespace SqlDAL
             string sql;
             sql = "insert into Master ([Name],[Password],[Account],[Authority],[Tel],[Sex],[Stater]) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}')";            
             sql = string.Format(sql, SQLTJ.Esc(master.Name), SQLTJ.Esc(master.Password), SQLTJ.Esc(master.Account), SQLTJ.Esc(master.Authority), SQLTJ.Esc(master.Tel), SQLTJ.Esc(master.Sex), SQLTJ.Esc(master.Stater));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
         /// <summary>
         /// 删除员工
@@ -134,7 +134,7 @@ namespace SqlDAL
         {
             string sql;
             sql = "delete from Master where id=" + id;
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
 

@@ -110,7 +110,7 @@ namespace SqlDAL
             }
             sql += ")";
             sqlValues += ")";
-            return SQLTJ.sql_load(sql + sqlValues, 1);
+            return SQLTJ.sql_load(sql + sqlValues);
         }
 
         //改客户
@@ -129,7 +129,7 @@ namespace SqlDAL
                 }
             }
             sql += " where id=" + member.id + "";
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         //改客户余额
@@ -137,14 +137,14 @@ namespace SqlDAL
         {
             string sql = "update Member set Balance={0} where id={1}";
             sql = string.Format(sql, Money, id);
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         //删除客户
         public bool Del(long id)
         {
             string sql = "Delete from Member where id=" + id + "";
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         //客户下拉框

@@ -56,7 +56,7 @@ namespace SqlDAL
                 list.Add(sqlInsertInfoStr);
             }
             ///插入数据
-            return SQLTJ.sql_load(list, 1);
+            return SQLTJ.sql_load(list);
         }
         #endregion
     }

@@ -45,12 +45,12 @@ namespace SqlDAL
         /// <summary>
         /// 执行sql语句返回最后插入数据id
         /// </summary>
-        public static object sql_Scalar(string sql,int commd=1)
+        public static object sql_Scalar(string sql,CommandType commd = CommandType.Text)
         {
             if (!sql_LJ())
                 return false;
             cmd.CommandText = sql;
-            cmd.CommandType = (System.Data.CommandType)commd;
+            cmd.CommandType = commd;
             object o = null;
             try
             {
@@ -73,9 +73,9 @@ namespace SqlDAL
         /// 执行sql语句返回结果
         /// </summary>
         /// <param name="sql">查询语句</param>
-        /// <param name="commd">执行类型默认1</param>
+        /// <param name="commd">执行类型默认Text</param>
         /// <returns>执行结果</returns>
-        public static bool sql_load(string sql, int commd = 1, params object[] values)
+        public static bool sql_load(string sql, CommandType commd = CommandType.Text, params object[] values)
         {
             if (!sql_LJ())
                 return false;
@@ -84,7 +84,7 @@ namespace SqlDAL
             cmd.CommandText = sql;
             foreach (object v in values)
                 cmd.Parameters.AddWithValue("?", v);
-            cmd.CommandType = (System.Data.CommandType)commd;
+            cmd.CommandType = commd;
             try
             {
                 if (sql.Substring(0, 6).Trim().ToLower() == "select")
@@ -115,12 +115,12 @@ namespace SqlDAL
         /// <param name="sqls">sql集合</param>
         /// <param name="commd">执行类型</param>
         /// <returns>执行结果</returns>
-        public static bool sql_load(List<string> sqls, int commd = 1)
+        public static bool sql_load(List<string> sqls, CommandType commd = CommandType.Text)
         {
             if (!sql_LJ())
                 return false;
             bool jgb = true;
-            cmd.CommandType = (System.Data.CommandType)commd;
+            cmd.CommandType = commd;
             try
             {
                 foreach (string sql in sqls)
@@ -147,15 +147,15 @@ namespace SqlDAL
         /// 执行sql语句返回结果(多条sql语句)
         /// </summary>
         /// <param name="sql">查询语句集合</param>
-        /// <param name="commd">执行类型默认1</param>
+        /// <param name="commd">执行类型默认Text</param>
         /// <returns>查询结果</returns>
-        public static DataSet sql_Select(List<string> sql, int commd = 1)
+        public static DataSet sql_Select(List<string> sql, CommandType commd = CommandType.Text)
         {
             if (!sql_LJ())
                 return null;
             DataSet ds = new DataSet();
             DataTable dt = new DataTable();
-            cmd.CommandType = (System.Data.CommandType)commd;
+            cmd.CommandType = commd;
             try
             {
                 foreach (string s in sql)
@@ -199,7 +199,7 @@ namespace SqlDAL
         /// </summary>
         public static DataTable SqlSelect(string sqltext, params object[] values)
         {
-            if (!sql_load(sqltext, 1, values))
+            if (!sql_load(sqltext, CommandType.Text, values))
                 return null;
             return dt;
         }

@@ -118,7 +118,7 @@ namespace SqlDAL
         {
             string sql = "update SizeClass set Name='{0}' where id=" + sizeClass.ID;
             sql = string.Format(sql, SQLTJ.Esc(sizeClass.Name));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace SqlDAL
         {
             string sql = "insert into SizeClass (Name) values ('{0}')";
             sql=string.Format(sql,SQLTJ.Esc(sizeClass.Name));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace SqlDAL
             {
                 sql += " where " + strWhere;
             }
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace SqlDAL
         {
             string sql = "update Size set Name='{0}',Code='{1}',ClassID={2} where id=" + size.ID;
             sql = string.Format(sql,SQLTJ.Esc(size.Name),SQLTJ.Esc(size.Code),size.ClassID);
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace SqlDAL
         {
             string sql = "insert into Size (Name,Code,ClassID) values ('{0}','{1}',{2})";
             sql = string.Format(sql, SQLTJ.Esc(size.Name),SQLTJ.Esc(size.Code),size.ClassID);
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace SqlDAL
             {
                 sql += " where " + strWhere;
             }
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         #endregion

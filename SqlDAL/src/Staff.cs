@@ -72,20 +72,20 @@ namespace SqlDAL
         {
             string sql = "insert into Staff (Name,Sex,Address,TelePhone,Remark) values ('{0}',{1},'{2}','{3}','{4}')";
             sql = string.Format(sql, SQLTJ.Esc(staff.Name), staff.Sex, SQLTJ.Esc(staff.Address), SQLTJ.Esc(staff.Telephone), SQLTJ.Esc(staff.Remark));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         public bool Update(StaffInfo staff)
         {
             string sql = "update Staff set Name='{0}',Sex={1},Address='{2}',TelePhone='{3}',Remark='{4}' where id={5}";
             sql = string.Format(sql, SQLTJ.Esc(staff.Name), staff.Sex, SQLTJ.Esc(staff.Address), SQLTJ.Esc(staff.Telephone), SQLTJ.Esc(staff.Remark),staff.ID);
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         public bool Del(long id)
         {
             string sql = "delete from Staff where id = " + id;
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace SqlDAL
         {
             string sql = "insert into SummaryLog (Content,CreateTime,MasterID,MasterName,Type,MasterAccount) values ('{0}','{1}',{2},'{3}',{4},'{5}')";
             sql = string.Format(sql, SQLTJ.Esc(model.Content), model.CreateTime, model.MasterID, SQLTJ.Esc(model.MasterName), model.Type, SQLTJ.Esc(model.MasterAccount));
-            return SQLTJ.sql_load(sql, 1);
+            return SQLTJ.sql_load(sql);
         }
 
         //操作日志列表

@@ -120,7 +120,7 @@ namespace SqlDAL
             }
             fieldStr += ")";
             valueStr += ")";
-            return SQLTJ.sql_load(fieldStr + valueStr, 1);
+            return SQLTJ.sql_load(fieldStr + valueStr);
         }
         /// <summary>
         /// 修改供应商
@@ -142,7 +142,7 @@ namespace SqlDAL
                 }
             }
             fieldStr = fieldStr + " where id=" + supply.id;
-            return SQLTJ.sql_load(fieldStr, 1);
+            return SQLTJ.sql_load(fieldStr);
         }
         /// <summary>
         /// 修改供应商余额
@@ -154,7 +154,7 @@ namespace SqlDAL
         {
             string Strsql = "update Supply set Balance={0} where id={1}";
             Strsql = string.Format(Strsql, Money, id);
-            return SQLTJ.sql_load(Strsql, 1);
+            return SQLTJ.sql_load(Strsql);
         }
         /// <summary>
         /// 删除供应商
@@ -163,7 +163,7 @@ namespace SqlDAL
         public bool Del(long id)
         {
             string Strsql = "Delete from Supply where id=" + id;
-            return SQLTJ.sql_load(Strsql, 1); ;
+            return SQLTJ.sql_load(Strsql); ;
         }
         /// <summary>
         /// 绑定下拉列表

@@ -156,7 +156,7 @@ namespace ConsoleApplication1
                     sql = "update Member set [Balance]=[Balance]+" + (order.TotalMoney - order.PayMoney) + " where ID=" + order.MemberID;
                     sqllist.Add(sql);
                 }
-                return SQLTJ.sql_load(sqllist, 1);
+                return SQLTJ.sql_load(sqllist);
             }
         }
     }
