@@ -212,7 +212,7 @@ namespace Tests
             });
             Tool(main, "toolStripButton5");
             WaitFor(() => false, 1);
-            Assert.Single(Ui.Get<List<BaseNormalForm>>(main, "_listfrmname"));
+            Assert.Single(Ui.Get<List<BaseNormalForm>>(main, "_listfrm"));
             Assert.True(lockedWhileAsked);
             Assert.Equal(new[] { "密码错误，请重新输入！" }, Ui.Messages);
             Assert.False(Program.IsLock);

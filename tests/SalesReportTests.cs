@@ -42,7 +42,7 @@ namespace Tests
 
         static BaseNormalForm Opened(string title)
         {
-            return Ui.Get<List<BaseNormalForm>>(Program.main, "_listfrmname").Single(f => f.Text == title);
+            return Ui.Get<List<BaseNormalForm>>(Program.main, "_listfrm").Single(f => f.Text == title);
         }
 
         [Fact]

@@ -69,7 +69,7 @@ namespace ConsoleApplication1
         private ToolStripButton toolStripButton4;
         private ToolStripButton toolStripButton3;
         private ToolStripButton toolStripButton2;
-        private List<BaseNormalForm> _listfrmname = new List<BaseNormalForm>();
+        private List<BaseNormalForm> _listfrm = new List<BaseNormalForm>();
         public bool _exit = true;
         public Main()
         {
@@ -143,7 +143,7 @@ namespace ConsoleApplication1
             // finds it by title and reuses it, and no close button is created for it. Its tab is
             // the designer's toolStripButton_Add.
             Form1 f = new Form1();
-            _listfrmname.Add(f);
+            _listfrm.Add(f);
             showForm(f, false, "");
 
             // The reminder query runs on a background thread so the window can appear without
@@ -229,7 +229,7 @@ namespace ConsoleApplication1
             // already open does not add a new tab. With close == false, the existing instance is
             // resized and reused, and the new instance is never shown. With close == true, the old
             // instance is closed and the new one takes its place in the list.
-            foreach (BaseNormalForm openForm in _listfrmname)
+            foreach (BaseNormalForm openForm in _listfrm)
             {
                 if (openForm.Text == form.Text)
                 {
@@ -241,10 +241,10 @@ namespace ConsoleApplication1
                     else
                     {
                         openForm.Close();
-                        _listfrmname.Remove(openForm);
+                        _listfrm.Remove(openForm);
                         // The list changes here, but the loop breaks right after, so the
                         // enumeration does not continue over the modified list.
-                        _listfrmname.Add(form);
+                        _listfrm.Add(form);
                     }
                     found = true;
                     break;
@@ -274,7 +274,7 @@ namespace ConsoleApplication1
                 ts.Name = form.Text;
                 ts.Click +=new EventHandler(toolStripButton_Close_Click);
                 alLuckToolStrip1.Items.Add(ts);
-                _listfrmname.Add(form);
+                _listfrm.Add(form);
             }
             label_Mask.Left = alLuckToolStrip1.Left + alLuckToolStrip1.Padding.Left;
 
@@ -398,11 +398,11 @@ namespace ConsoleApplication1
                             alLuckToolStrip1.Items[i - 3].Select();
                         }
                     }
-                    foreach (BaseNormalForm openForm in _listfrmname)
+                    foreach (BaseNormalForm openForm in _listfrm)
                     {
                         if (openForm.Text == ts.Name)
                         {
-                            _listfrmname.Remove(openForm);
+                            _listfrm.Remove(openForm);
                             openForm.Close();
                             break;
                         }
