@@ -84,7 +84,7 @@ namespace ConsoleApplication1
                 return;
             // Rejected codes are collected comma-separated so one message lists them all.
             string no_add = "";//不能添加的编码
-            bool exit = false;
+            bool found = false;
             // Only rows that existed before this call are searched for a match. Rows added in the
             // loop below are not searched.
             int maxcount = dataGridView1.Rows.Count;
@@ -94,7 +94,7 @@ namespace ConsoleApplication1
                 DataGridViewRow dgvr;
                 foreach (DataRow dr in dt.Rows)
                 {
-                    exit = false;
+                    found = false;
                     // If Discount is true, the cost is Price × PurPrice / 10; otherwise PurPrice
                     // is used unchanged. Example: Price 50 and PurPrice 8 with Discount give 50 ×
                     // 8 / 10 = 40.00.
@@ -135,11 +135,11 @@ namespace ConsoleApplication1
                                     // parsing, so every such cell must keep that leading sign.
                                     dgvr.Cells["Column_Money"].Value = (decimal.Parse(dgvr.Cells["Column_Money"].Value.ToString().Substring(1)) + pur_price).ToString("￥0.00");
                                 }
-                                exit = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (!exit)
+                        if (!found)
                         {
                             dataGridView1.Rows.Add(new object[] { dr["ID"], dr["Code"], dr["Name"], dr["BrandName"], dr["ClassName"], "￥" + dr["Price"], pur_price.ToString("￥0.00"), 1, pur_price.ToString("￥0.00") });
                         }
@@ -451,7 +451,7 @@ namespace ConsoleApplication1
                 }
 
                 decimal pur_price = bool.Parse(dr["Discount"].ToString()) ? decimal.Parse(dr["Price"].ToString()) * decimal.Parse(dr["PurPrice"].ToString()) / 10 : decimal.Parse(dr["PurPrice"].ToString());
-                bool exit = false;
+                bool found = false;
                 int maxcount = dataGridView1.Rows.Count;
                 for (int i = 0; i < maxcount; i++)
                 {
@@ -470,11 +470,11 @@ namespace ConsoleApplication1
                             dgvr.Cells["Column_Number"].Value = int.Parse(dgvr.Cells["Column_Number"].Value.ToString()) + 1;
                             dgvr.Cells["Column_Money"].Value = (decimal.Parse(dgvr.Cells["Column_Money"].Value.ToString().Substring(1)) + pur_price).ToString("￥0.00");
                         }
-                        exit = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!exit)
+                if (!found)
                 {
                     dataGridView1.Rows.Add(new object[] { dr["ID"], dr["Code"], dr["Name"], dr["BrandName"], dr["ClassName"], "￥" + dr["Price"], pur_price.ToString("￥0.00"), 1, pur_price.ToString("￥0.00") });
                 }

@@ -13,12 +13,12 @@ namespace  ConsoleApplication1
         string Title;
         public static int _rows;
         public static int _count;
-        private Font _haedfont;
+        private Font _headfont;
 
-        public Font Haedfont
+        public Font Headfont
         {
-            get { return _haedfont; }
-            set { _haedfont = value; }
+            get { return _headfont; }
+            set { _headfont = value; }
         }
         public ExportPrint( string title,  string[] other)
         {
