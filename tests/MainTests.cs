@@ -85,6 +85,7 @@ namespace Tests
             Assert.True(main._exit);
             Assert.Equal(new[] { "系统导航" }, main.alLuckToolStrip1.Items.Cast<ToolStripItem>().Select(t => t.Text));
             Assert.Equal("系统导航", Shown(main));
+            Assert.Empty(Ui.Messages);
         }
 
         [Fact]

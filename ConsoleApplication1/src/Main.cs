@@ -759,6 +759,8 @@ namespace ConsoleApplication1
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // 换了操作员：关闭系统导航以外的页面，新操作员只能经 showForm 的权限检查再打开。
+                // 先显示系统导航（无权限检查），关闭时再显示的便是它，不会替新操作员检查旧页面的权限。
+                this.showformtext("系统导航");
                 while (alLuckToolStrip1.Items.Count > 1)
                 {
                     toolStripButton_Close_Click(alLuckToolStrip1.Items[2], EventArgs.Empty);
